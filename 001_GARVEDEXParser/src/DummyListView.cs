@@ -1,0 +1,551 @@
+namespace GARVEDEX.Parser
+{
+    using GARVEDEX.Common;
+    using System;
+    using System.Drawing;
+    using System.Runtime.InteropServices;
+    using System.Windows.Forms;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+
+    /// <summary>
+    /// A virtual-mode list view that builds each row on demand from one of three LogLine lists,
+    /// chosen by the current DummyListViewMode.
+    /// </summary>
+    public class DummyListView : System.Windows.Forms.ListView
+    {
+        /// <summary>
+        /// A field at exactly this length is shown with a suffix appended, as the row builder
+        /// treats it as cut short by the parser.
+        /// </summary>
+        private const int TruncatedLength = 260;
+
+        public System.Collections.Generic.List<LogLine> AllItems;
+        public System.Collections.Generic.List<LogLine> FilterItems;
+
+        /// <summary>
+        /// Sorted list of logLines.
+        /// The user can choose to see this or the File list. 
+        /// </summary>
+        private System.Collections.Generic.List<LogLine> _SortItems;
+
+        public static GARVEDEX.Common.Prefs prefs;
+        public volatile bool ErrorLogFMode;
+        public volatile int LogType;
+        private object _lock;
+        private object _lock2;
+        /// <summary>
+        /// Volatile because the mode can be set from other threads while the UI thread reads it to
+        /// build rows.
+        /// </summary>
+        private volatile DummyListViewMode _DummyListViewMode;
+        
+        private volatile bool _darkMode;
+
+        /// <summary>
+        /// Bit mask of visible columns; each bit adds one subitem, so the bits tested per row must
+        /// follow the order of the column headers.
+        /// </summary>
+        public int ColumnsVisible = 0;
+
+        #region Private Methods
+
+
+        [DllImport("user32.dll", CharSet=CharSet.Auto)]
+        private static extern IntPtr SendMessage(HandleRef hWnd, int msg, int wParam, [In, Out] ref LVITEM lvi);
+
+
+        #endregion Private Methods
+
+        /// <summary>
+        /// Virtual mode is set first, so rows come only from RetrieveVirtualItem and never from the
+        /// Items collection.
+        /// </summary>
+        public DummyListView(bool darkMode)
+        {
+            this.VirtualMode = true;
+            _darkMode = darkMode;
+            this.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(this.DummyListView_RetrieveVirtualItem);
+        }
+
+        /// <summary>
+        /// Hides the base property so that shrinking the list first scrolls back to the top and a
+        /// failing resize is swallowed.
+        /// </summary>
+        public int VirtualListSize
+        {
+            get
+            {
+                return base.VirtualListSize;
+            }
+            set
+            {
+                // Scrolling to row 0 before shrinking keeps the control from holding a top index
+                // past the new end; with zero rows there is nothing to show, so it is skipped.
+                if (this.Items.Count > 0 && base.VirtualListSize > value && value > 0)
+                {
+                    this.EnsureVisible(0);
+                }
+
+                // A NullReferenceException from the base setter is swallowed, which leaves the
+                // size unchanged.
+                try
+                {
+                    base.VirtualListSize = value;
+                }
+                catch (NullReferenceException)
+                {
+                }
+            }
+        }
+
+        public int TotalItems
+        {
+            get
+            {
+                return this.VirtualListSize;
+            }
+            set
+            {
+                this.VirtualListSize = value;
+            }
+        }
+
+        /// <summary>
+        /// Switching to All or Filter drops the sorted copy; Sort mode expects SortColumn to have
+        /// filled _SortItems first, or Count throws.
+        /// </summary>
+        public void SetMode(DummyListViewMode mode)
+        {
+            this._DummyListViewMode = mode;
+            switch (this._DummyListViewMode)
+            {
+                case DummyListViewMode.All:
+                    this.VirtualListSize = this.AllItems.Count;
+                    this._SortItems = null;
+                    return;
+
+                case DummyListViewMode.Filter:
+                    this.VirtualListSize = this.FilterItems.Count;
+                    this._SortItems = null;
+                    return;
+
+                case DummyListViewMode.Sort:
+                    this.VirtualListSize = this._SortItems.Count;
+                    return;
+
+                case DummyListViewMode.None:
+                    this.VirtualListSize = 0;
+                    return;
+            }
+        }
+
+        public DummyListViewMode ListMode
+        {
+            get
+            {
+                return this._DummyListViewMode;
+            }
+        }
+
+        /// <summary>
+        /// Scrolls to the last row of the active list; in None mode, or with an empty list, the
+        /// index stays -1 and nothing happens.
+        /// </summary>
+        public void SelectLast()
+        {
+            int index = -1;
+            switch (this._DummyListViewMode)
+            {
+                case DummyListViewMode.All:
+                    index = this.AllItems.Count - 1;
+                    break;
+
+                case DummyListViewMode.Filter:
+                    index = this.FilterItems.Count - 1;
+                    break;
+
+                case DummyListViewMode.Sort:
+                    index = this._SortItems.Count - 1;
+                    break;
+            }
+            if (index > -1)
+            {
+                this.EnsureVisible(index);
+            }
+        }
+
+        /// <summary>
+        /// In None mode this returns a fresh empty LogLine instead of throwing, matching what the
+        /// list displays.
+        /// </summary>
+        public LogLine GetLogLine(int i)
+        {
+            LogLine linecolor = null;
+            switch (this._DummyListViewMode)
+            {
+                case DummyListViewMode.All:
+                    linecolor = this.AllItems[i];
+                    break;
+
+                case DummyListViewMode.Filter:
+                    linecolor = this.FilterItems[i];
+                    break;
+
+                case DummyListViewMode.Sort:
+                    linecolor = this._SortItems[i];
+                    break;
+
+                case DummyListViewMode.None:
+                    linecolor = new LogLine();
+                    break;
+            }
+            return linecolor;
+        }
+
+        /// <summary>
+        /// Returns -1 when the line is not in the active list, and 0 in None mode.
+        /// </summary>
+        public int GetLogLineIndex(LogLine ll)
+        {
+            int index = 0;
+            switch (this._DummyListViewMode)
+            {
+                case DummyListViewMode.All:
+                    index = this.AllItems.IndexOf(ll);
+                    break;
+
+                case DummyListViewMode.Filter:
+                    index = this.FilterItems.IndexOf(ll);
+                    break;
+
+                case DummyListViewMode.Sort:
+                    index = this._SortItems.IndexOf(ll);
+                    break;
+
+                case DummyListViewMode.None:
+                    index = 0;
+                    break;
+            }
+            return index;
+        }
+
+        /// <summary>
+        /// None mode falls through to AllItems.
+        /// </summary>
+        public System.Collections.Generic.List<LogLine> CurrentItems
+        {
+            get
+            {
+                switch (this._DummyListViewMode)
+                {
+                    case DummyListViewMode.All:
+                        return this.AllItems;
+
+                    case DummyListViewMode.Filter:
+                        return this.FilterItems;
+
+                    case DummyListViewMode.Sort:
+                        return this._SortItems;
+                }
+                return this.AllItems;
+            }
+        }
+        #region DummyListView
+
+        /// <summary>
+        /// Called by the control for each visible row; the subitem order added here must match the
+        /// column order, or values land under the wrong headers.
+        /// </summary>
+        private void DummyListView_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
+        {
+
+            int index = e.ItemIndex;
+            LogLine linecolor = null;
+            switch (this._DummyListViewMode)
+            {
+                case DummyListViewMode.All:
+                    linecolor = this.AllItems[index];
+                    break;
+
+                case DummyListViewMode.Filter:
+                    linecolor = this.FilterItems[index];
+                    break;
+
+                case DummyListViewMode.Sort:
+                    linecolor = this._SortItems[index];
+                    break;
+
+                case DummyListViewMode.None:
+                    linecolor = new LogLine();
+                    break;
+            }
+            // The IP address always fills the first column, whatever ColumnsVisible holds.
+            ListViewItem item = new ListViewItem(linecolor.ipaddr, 0);
+            // Needed so that each subitem keeps its own back colour and fore colour.
+            item.UseItemStyleForSubItems = false;
+            item.Tag = linecolor;
+
+            ListView lv;
+
+            try
+            {
+                item.SubItems[0].BackColor = linecolor.IPAddressColor;
+                if (ErrorLogFMode == false)
+                {
+                    Color c = Color.Black;
+                    if (_darkMode)
+                    {
+                        c = Color.White;
+                    }
+
+                    // Access-log codes are grouped by hundreds, e.g. 404 / 100 = 4 gives the 4xx
+                    // colour; codes outside 100-599 keep the default colour.
+                    switch (linecolor.code / 100)
+                    {
+                        case 1: c = prefs.C1xx; break;
+                        case 2: c = prefs.C2xx; break;
+                        case 3: c = prefs.C3xx; break;
+                        case 4: c = prefs.C4xx; break;
+                        case 5: c = prefs.C5xx; break;
+                    }
+                    if ((ColumnsVisible & 8) == 8)
+                        item.SubItems.Add(linecolor.User);
+
+                    if ((ColumnsVisible & 4) == 4)
+                        item.SubItems.Add(linecolor.Logname);
+
+                    if ((ColumnsVisible & 16) == 16)
+                        item.SubItems.Add(linecolor.dt.ToString());
+
+                    if ((ColumnsVisible & 2048) == 2048)
+                        item.SubItems.Add(linecolor.timetaken.ToString());
+
+                    if ((ColumnsVisible & 32) == 32)
+                    {
+                        // Request is read without a null check here, so a null request throws; the
+                        // catch below then leaves a row showing only the columns added so far.
+                        if (linecolor.request.Length == TruncatedLength)
+                        {
+                            item.SubItems.Add(linecolor.request + kh.kl.ED()).BackColor = linecolor.RequestColor;
+                        }
+                        else
+                            item.SubItems.Add(linecolor.request).BackColor = linecolor.RequestColor;
+                    }
+
+                    if ((ColumnsVisible & 64) == 64)
+                        item.SubItems.Add(linecolor.code.ToString());
+
+                    if ((ColumnsVisible & 128) == 128)
+                        item.SubItems.Add(linecolor.size.ToString());
+
+                    if ((ColumnsVisible & 4096) == 4096)
+                        item.SubItems.Add(linecolor.Country);
+
+                    if ((ColumnsVisible & 65536) == 65536)
+                        item.SubItems.Add(linecolor.City);
+
+                    if ((ColumnsVisible & 256) == 256)
+                    {
+                        if (linecolor.referrer != null && linecolor.referrer.Length == TruncatedLength)
+                        {
+                            item.SubItems.Add(linecolor.referrer + kh.kl.ED()).BackColor = linecolor.ReferrerColor;
+                        }
+                        else
+                            item.SubItems.Add(linecolor.referrer).BackColor = linecolor.ReferrerColor;
+                    }
+
+                    if ((ColumnsVisible & 512) == 512)
+                    {
+                        if (linecolor.useragent != null && linecolor.useragent.Length == TruncatedLength)
+                        {
+                            item.SubItems.Add(linecolor.useragent + kh.kl.ED()).BackColor = linecolor.UserAgentColor;
+                        }
+                        else
+                            item.SubItems.Add(linecolor.useragent).BackColor = linecolor.UserAgentColor;
+                    }
+
+                    if ((ColumnsVisible & 1024) == 1024)
+                        item.SubItems.Add(linecolor.VHost);
+
+                    if ((ColumnsVisible & 16384) == 16384)
+                        item.SubItems.Add(linecolor.Bytes_Rec.ToString());
+
+                    if ((ColumnsVisible & 8192) == 8192)
+                        item.SubItems.Add(linecolor.Bytes_Sent.ToString());
+
+                    if ((ColumnsVisible & 32768) == 32768)
+                        item.SubItems.Add(linecolor.Bytes_Trans.ToString());
+
+                    // Add in Additional columns
+
+                    if ((linecolor.Additional != null) && (linecolor.Additional.Count > 0))
+                    {
+                        foreach (var additional in linecolor.Additional)
+                        {
+                            item.SubItems.Add(additional);
+                        }
+                    }
+
+                    // The status colour is applied last so it also covers the IP and any
+                    // additional columns.
+                    foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
+                    {
+                        sub.ForeColor = c;
+                    }
+                }
+                else
+                {
+                    Color c = Color.Black;
+                    if (_darkMode)
+                    {
+                        c = Color.White;
+                    }
+
+                    // In error-log mode, code holds an error level from 1 to 8, not an HTTP
+                    // status, so no division is done.
+                    switch (linecolor.code)
+                    {
+                        case 1: c = prefs.EC1; break;
+                        case 2: c = prefs.EC2; break;
+                        case 3: c = prefs.EC3; break;
+                        case 4: c = prefs.EC4; break;
+                        case 5: c = prefs.EC5; break;
+                        case 6: c = prefs.EC6; break;
+                        case 7: c = prefs.EC7; break;
+                        case 8: c = prefs.EC8; break;
+                    }
+
+                    if ((ColumnsVisible & 16) == 16)
+                        item.SubItems.Add(linecolor.dt.ToString());
+
+                    if ((ColumnsVisible & 32) == 32)
+                    {
+                        if ((linecolor.request != null) &&
+                            (linecolor.request.Length == TruncatedLength))
+                        {
+                            item.SubItems.Add(linecolor.request + kh.kl.ED()).BackColor = linecolor.RequestColor;
+                        }
+                        else
+                            item.SubItems.Add(linecolor.request).BackColor = linecolor.RequestColor;
+                    }
+
+                    // In this mode bit 64 shows the user agent, not the status code.
+                    if ((ColumnsVisible & 64) == 64)
+                        item.SubItems.Add(linecolor.useragent);
+
+                    if ((ColumnsVisible & 4096) == 4096)
+                        item.SubItems.Add(linecolor.Country);
+
+                    if ((ColumnsVisible & 65536) == 65536)
+                        item.SubItems.Add(linecolor.City);
+
+                    // Referrer is only shown for log type 5.
+                    if (this.LogType == 5)
+                    {
+                        if ((ColumnsVisible & 256) == 256)
+                        {
+                            if ((linecolor.referrer != null) &&
+                                (linecolor.referrer.Length == TruncatedLength))
+                            {
+                                item.SubItems.Add(linecolor.referrer + kh.kl.ED()).BackColor = linecolor.ReferrerColor;
+                            }
+                            else
+                                item.SubItems.Add(linecolor.referrer).BackColor = linecolor.ReferrerColor;
+                        }
+                    }
+
+                    foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
+                    {
+                        sub.ForeColor = c;
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine(kh.kl.Ed() + ex.Message);
+            }
+
+            lv = sender as ListView;
+
+            // Pads with filler so every column has a subitem; the list view expects one for each
+            // column.
+            if (lv != null && (item.SubItems.Count < lv.Columns.Count))
+            {
+                while (item.SubItems.Count < lv.Columns.Count)
+                {
+                    item.SubItems.Add(kh.kl.cs());
+                }
+            }
+
+
+            e.Item = item;
+        }
+
+        #endregion DummyListView
+
+        /// <summary>
+        /// Sorts a copy of AllItems, not of the filtered list, and sets the mode field without
+        /// updating VirtualListSize; the caller must call SetMode(Sort) to refresh the row count.
+        /// </summary>
+        public void SortColumn(LogLineCriteria column, bool asc)
+        {
+            var newCompare = new CompareLL(column, asc);
+            this._SortItems = new System.Collections.Generic.List<LogLine>(this.AllItems);
+            this._SortItems.Sort(newCompare);
+            this._DummyListViewMode = DummyListViewMode.Sort;
+        }
+
+        /// <summary>
+        /// Selects rows one at a time through a native message, since virtual lists cannot add to
+        /// SelectedIndices.
+        /// </summary>
+        public void SelectItems(int[] items)
+        {
+            HandleRef hwndRef = new HandleRef(this, this.Handle);
+            foreach (int index in items)
+            {
+                LVITEM lvitem = new LVITEM();
+                lvitem.mask = 8;
+                lvitem.state = 2;
+                lvitem.stateMask = 2;
+                DummyListView.SendMessage(hwndRef, 4139, index, ref lvitem);
+            }
+        }
+
+        /// <summary>
+        /// Ctrl+A selects every row through native messages inside BeginUpdate/EndUpdate, so the
+        /// list is redrawn only once.
+        /// </summary>
+        protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.Control && e.KeyCode == Keys.A)
+            {
+                try
+                {
+                    this.BeginUpdate();
+                    this.SelectedIndices.Clear();
+                    HandleRef hwndRef = new HandleRef(this, this.Handle);
+                    // The count is read once, so rows added during the loop are not selected.
+                    for (int i = TotalItems, j = 0; j < i; j++)
+                    {
+                        LVITEM lvitem = new LVITEM();
+                        lvitem.mask = 8;
+                        lvitem.state = 2;
+                        lvitem.stateMask = 2;
+                        DummyListView.SendMessage(hwndRef, 4139, j, ref lvitem);
+                    }
+                }
+                finally
+                {
+                    this.EndUpdate();
+                }
+            }
+            else
+            {
+                base.OnKeyDown(e);
+            }
+        }
+    }
+}

@@ -1,0 +1,538 @@
+using GARVEDEX.Parser;
+using DevExpress.XtraTab;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+
+public sealed partial class LogViewForm : System.Windows.Forms.Form
+{
+    private bool logOpen(LoggerInfo lInfo)
+    {
+        string filename = lInfo.filename;
+
+        // Remote logs are kept as local copies. This block makes sure that copy exists and is not
+        // stale before it is read.
+        if (lInfo.remoteInfo != null)
+        {
+
+            try
+            {
+                if (File.Exists(filename))
+                {
+                    DateTime wTime = File.GetLastWriteTime(filename);
+                    TimeSpan wTimeSpan = DateTime.Now - wTime;
+                    // A local copy older than one day is emptied and its position reset to 0. This
+                    // makes reading start again from the beginning instead of from an old offset.
+                    if (wTimeSpan.TotalDays > 1)
+                    {
+                        FileCleaner.removeTempLogBack(filename);
+                        StreamWriter sw = File.CreateText(filename);
+                        sw.Close();
+                        sw.Dispose();
+                        lInfo.log_position = 0;
+                    }
+                }
+                else
+                {
+                    // The data folder may not exist yet on first use, so it is created before the
+                    // empty file.
+                    string dirName = Path.GetDirectoryName(filename);
+                    if (!Directory.Exists(dirName))
+                    {
+                        Directory.CreateDirectory(dirName);
+                    }
+                    StreamWriter sw = File.CreateText(filename);
+                    sw.Close();
+                    sw.Dispose();
+                    lInfo.log_position = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                // A cleanup failure is only logged. The File.Exists check below still decides
+                // whether the log opens.
+                GARVEDEX.Common.Debug.Error("ALView. Remote log cleanup. Error: " + ex.Message);
+            }
+        }
+
+        // Returns false when there is no file to read, including when a remote copy could not be
+        // created.
+        if (!File.Exists(filename))
+        {
+            return false;
+        }
+
+        // The cursor set here is restored in the finally block on every path.
+        Cursor = Cursors.WaitCursor;
+
+        try
+        {
+            // A zero or negative setting is replaced with 1 MB. Without this, the seek from the
+            // end below would not move back into the file.
+            if (LogSettings.truncateSize <= 0)
+            {
+                LogSettings.truncateSize = 1048576; //1024*1024 1MB
+            }
+
+            bool partialLoad = false;
+            if (LogSettings.trunctateLogs)
+            {
+                if (lInfo.readAll)
+                {
+                    FileInfo fInfo = new FileInfo(filename);
+                    long sizeF = fInfo.Length;
+                    // Only logs opened with readAll and larger than the limit are cut. A file at
+                    // or below the limit loads in full.
+                    if (sizeF > LogSettings.truncateSize)
+                    {
+                        partialLoad = true;
+                    }
+                }
+            }
+
+            //if already load another time
+            DummyListView dlv = null;
+            // A log that is opened again reuses its existing list view. Columns are built only the
+            // first time, and the later steps just reload the lines.
+            if (lInfo.lv == null)
+            {
+                dlv = new DummyListView(dark);
+                dlv.Click += new EventHandler(list_DoubleClick);
+
+                // Log types 1, 4 and 5 use the fixed error-style column layout. The other types
+                // get their columns from the parsed log format.
+                if (lInfo.logtype == 1 || lInfo.logtype == 4 || lInfo.logtype == 5)
+                {
+                    dlv.ErrorLogFMode = true;
+                }
+
+                dlv.LogType = lInfo.logtype;
+
+                dlv.SuspendLayout();
+                dlv.View = System.Windows.Forms.View.Details;
+                dlv.Dock = System.Windows.Forms.DockStyle.Fill;
+
+                if (String.IsNullOrWhiteSpace(LogSettings.font))
+                {
+                    dlv.Font = this.Font;
+                }
+                else
+                {
+                    try
+                    {
+                        // The font is stored as a string in the settings. If it cannot be parsed,
+                        // the form's own font is used.
+                        Font f = (Font)TypeDescriptor.GetConverter(typeof(Font)).ConvertFromString(LogSettings.font);
+                        dlv.Font = f;
+                    }
+                    catch
+                    {
+                        dlv.Font = this.Font;
+                    }
+                }
+
+                //columns
+                dlv.AllowColumnReorder = true;
+                // Time is always shown. After it come Event, Title, IP, ms and dur, each added
+                // only if it is present with Show >= 0. Only the first matching setting counts
+                // because of the break.
+                if (lInfo.logtype == 1 || lInfo.logtype == 4) //access log
+                {
+                    DLVColumnHeader dush7 = new DLVColumnHeader("Time", 150, HorizontalAlignment.Left);
+                    dush7.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.Date);
+                    dlv.Columns.Add(dush7);
+
+                    DLVColumnHeader dush6 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.SEvent)
+                        {
+                            dush6 = new DLVColumnHeader("Event", 150, HorizontalAlignment.Left);
+                            dush6.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.SEvent);
+                            dlv.Columns.Add(dush6);
+                            break;
+                        }
+                    }
+
+                    DLVColumnHeader dush5 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.STitle)
+                        {
+                            dush5 = new DLVColumnHeader("Title", 250, HorizontalAlignment.Left);
+                            dush5.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STitle);
+                            dlv.Columns.Add(dush5);
+                            break;
+                        }
+                    }
+
+                    DLVColumnHeader dush1 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.CIp4)
+                        {
+                            dush1 = new DLVColumnHeader("IP", 40, HorizontalAlignment.Right);
+                            dush1.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CIp4);
+                            dlv.Columns.Add(dush1);
+                            break;
+                        }
+                    }
+
+                    DLVColumnHeader dush2 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.DurMS)
+                        {
+                            dush2 = new DLVColumnHeader("ms", 70, HorizontalAlignment.Right);
+                            dush2.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DurMS);
+                            dlv.Columns.Add(dush2);
+                            break;
+                        }
+                    }
+
+                    DLVColumnHeader dush3 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.Dur)
+                        {
+                            dush3 = new DLVColumnHeader("dur", 70, HorizontalAlignment.Right);
+                            dush3.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.Dur);
+                            dlv.Columns.Add(dush3);
+                            break;
+                        }
+                    }
+                  
+                    // A saved width of -1 means no stored width. A null header means the column
+                    // was not added. In either case the default width stays. W1 to W6 follow the
+                    // fixed order of the columns above.
+                    if (LogSettings.columnE_W1 != -1 &&
+                        dush7 != null)
+                    {
+                        dush7.Width = LogSettings.columnE_W1;
+                    }
+                    if (LogSettings.columnE_W2 != -1 &&
+                        dush6 != null)
+                    {
+                        dush6.Width = LogSettings.columnE_W2;
+                    }
+                    if (LogSettings.columnE_W3 != -1 &&
+                        dush5 != null)
+                    {
+                        dush5.Width = LogSettings.columnE_W3;
+                    }
+                    if (LogSettings.columnE_W4 != -1 &&
+                        dush1 != null)
+                    {
+                        dush1.Width = LogSettings.columnE_W4;
+                    }
+                    if (LogSettings.columnE_W5 != -1 &&
+                        dush2 != null)
+                    {
+                        dush2.Width = LogSettings.columnE_W5;
+                    }
+                    if (LogSettings.columnE_W6 != -1 &&                    
+                        dush3 != null)
+                    {
+                        dush3.Width = LogSettings.columnE_W6;
+                    }
+
+                    // The false argument selects the access-log column set. The applications
+                    // branch passes true.
+                    dlv.ColumnsVisible =
+                        LogColumn.ColumnsToAddError(LogSettings.logColumns, false);
+                }
+                else if (lInfo.logtype == 5) //applications
+                {
+                    // The applications layout adds File after dur, which is why a seventh saved
+                    // width, W7, is used here.
+                    DLVColumnHeader dush7 = new DLVColumnHeader("Time", 150, HorizontalAlignment.Left);
+                    dush7.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.Date);
+                    dlv.Columns.Add(dush7);
+
+                    DLVColumnHeader dush6 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.SEvent)
+                        {
+                            dush6 = new DLVColumnHeader("Event", 150, HorizontalAlignment.Left);
+                            dush6.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.SEvent);
+                            dlv.Columns.Add(dush6);
+                            break;
+                        }
+                    }
+
+                    DLVColumnHeader dush5 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.STitle)
+                        {
+                            dush5 = new DLVColumnHeader("Application", 200, HorizontalAlignment.Left);
+                            dush5.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STitle);
+                            dlv.Columns.Add(dush5);
+                            break;
+                        }
+                    }
+
+                    DLVColumnHeader dush3 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.STitle)
+                        {
+                            dush3 = new DLVColumnHeader("Title", 200, HorizontalAlignment.Left);
+                            dush3.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CIp4);
+                            dlv.Columns.Add(dush3);
+                            break;
+                        }
+                    }
+
+                    DLVColumnHeader dush2 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.DurMS)
+                        {
+                            dush2 = new DLVColumnHeader("ms", 70, HorizontalAlignment.Right);
+                            dush2.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DurMS);
+                            dlv.Columns.Add(dush2);
+                            break;
+                        }
+                    }
+
+                    DLVColumnHeader dush3G = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.Dur)
+                        {
+                            dush3G = new DLVColumnHeader("dur", 70, HorizontalAlignment.Right);
+                            dush3G.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.Dur);
+                            dlv.Columns.Add(dush3G);
+                            break;
+                        }
+                    }
+
+                    DLVColumnHeader dush4 = null;
+                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    {
+                        if (logCol.Show >= 0 &&
+                            logCol.Column == LogColumnDef.File)
+                        {
+                            dush4 = new DLVColumnHeader("File", 200, HorizontalAlignment.Left);
+                            dush4.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.File);
+                            dlv.Columns.Add(dush4);
+                            break;
+                        }
+                    }
+
+                    // The saved widths are matched by position: W1 is Time, W2 is Event, W3 is
+                    // Application, W4 is Title, W5 is ms, W6 is dur and W7 is File.
+                    if (LogSettings.columnE_W1 != -1 &&
+                        dush7 != null)
+                    {
+                        dush7.Width = LogSettings.columnE_W1;
+                    }
+                    if (LogSettings.columnE_W2 != -1 &&
+                        dush6 != null)
+                    {
+                        dush6.Width = LogSettings.columnE_W2;
+                    }
+                    if (LogSettings.columnE_W3 != -1 &&
+                        dush5 != null)
+                    {
+                        dush5.Width = LogSettings.columnE_W3;
+                    }
+                    if (LogSettings.columnE_W4 != -1 &&
+                        dush3 != null)
+                    {
+                        dush3.Width = LogSettings.columnE_W4;
+                    }
+                    if (LogSettings.columnE_W5 != -1 &&
+                        dush2 != null)
+                    {
+                        dush2.Width = LogSettings.columnE_W5;
+                    }
+                    if (LogSettings.columnE_W6 != -1 &&
+                        dush3G != null)
+                    {
+                        dush3G.Width = LogSettings.columnE_W6;
+                    }
+                    if (LogSettings.columnE_W7 != -1 &&
+                        dush4 != null)
+                    {
+                        dush4.Width = LogSettings.columnE_W7;
+                    }
+
+                    dlv.ColumnsVisible =
+                        LogColumn.ColumnsToAddError(LogSettings.logColumns, true);
+                }
+                else if (lInfo.logtype == 2) //session
+                {
+                    // The file is opened with FileShare.ReadWrite so a log that another process is
+                    // still writing can be read.
+                    FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 20 * 1024, FileOptions.None);
+                    StreamReader sr = new StreamReader(fs);
+                    string line = String.Empty;
+                    while (line != null)
+                    {
+                        line = sr.ReadLine();
+                        // Scans only up to the first "#Fields: " header, matched without regard to
+                        // case. If there is no such line, the formats are left unchanged.
+                        if (line != null && line.StartsWith("#Fields: ", StringComparison.OrdinalIgnoreCase))
+                        {
+                            // Substring(8) removes "#Fields:", and Trim removes the space after
+                            // it, leaving just the field list.
+                            string format = line.Substring(8).Trim();
+                            lInfo.ResetFormats(format);
+                            break;
+                        }
+                    }
+                    fs.Close();
+                    sr.Dispose();
+                    fs.Dispose();
+
+                    // This is called after ResetFormats, so the columns come from the header that
+                    // was just read.
+                    logOpen(dlv, lInfo);
+                    dlv.ColumnsVisible =
+                        LogColumn.ColumnsToAdd(LogSettings.logColumns, lInfo.LLC_Formats);
+                }             
+                else if (lInfo.logtype == 6) //breezeclusterdefault-meeting.log
+                {
+                    logOpen(dlv, lInfo);
+                    dlv.ColumnsVisible =
+                        LogColumn.ColumnsToAdd(LogSettings.logColumns, lInfo.LLC_Formats);
+                }
+                else if (lInfo.logtype == 7) //bcconnect.log (cluster/.../applogs)
+                {
+                    logOpen(dlv, lInfo);
+                    dlv.ColumnsVisible =
+                        LogColumn.ColumnsToAdd(LogSettings.logColumns, lInfo.LLC_Formats);
+                }
+                else //unknown
+                {
+                    logOpen(dlv, lInfo);
+                    dlv.ColumnsVisible =
+                        LogColumn.ColumnsToAdd(LogSettings.logColumns, lInfo.LLC_Formats);
+                }
+
+                dlv.FullRowSelect = true;
+                dlv.ContextMenuStrip = menuContext;
+                dlv.ColumnClick += new ColumnClickEventHandler(list_ColumnClick);
+                lInfo.lv = dlv;
+            }
+            else
+            {
+                dlv = lInfo.lv;
+            }
+
+            // The file is opened a second time for the line read. Sequential scan suits reading
+            // from the start or from the truncation point straight to the end.
+            FileStream logDict = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 20 * 1024, FileOptions.SequentialScan);
+            StreamReader logFile = new StreamReader(logDict);
+
+            if (partialLoad)
+            {
+                // Reads only the last truncateSize bytes. For example, with the 1 MB limit and a
+                // 5,242,880 byte file, reading starts at byte 4,194,304 (5,242,880 - 1,048,576).
+                logDict.Seek(LogSettings.truncateSize * -1, SeekOrigin.End);
+                // The seek usually lands in the middle of a line, so the first line read here is
+                // discarded.
+                logFile.ReadLine(); //Burn the partial/invalid line
+                lInfo.partialLoaded = true;
+            }
+
+            // The line list is locked while it is filled and while the end position is recorded,
+            // so other code using the same lock never sees a partial load.
+            lock (lInfo.loglines)
+            {
+                logOpen(logFile, lInfo);
+                // The stored position marks where this read stopped, so a later read can continue
+                // from there.
+                lInfo.log_position = logDict.Position;
+                logFile.Close();
+                logDict.Dispose();
+            }
+
+            // The view gets the shared loglines list from lInfo.
+            dlv.AllItems = lInfo.loglines;
+            dlv.SetMode(DummyListViewMode.NORMAL);
+            // A tab is created only the first time a log is opened. A reopened log refreshes its
+            // existing tab.
+            if (!logs.Contains(lInfo))
+            {
+                logs.Add(lInfo);
+                XtraTabPage xtraTabPage = new DevExpress.XtraTab.XtraTabPage();
+                xtraTabPage.Text = Path.GetFileName(filename);
+
+                xtraTabPage.Tag = lInfo;
+                xtraTabPage.Controls.Add(dlv);
+                xtraTabPage.CausesValidation = true;
+                // The tooltip says whether the log was truncated, or shows the date range when
+                // only part of the log was requested.
+                if (lInfo.readAll)
+                {
+                    if (lInfo.partialLoaded)
+                    {
+                        xtraTabPage.Tooltip = xtraTabPage.Text + "\r\n" + "Partially load";
+                    }
+                    else
+                    {
+                        xtraTabPage.Tooltip = xtraTabPage.Text;
+                    }
+                }
+                else
+                {
+                    xtraTabPage.Tooltip = xtraTabPage.Text + "\r\n" +
+                        " from: " + lInfo.dtStart.ToShortDateString() +
+                        " to: " + lInfo.dtEnd.ToShortDateString();
+                }
+
+                // The dark theme colours are applied before the tab is added and selected.
+                if (dark)
+                {
+                    this.xtraTabControl1.BackColor = ApacheLogsView.DarkTheme.GetFila1();
+                    this.xtraTabControl1.ForeColor = ApacheLogsView.DarkTheme.GetForeColorFila1();
+
+                    xtraTabPage.ResetBackColor();
+                    xtraTabPage.BackColor = ApacheLogsView.DarkTheme.GetFila1();
+                    xtraTabPage.ForeColor = ApacheLogsView.DarkTheme.GetForeColorFila1();
+
+                    ApacheLogsView.DarkTheme.DarkListView(dlv);
+                }
+                this.xtraTabControl1.TabPages.Add(xtraTabPage);
+                this.xtraTabControl1.SelectedTabPage = xtraTabPage;
+            }
+            // The view scrolls to the last entry, which is the newest one in an appended log.
+            dlv.SelectLast();
+            dlv.ResumeLayout();
+            dlv.Focus();
+            // The parser cache is cleared after each load.
+            ParserCache.ClearCache();
+
+        }
+        catch (Exception ex)
+        {
+            // Any failure is only traced, and the method returns false. The finally block still
+            // restores the cursor.
+            Trace.WriteLine("formMain error: " + ex.Message);
+            return false;
+        }
+        finally
+        {
+            Cursor = Cursors.Default;
+        }
+        return true;
+    }
+}
