@@ -1,5 +1,3 @@
-using GARVEDEX.Utils;
-
 namespace GARVEDEX.Parser
 {
     /// <summary>

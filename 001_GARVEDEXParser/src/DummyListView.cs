@@ -29,7 +29,7 @@ namespace GARVEDEX.Parser
         /// </summary>
         private System.Collections.Generic.List<LogLine> _SortItems;
 
-        public static GARVEDEX.Common.Prefs prefs;
+        public static Prefs prefs;
         public volatile bool ErrorLogFMode;
         public volatile int LogType;
         private object _lock;
