@@ -56,7 +56,8 @@ namespace GARVEDEX.Parser
         USERAGENT, VIRTUALHOST, TIMETAKEN, UnknownQuotes, DateSimpleQuotes, HOST2, HOSTXFF, HOSTXFF2, REQUEST_ADD,
         REFERER_NQ, USERAGENT_NQ, BYTESSENT, BYTESREC, BYTESTRAN, TIMETAKEN_MS, REQUEST_METHOD, URL_REQ, TIME_UNIVERSAL,
         HOST_PORT, DateSimple, TIMETAKEN_COMB,
-        TIME_Quotes, TIME_Brackets
+        TIME_Quotes, TIME_Brackets, SSLPROTOCOL, SERVERNAME,
+        VHOST = VIRTUALHOST
     }
 
     /// <summary>
@@ -66,7 +67,10 @@ namespace GARVEDEX.Parser
     public enum LogLineCriteria : int
     {
         Request = 0, Size, Referer, UserAgent, Country, Date, User, TimeTaken,
-        StatusCode, IP, LogName, VirtualHost, BytesRec, BytesSent, BytesTran, City
+        StatusCode, IP, LogName, VirtualHost, BytesRec, BytesSent, BytesTran, City,
+        /// <summary>File order: no sort.</summary>
+        LineNumber = -1,
+        ClientIP = IP, LogLineCriteria_ipaddr = IP, LogLineCriteria_referrer = Referer, LogLineCriteria_request = Request, LogLineCriteria_useragent = UserAgent
     }
 
     public enum LogColumnDef : int
@@ -75,6 +79,7 @@ namespace GARVEDEX.Parser
         /// Values are single bits so several columns can be combined into one mask with bitwise OR;
         /// a new column needs the next unused power of two.
         /// </summary>
-        Unknown = 1, HOST = 2, LOGNAME = 4, USER = 8, DATE = 16, REQUEST = 32, STATUS = 64, SIZE = 128, REFERER = 256, USERAGENT = 512, VIRTUALHOST = 1024, TIMETAKEN = 2048, COUNTRY = 4096, BYTESSENT = 8192, BYTESREC = 16384, BYTESTRAN = 32768, CITY = 65536
+        Unknown = 1, HOST = 2, LOGNAME = 4, USER = 8, DATE = 16, REQUEST = 32, STATUS = 64, SIZE = 128, REFERER = 256, USERAGENT = 512, VIRTUALHOST = 1024, TIMETAKEN = 2048, COUNTRY = 4096, BYTESSENT = 8192, BYTESREC = 16384, BYTESTRAN = 32768, CITY = 65536,
+        hUser = USER, V_HOST = VIRTUALHOST
     }
 }

@@ -8,7 +8,8 @@ namespace GARVEDEX.Parser
         /// <summary>
         /// NA is the last member, value three.
         /// </summary>
-        NA
+        NA,
+        Apache = Apache22
     }
 
    

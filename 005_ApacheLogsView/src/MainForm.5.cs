@@ -97,7 +97,7 @@ namespace ApacheLogsView {
         /// The range starts prevDays before now and ends at now. The result is valid only when this
         /// returns true.
         /// </summary>
-        private static bool ShowDateTimeForm2(int prevDays, out DateTime dtStart, out  DateTime dtEnd) {
+        private bool ShowDateTimeForm2(int prevDays, out DateTime dtStart, out  DateTime dtEnd) {
             dtStart = DateTime.Now.Subtract(new TimeSpan(prevDays, 0, 0, 0));
             dtEnd = DateTime.Now;
             if (DateTimeForm.ShowDateTimeForm(Resources.MainForm_DateRange, Resources.MainForm_SelectDateWhenToStart, Resources.MainForm_SelectDateWhenToEnd, ref dtStart, ref dtEnd) != DialogResult.OK) {

@@ -19,9 +19,6 @@ namespace ApacheLogsView
 {
     public partial class MainForm : Form
     {
-        private Prefs prefs;
-
-        private const string REP_ReportStacked="ApacheLogsView.ReportStacked.rdlc";
         private const string REP_ReportFileTypes = "ApacheLogsView.ReportFileTypes.rdlc";
         private const string REP_ReportBandwidth = "ApacheLogsView.ReportBandwidth.rdlc";
         private const string REP_ReportBandwidthHour = "ApacheLogsView.ReportBandwidthHour.rdlc";
@@ -431,7 +428,7 @@ namespace ApacheLogsView
         /// form on that thread and does not return until the form is closed. After that, the using
         /// block disposes the form.
         /// </summary>
-        private void ShowReportForm(List<LogLine> ds, string report, string title, bool showRefresh)
+        private void ShowReportForm(List<LogLine> ds, string report, string title, bool showRefresh = false)
         {
             try
             {
@@ -463,7 +460,7 @@ namespace ApacheLogsView
         /// <summary>
         /// This does the same as the LogLine overload, with a ReportCriteria data source.
         /// </summary>
-        private void ShowReportForm(List<ReportCriteria> ds, string report, string title, bool showRefresh)
+        private void ShowReportForm(List<ReportCriteria> ds, string report, string title, bool showRefresh = false)
         {
             try
             {
@@ -492,7 +489,7 @@ namespace ApacheLogsView
         /// dsName must match the dataset name the .rdlc report expects, for example "StatusCodes"
         /// or "BandwidthCount".
         /// </summary>
-        private void ShowReportForm(Dictionary<DateTime,ReportCount> ds, string report, string title, string dsName, bool showRefresh)
+        private void ShowReportForm(Dictionary<DateTime,ReportCount> ds, string report, string title, string dsName, bool showRefresh = false)
         {
 
             try
@@ -519,7 +516,7 @@ namespace ApacheLogsView
         /// <summary>
         /// This does the same as the other overloads, with the data source named "ReportXCriteria".
         /// </summary>
-        private void ShowReportForm(List<ReportXCriteria> ds, string report, string title, bool showRefresh)
+        private void ShowReportForm(List<ReportXCriteria> ds, string report, string title, bool showRefresh = false)
         {
             try
             {

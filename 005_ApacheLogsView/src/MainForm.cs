@@ -39,7 +39,7 @@ namespace ApacheLogsView
         /// Dialogs, the clipboard and COM-based controls need a single-threaded apartment, so any
         /// thread that shows UI must be STA before it starts.
         /// </summary>
-        private static Thread RunThread(ThreadStart ts)
+        private Thread RunThread(ThreadStart ts)
         {
             Thread thread = new Thread(ts);
             thread.SetApartmentState(ApartmentState.STA);

@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+
+namespace ApacheLogsView
+{
+    public partial class MainForm
+    {
+        /// <summary>Sets the window's cursor from a worker thread (through Invoke).</summary>
+        public delegate void UpdateCursorDelegate(Cursor c);
+
+        /// <summary>Shows a message box from a worker thread (through Invoke).</summary>
+        public delegate void ShowMessageBoxDelegate(string msg, string title);
+
+        // Report definitions embedded in the program, named as the others are.
+        private const string REP_RCriteria = "ApacheLogsView.RCriteria.rdlc";
+        private const string REP_RepHitsMonth = "ApacheLogsView.RepHitsMonth.rdlc";
+        private const string REP_RepHitsMonthUnique = "ApacheLogsView.RepHitsMonthUnique.rdlc";
+        private const string REP_RepHitsMonthUnique_noday = "ApacheLogsView.RepHitsMonthUnique_noday.rdlc";
+        private const string REP_RepRequest = "ApacheLogsView.RepRequest.rdlc";
+        private const string REP_RepUserAgents = "ApacheLogsView.RepUserAgents.rdlc";
+        private const string REP_ReportGenericTypes = "ApacheLogsView.ReportGenericTypes.rdlc";
+        private const string REP_ReportHitsMonths = "ApacheLogsView.ReportHitsMonths.rdlc";
+        private const string REP_ReportTimeTaken = "ApacheLogsView.ReportTimeTaken.rdlc";
+        private const string REP_ReportVisitCountry = "ApacheLogsView.ReportVisitCountry.rdlc";
+    }
+}
