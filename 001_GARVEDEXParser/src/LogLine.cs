@@ -394,8 +394,7 @@ namespace GARVEDEX.Parser
 				// one is formatted as empty.
 				if (this.referrer == null && this.useragent == null)
 				{
-					// The sign is chosen separately, and a negative timeshift also prints its own
-					// minus after the sign string.
+					// The sign is chosen separately; the shift itself is printed without one.
 					return string.Format(Strings.CommonLogFormat(), new object[] { this.ipaddr, Logname, User, dt.ToString(Strings.LogDateFormat(), System.Globalization.DateTimeFormatInfo.InvariantInfo), timeshift >= 0 ? Strings.PositiveTimeshiftSign() : Strings.NegativeTimeshiftSign(), timeshift, this.request, this.code, this.size });
 				}
 				return string.Format(Strings.CombinedLogFormat(), new object[] { this.ipaddr, Logname, User, dt.ToString(Strings.LogDateFormat(), System.Globalization.DateTimeFormatInfo.InvariantInfo), timeshift >= 0 ? Strings.PositiveTimeshiftSign() : Strings.NegativeTimeshiftSign(), timeshift, this.request, this.code, this.size, this.referrer, this.useragent });

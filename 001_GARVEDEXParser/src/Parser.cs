@@ -266,11 +266,11 @@ namespace GARVEDEX.Parser
 
                 var i = line.IndexOf(']', 5);
                 var test = line.Substring(0, i).Trim(new[] { '[', ']', ' ' });
-                if (!DateTime.TryParseExact(test, "ddd MMM dd hh:mm:ss yyyy", System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat, System.Globalization.DateTimeStyles.None, out ll.dt))
+                if (!DateTime.TryParseExact(test, "ddd MMM dd HH:mm:ss yyyy", System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat, System.Globalization.DateTimeStyles.None, out ll.dt))
                 {
                     var j = line.IndexOf(']', i + 1);
                     test = line.Substring(i + 1, j - (i + 1)).Trim(new[] { '[', ']', ' ' });
-                    ll.dt = DateTime.ParseExact(test, "ddd MMM dd hh:mm:ss yyyy", System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat);
+                    ll.dt = DateTime.ParseExact(test, "ddd MMM dd HH:mm:ss yyyy", System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat);
                     i = j;
                 }
                 var k = line.IndexOf(']', i + 2);
@@ -759,7 +759,7 @@ namespace GARVEDEX.Parser
                                 break;
                             }
 
-                            st = s.Substring(i, j - (i + 1)).Trim(new[] { ' ' });
+                            st = s.Substring(i, j - i).Trim(new[] { ' ', splitchar });
                             i = j;
                             ll.timeshift = 0;
                             break;
@@ -837,12 +837,12 @@ namespace GARVEDEX.Parser
                             int ij;
                             if (i <= 0)
                             {
-                                ij = s.IndexOf(splitchar, i);
+                                ij = FindIndex(ref s, splitchar, i);
                                 req_status = s.Substring(0, ij);
                             }
                             else
                             {
-                                ij = s.IndexOf(splitchar, i + 1);
+                                ij = FindIndex(ref s, splitchar, i + 1);
                                 req_status = s.Substring(i + 1, ij - (i + 1));
                             }
 
@@ -956,6 +956,7 @@ namespace GARVEDEX.Parser
                             break;
 
                         case LogLineComponents.TIMETAKEN:
+                            var dateTT = st; // st holds the date text, read after the loop
                             var j2 = FindIndex(ref s, splitchar, i + 1);
                             st = s.Substring(i + 1, j2 - (i + 1));
                             i = j2;
@@ -987,9 +988,11 @@ namespace GARVEDEX.Parser
                                 System.Diagnostics.Trace.WriteLine(DC.S15 + Ex.Message);
                             }
 
+                            st = dateTT;
                             break;
 
                         case LogLineComponents.TIMETAKEN_MS:
+                            var dateMS = st;
                             j = FindIndex(ref s, splitchar, i + 1);
                             st = s.Substring(i + 1, j - (i + 1));
                             i = j;
@@ -1011,9 +1014,11 @@ namespace GARVEDEX.Parser
 
                             ll.timetaken = takenms;
 
+                            st = dateMS;
                             break;
 
                         case LogLineComponents.TIMETAKEN_COMB:
+                            var dateTC = st;
                             i = FindIndex(ref s, '/', i + 1);
                             var j1 = FindIndex(ref s, splitchar, i + 1);
                             st = s.Substring(i + 1, j1 - (i + 1));
@@ -1036,6 +1041,7 @@ namespace GARVEDEX.Parser
                             }
 
                             ll.timetaken = timeTakenMs;
+                            st = dateTC;
                             break;
 
                         case LogLineComponents.UnknownQuotes:
@@ -1043,7 +1049,7 @@ namespace GARVEDEX.Parser
                             var jiq3 = FindIndex(ref s, '"', j + 1);
                             if (ParseCustomColumns)
                             {
-                                ll.AddAdditional(s.Substring(i + 1, jiq3 - (j + 1)));
+                                ll.AddAdditional(s.Substring(j + 1, jiq3 - (j + 1)));
                             }
 
                             i = jiq3 + 1;
@@ -1586,7 +1592,7 @@ namespace GARVEDEX.Parser
             return ll;
         }
 
-        private static char[] separatorsH = new char[] { '\\', ' ', '"', '|', ',', '-', '[', ']' };
+        private static char[] separatorsH = new char[] { '\\', ' ', '"', '|', ',', '-', '[', ']', '\t', ';' };
         private static char[] separatorsQ = new char[] { ' ', ',', '"' };
         private static char[] separatorsComma = new char[] { ',' };
 

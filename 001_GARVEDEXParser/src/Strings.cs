@@ -11,7 +11,7 @@ namespace GARVEDEX.Parser
         public static string DefaultCountry() { return Locale.UNK; }
 
         /// <summary>ip logname user [date sign shift] "request" status size</summary>
-        public static string CommonLogFormat() { return "{0} {1} {2} [{3} {4}{5:0000}] \"{6}\" {7} {8}"; }
+        public static string CommonLogFormat() { return "{0} {1} {2} [{3} {4}{5:0000;0000}] \"{6}\" {7} {8}"; }
 
         /// <summary>The common log format followed by "referrer" "user agent".</summary>
         public static string CombinedLogFormat() { return CommonLogFormat() + " \"{9}\" \"{10}\""; }
