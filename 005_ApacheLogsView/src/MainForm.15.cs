@@ -2,30 +2,72 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GARVEDEX.Parser;
+using ApacheLogsView.Properties;
 
 namespace ApacheLogsView
 {
     public partial class MainForm
     {
-        // GAP(7): report data source and the world map report.
+        /// <summary>
+        /// The lines the reports are made from: with prefs.repFull all lines of the current log,
+        /// else the filtered ones. Null when no log is open.
+        /// </summary>
         internal List<LogLine> getActiveLogLineList_Reports()
         {
-            throw new NotImplementedException("GAP(7)");
+            if (prefs.repFull)
+            {
+                LoggerInfo li = getCurrentLoggerInfo();
+                return li == null ? null : li.loglines;
+            }
+            return getActiveLogLineList_Filtered();
         }
 
+        /// <summary>Shows the saved data source of the reports and statistics in their menus.</summary>
         private void setReportStatisticsDS()
         {
-            throw new NotImplementedException("GAP(7)");
+            reportSourceFilteredDataToolStripMenuItem.Checked = !prefs.repFull;
+            statisticsSourceFilteredDataToolStripMenuItem.Checked = !prefs.statFull;
         }
 
+        /// <summary>
+        /// Visits per country on the world map; the start-date item first asks from when.
+        /// </summary>
         private void worldToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("GAP(7)");
+            List<LogLine> liLogLines_Reports = getActiveLogLineList_Reports();
+
+            if (liLogLines_Reports == null)
+            {
+                MessageBox.Show(this, Resources.MainForm_NoLogOpenReport, "http Logs Viewer",
+                                    MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            DateTime dtStart = DateTime.MinValue;
+            if (sender == visualCountryVisitsstartDateToolStripMenuItem && !ShowDateTimeForm(30, out dtStart))
+                return;
+
+            RunThread(delegate
+            {
+                List<LogLine> liLogLines = new List<LogLine>();
+                foreach (LogLine ll in liLogLines_Reports)
+                {
+                    if (ll.dt >= dtStart)
+                        liLogLines.Add(ll);
+                }
+                if (liLogLines.Count == 0)
+                {
+                    this.Invoke(new ShowMessageBoxDelegate(ShowMessageBox), Resources.MainForm_NoMatches, "http Logs Viewer");
+                    return;
+                }
+                string dtStr = dtStart == DateTime.MinValue ? string.Empty : " (from: " + dtStart.ToString("dd/MMM/yyyy") + ")";
+                ShowReportForm(liLogLines, REP_ReportVisitCountry, Resources.MainForm_Report_GeoCountryVisits + dtStr, false);
+            });
         }
 
         private void reportSourceFilteredDataToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException("GAP(7)");
+            // A checked item means reports use the filtered data, so repFull is false.
+            prefs.repFull = !reportSourceFilteredDataToolStripMenuItem.Checked;
         }
     }
 }

@@ -1,16 +1,21 @@
-using System;
 using System.IO;
+using System.Reflection;
 
 namespace ApacheLogsView
 {
-    // GAP(7)
+    /// <summary>
+    /// The report definitions (.rdlc) embedded in the program under the names of the REP_
+    /// constants, e.g. "ApacheLogsView.RepHitsMonth.rdlc".
+    /// </summary>
     public static class ReportLibrary
     {
-        public const string LastReportRunFile = "GAP";
+        /// <summary>File in the data folder that holds the page settings of the last report run.</summary>
+        public const string LastReportRunFile = "settings.dat";
 
+        /// <summary>The report definition of that name, or null when the program has none.</summary>
         public static Stream GetReport(string name)
         {
-            throw new NotImplementedException("GAP(7)");
+            return Assembly.GetExecutingAssembly().GetManifestResourceStream(name);
         }
     }
 }

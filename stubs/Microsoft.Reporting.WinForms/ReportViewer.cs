@@ -52,12 +52,22 @@ namespace Microsoft.Reporting.WinForms
     {
         private readonly Label title = new Label { Dock = DockStyle.Top, Height = 24, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
         private readonly TabControl tables = new TabControl { Dock = DockStyle.Fill };
+        private readonly Button refresh = new Button { Text = "Refresh", Dock = DockStyle.Right };
         private PageSettings pageSettings;
 
         public ReportViewer()
         {
+            refresh.Click += (s, e) => RefreshReport();
+            title.Controls.Add(refresh);
             Controls.Add(tables);
             Controls.Add(title);
+        }
+
+        /// <summary>Shows the button that shows the data sources again, as they are now.</summary>
+        public bool ShowRefreshButton
+        {
+            get { return refresh.Visible; }
+            set { refresh.Visible = value; }
         }
 
         public ProcessingMode ProcessingMode { get; set; }
@@ -101,6 +111,11 @@ namespace Microsoft.Reporting.WinForms
                 ?? items.Cast<object>().FirstOrDefault(i => i != null)?.GetType() ?? typeof(object);
             bool pairs = itemType.IsGenericType && itemType.GetGenericTypeDefinition() == typeof(KeyValuePair<,>);
             Type rowType = pairs ? itemType.GetGenericArguments()[1] : itemType;
+            // A collection typed on a base class (Dictionary<DateTime, ReportCount>) shows the
+            // members of its items' own class.
+            object firstRow = items.Cast<object>().Select(i => pairs ? i?.GetType().GetProperty("Value").GetValue(i) : i).FirstOrDefault(r => r != null);
+            if (firstRow != null && rowType.IsAssignableFrom(firstRow.GetType()))
+                rowType = firstRow.GetType();
             MemberInfo[] members = IsSimple(rowType) ? new MemberInfo[0] :
                 rowType.GetFields(BindingFlags.Public | BindingFlags.Instance).Cast<MemberInfo>()
                 .Concat(rowType.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
@@ -121,7 +136,7 @@ namespace Microsoft.Reporting.WinForms
                 if (members.Length == 0)
                     cells.Add(row);
                 foreach (MemberInfo m in members)
-                    cells.Add(row == null ? null : m is FieldInfo f ? f.GetValue(row) : ((PropertyInfo)m).GetValue(row));
+                    cells.Add(row == null || !m.DeclaringType.IsInstanceOfType(row) ? null : m is FieldInfo f ? f.GetValue(row) : ((PropertyInfo)m).GetValue(row));
                 table.Rows.Add(cells.Select((c, i) => c == null ? DBNull.Value :
                     table.Columns[i].DataType == typeof(string) ? c.ToString() : c).ToArray());
             }
