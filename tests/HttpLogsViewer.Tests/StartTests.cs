@@ -14,7 +14,7 @@ namespace HttpLogsViewer.Tests
                 Assert.Equal("http Logs Viewer", h.Run(f => f.Text));
                 // A locked user: the unlock entry is offered and the advanced filter is off.
                 Assert.False(h.Field<bool>("unlockedVersion"));
-                Assert.False(h.Run(f => h.Field<ToolStripButton>("toolStripBtnAFEnabled2").Enabled));
+                Assert.False(h.Run(f => h.Field<ToolStripItem>("toolStripBtnAFEnabled2").Enabled));
             }
         }
     }
