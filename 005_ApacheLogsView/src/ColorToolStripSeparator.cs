@@ -11,9 +11,10 @@ namespace ApacheLogsView
     {
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.Clear(BackColor);
+            using (Brush brush = new SolidBrush(BackColor))
             using (Pen pen = new Pen(ForeColor))
             {
+                e.Graphics.FillRectangle(brush, 0, 0, Width, Height);
                 if (IsOnDropDown)
                 {
                     e.Graphics.DrawLine(pen, 4, Height / 2, Width - 4, Height / 2);

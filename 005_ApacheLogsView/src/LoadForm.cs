@@ -4,15 +4,15 @@ using System.Windows.Forms;
 namespace ApacheLogsView
 {
     /// <summary>
-    /// Splash window shown on its own thread while the main window loads. It polls for the close
-    /// request, so no other thread touches it.
+    /// Splash window shown on its own thread while the main window loads.
     /// </summary>
     public class LoadForm : Form
     {
-        private static volatile bool closing;
+        private static readonly object sync = new object();
+        private static LoadForm instance;
+        private static bool closing;
         private readonly Label label = new Label();
-        private readonly Timer timer = new Timer();
-        private int ticks;
+        private System.Threading.Timer slow;
 
         private LoadForm()
         {
@@ -24,24 +24,30 @@ namespace ApacheLogsView
             label.TextAlign = ContentAlignment.MiddleCenter;
             label.Text = GARVEDEX.Common.Info.AppName;
             Controls.Add(label);
-            timer.Interval = 100;
-            timer.Tick += timer_Tick;
-            timer.Start();
         }
 
-        private void timer_Tick(object sender, System.EventArgs e)
+        protected override void OnLoad(System.EventArgs e)
         {
-            if (closing)
+            base.OnLoad(e);
+            lock (sync)
             {
-                timer.Stop();
-                GARVEDEX.Common.Debug.Info(Properties.Resources.LoadForm_LoadCompleted);
-                Close();
+                if (closing)
+                {
+                    BeginInvoke((MethodInvoker)Close);
+                    return;
+                }
             }
-            else if (++ticks == 150)
-            {
-                // After 15 seconds the user is told that loading takes long.
-                label.Text = GARVEDEX.Common.Info.AppName + "\r\n" + Properties.Resources.LoadForm_TakingTooLong;
-            }
+            // After 15 seconds the user is told that loading takes long.
+            slow = new System.Threading.Timer(s => BeginInvoke((MethodInvoker)(() =>
+                label.Text = GARVEDEX.Common.Info.AppName + "\r\n" + Properties.Resources.LoadForm_TakingTooLong)),
+                null, 15000, System.Threading.Timeout.Infinite);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (slow != null) slow.Dispose();
+            GARVEDEX.Common.Debug.Info(Properties.Resources.LoadForm_LoadCompleted);
+            base.OnFormClosed(e);
         }
 
         /// <summary>
@@ -49,18 +55,37 @@ namespace ApacheLogsView
         /// </summary>
         public static void LoadFormShow()
         {
-            if (!closing)
+            lock (sync)
             {
-                Application.Run(new LoadForm());
+                if (closing)
+                {
+                    return;
+                }
+                instance = new LoadForm();
             }
+            Application.Run(instance);
         }
 
         /// <summary>
-        /// Asks the splash window to close; it closes within a tenth of a second.
+        /// Closes the splash window from any thread; a window not yet shown closes as it loads.
         /// </summary>
         public static void CloseLoadForm()
         {
-            closing = true;
+            lock (sync)
+            {
+                closing = true;
+                if (instance != null && instance.IsHandleCreated)
+                {
+                    try
+                    {
+                        instance.BeginInvoke((MethodInvoker)instance.Close);
+                    }
+                    catch (System.InvalidOperationException)
+                    {
+                        // Its message loop has already ended.
+                    }
+                }
+            }
         }
     }
 }
