@@ -53,6 +53,11 @@ namespace ApacheLogsView {
                             AllocConsole();
                         }
                     }
+                    catch (EntryPointNotFoundException)
+                    {
+                        // No Windows console API (Mono): the help goes to the console the
+                        // program already writes to.
+                    }
                     catch
                     {
                         AllocConsole();

@@ -70,6 +70,9 @@ namespace HttpLogsViewer.Tests
         /// <summary>Texts of the message boxes that were shown, in order.</summary>
         public readonly List<string> Messages = new List<string>();
 
+        /// <summary>Exceptions that reached the window's message loop unhandled.</summary>
+        public readonly List<Exception> Errors = new List<Exception>();
+
         /// <summary>Windows other than message boxes that were opened, in order.</summary>
         public readonly List<Form> Windows = new List<Form>();
 
@@ -86,6 +89,7 @@ namespace HttpLogsViewer.Tests
             {
                 try
                 {
+                    Application.ThreadException += (s, e) => { lock (Errors) Errors.Add(e.Exception); };
                     GARVEDEX.Parser.Prefs.CreateDataFolder();
                     Form = new MainForm();
                     Form.Shown += (s, e) => shown.Set();
@@ -246,14 +250,23 @@ namespace HttpLogsViewer.Tests
                 if (Form != null && Form.IsHandleCreated)
                 {
                     Form.BeginInvoke(new Action(() => Form.Close()));
+                    if (!thread.Join(15000))
+                    {
+                        // The window refused to close: end its message loop.
+                        Form.BeginInvoke(new Action(() => Application.ExitThread()));
+                        thread.Join(5000);
+                    }
                 }
-                thread.Join(20000);
             }
             finally
             {
                 stopping = true;
                 watcher.Join(5000);
                 SetProgramField("filesToOpen", null);
+            }
+            if (Errors.Count > 0)
+            {
+                throw new Exception("The window raised " + Errors.Count + " unhandled exception(s)", Errors[0]);
             }
         }
     }
