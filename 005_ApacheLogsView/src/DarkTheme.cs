@@ -35,6 +35,25 @@ namespace ApacheLogsView
             DarkItems(menu, menu.Items);
         }
 
+        /// <summary>Back colour of the tab control and its pages.</summary>
+        public static Color GetFila1()
+        {
+            return BGColor;
+        }
+
+        /// <summary>Text colour of the tab control and its pages.</summary>
+        public static Color GetForeColorFila1()
+        {
+            return FGColor;
+        }
+
+        /// <summary>Colours a log list.</summary>
+        public static void DarkListView(ListView lv)
+        {
+            lv.BackColor = BGColor;
+            lv.ForeColor = FGColor;
+        }
+
         private static void DarkControl(Control control)
         {
             control.BackColor = BGColor;

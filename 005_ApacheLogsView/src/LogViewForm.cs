@@ -8,7 +8,9 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
-public sealed partial class LogViewForm : System.Windows.Forms.Form
+namespace ApacheLogsView
+{
+public partial class MainForm
 {
     private bool logOpen(LoggerInfo lInfo)
     {
@@ -29,7 +31,7 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
                     // makes reading start again from the beginning instead of from an old offset.
                     if (wTimeSpan.TotalDays > 1)
                     {
-                        FileCleaner.removeTempLogBack(filename);
+                        File.Delete(filename);
                         StreamWriter sw = File.CreateText(filename);
                         sw.Close();
                         sw.Dispose();
@@ -73,13 +75,13 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
         {
             // A zero or negative setting is replaced with 1 MB. Without this, the seek from the
             // end below would not move back into the file.
-            if (LogSettings.truncateSize <= 0)
+            if (prefs.truncateSize <= 0)
             {
-                LogSettings.truncateSize = 1048576; //1024*1024 1MB
+                prefs.truncateSize = 1048576; //1024*1024 1MB
             }
 
             bool partialLoad = false;
-            if (LogSettings.trunctateLogs)
+            if (prefs.trunctateLogs)
             {
                 if (lInfo.readAll)
                 {
@@ -87,7 +89,7 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
                     long sizeF = fInfo.Length;
                     // Only logs opened with readAll and larger than the limit are cut. A file at
                     // or below the limit loads in full.
-                    if (sizeF > LogSettings.truncateSize)
+                    if (sizeF > prefs.truncateSize)
                     {
                         partialLoad = true;
                     }
@@ -100,7 +102,7 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
             // first time, and the later steps just reload the lines.
             if (lInfo.lv == null)
             {
-                dlv = new DummyListView(dark);
+                dlv = new DummyListView(DarkMode);
                 dlv.Click += new EventHandler(list_DoubleClick);
 
                 // Log types 1, 4 and 5 use the fixed error-style column layout. The other types
@@ -116,7 +118,7 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
                 dlv.View = System.Windows.Forms.View.Details;
                 dlv.Dock = System.Windows.Forms.DockStyle.Fill;
 
-                if (String.IsNullOrWhiteSpace(LogSettings.font))
+                if (String.IsNullOrWhiteSpace(prefs.font))
                 {
                     dlv.Font = this.Font;
                 }
@@ -126,7 +128,7 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
                     {
                         // The font is stored as a string in the settings. If it cannot be parsed,
                         // the form's own font is used.
-                        Font f = (Font)TypeDescriptor.GetConverter(typeof(Font)).ConvertFromString(LogSettings.font);
+                        Font f = (Font)TypeDescriptor.GetConverter(typeof(Font)).ConvertFromString(prefs.font);
                         dlv.Font = f;
                     }
                     catch
@@ -137,75 +139,76 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
 
                 //columns
                 dlv.AllowColumnReorder = true;
-                // Time is always shown. After it come Event, Title, IP, ms and dur, each added
-                // only if it is present with Show >= 0. Only the first matching setting counts
-                // because of the break.
-                if (lInfo.logtype == 1 || lInfo.logtype == 4) //access log
+                // Host is always shown (the row's first cell is the IP address). After it come
+                // Date, Message, Level, Country and City, each added only if it is present with
+                // Show >= 0, in DummyListView's error-row order. Only the first matching setting
+                // counts because of the break.
+                if (lInfo.logtype == 1 || lInfo.logtype == 4) //apache error log
                 {
-                    DLVColumnHeader dush7 = new DLVColumnHeader("Time", 150, HorizontalAlignment.Left);
-                    dush7.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.Date);
+                    DLVColumnHeader dush7 = new DLVColumnHeader("Host", 150, HorizontalAlignment.Left);
+                    dush7.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.HOST);
                     dlv.Columns.Add(dush7);
 
                     DLVColumnHeader dush6 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.SEvent)
+                            logCol.Column == LogColumnDef.DATE)
                         {
-                            dush6 = new DLVColumnHeader("Event", 150, HorizontalAlignment.Left);
-                            dush6.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.SEvent);
+                            dush6 = new DLVColumnHeader("Date", 150, HorizontalAlignment.Left);
+                            dush6.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DATE);
                             dlv.Columns.Add(dush6);
                             break;
                         }
                     }
 
                     DLVColumnHeader dush5 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.STitle)
+                            logCol.Column == LogColumnDef.REQUEST)
                         {
-                            dush5 = new DLVColumnHeader("Title", 250, HorizontalAlignment.Left);
-                            dush5.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STitle);
+                            dush5 = new DLVColumnHeader("Message", 250, HorizontalAlignment.Left);
+                            dush5.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.REQUEST);
                             dlv.Columns.Add(dush5);
                             break;
                         }
                     }
 
                     DLVColumnHeader dush1 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.CIp4)
+                            logCol.Column == LogColumnDef.STATUS)
                         {
-                            dush1 = new DLVColumnHeader("IP", 40, HorizontalAlignment.Right);
-                            dush1.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CIp4);
+                            dush1 = new DLVColumnHeader("Level", 40, HorizontalAlignment.Right);
+                            dush1.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STATUS);
                             dlv.Columns.Add(dush1);
                             break;
                         }
                     }
 
                     DLVColumnHeader dush2 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.DurMS)
+                            logCol.Column == LogColumnDef.COUNTRY)
                         {
-                            dush2 = new DLVColumnHeader("ms", 70, HorizontalAlignment.Right);
-                            dush2.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DurMS);
+                            dush2 = new DLVColumnHeader("Country", 70, HorizontalAlignment.Right);
+                            dush2.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.COUNTRY);
                             dlv.Columns.Add(dush2);
                             break;
                         }
                     }
 
                     DLVColumnHeader dush3 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.Dur)
+                            logCol.Column == LogColumnDef.CITY)
                         {
-                            dush3 = new DLVColumnHeader("dur", 70, HorizontalAlignment.Right);
-                            dush3.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.Dur);
+                            dush3 = new DLVColumnHeader("City", 70, HorizontalAlignment.Right);
+                            dush3.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CITY);
                             dlv.Columns.Add(dush3);
                             break;
                         }
@@ -214,168 +217,167 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
                     // A saved width of -1 means no stored width. A null header means the column
                     // was not added. In either case the default width stays. W1 to W6 follow the
                     // fixed order of the columns above.
-                    if (LogSettings.columnE_W1 != -1 &&
+                    if (prefs.columnE_W1 != -1 &&
                         dush7 != null)
                     {
-                        dush7.Width = LogSettings.columnE_W1;
+                        dush7.Width = prefs.columnE_W1;
                     }
-                    if (LogSettings.columnE_W2 != -1 &&
+                    if (prefs.columnE_W2 != -1 &&
                         dush6 != null)
                     {
-                        dush6.Width = LogSettings.columnE_W2;
+                        dush6.Width = prefs.columnE_W2;
                     }
-                    if (LogSettings.columnE_W3 != -1 &&
+                    if (prefs.columnE_W3 != -1 &&
                         dush5 != null)
                     {
-                        dush5.Width = LogSettings.columnE_W3;
+                        dush5.Width = prefs.columnE_W3;
                     }
-                    if (LogSettings.columnE_W4 != -1 &&
+                    if (prefs.columnE_W4 != -1 &&
                         dush1 != null)
                     {
-                        dush1.Width = LogSettings.columnE_W4;
+                        dush1.Width = prefs.columnE_W4;
                     }
-                    if (LogSettings.columnE_W5 != -1 &&
+                    if (prefs.columnE_W5 != -1 &&
                         dush2 != null)
                     {
-                        dush2.Width = LogSettings.columnE_W5;
+                        dush2.Width = prefs.columnE_W5;
                     }
-                    if (LogSettings.columnE_W6 != -1 &&                    
+                    if (prefs.columnE_W6 != -1 &&                    
                         dush3 != null)
                     {
-                        dush3.Width = LogSettings.columnE_W6;
+                        dush3.Width = prefs.columnE_W6;
                     }
 
-                    // The false argument selects the access-log column set. The applications
-                    // branch passes true.
+                    // The false argument leaves out the referer. The nginx branch passes true.
                     dlv.ColumnsVisible =
-                        LogColumn.ColumnsToAddError(LogSettings.logColumns, false);
+                        LogColumn.ColumnsToAddError(prefs.logColumns, false);
                 }
-                else if (lInfo.logtype == 5) //applications
+                else if (lInfo.logtype == 5) //nginx error log
                 {
-                    // The applications layout adds File after dur, which is why a seventh saved
+                    // The nginx layout adds Referer after City, which is why a seventh saved
                     // width, W7, is used here.
-                    DLVColumnHeader dush7 = new DLVColumnHeader("Time", 150, HorizontalAlignment.Left);
-                    dush7.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.Date);
+                    DLVColumnHeader dush7 = new DLVColumnHeader("Host", 150, HorizontalAlignment.Left);
+                    dush7.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.HOST);
                     dlv.Columns.Add(dush7);
 
                     DLVColumnHeader dush6 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.SEvent)
+                            logCol.Column == LogColumnDef.DATE)
                         {
-                            dush6 = new DLVColumnHeader("Event", 150, HorizontalAlignment.Left);
-                            dush6.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.SEvent);
+                            dush6 = new DLVColumnHeader("Date", 150, HorizontalAlignment.Left);
+                            dush6.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DATE);
                             dlv.Columns.Add(dush6);
                             break;
                         }
                     }
 
                     DLVColumnHeader dush5 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.STitle)
+                            logCol.Column == LogColumnDef.REQUEST)
                         {
-                            dush5 = new DLVColumnHeader("Application", 200, HorizontalAlignment.Left);
-                            dush5.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STitle);
+                            dush5 = new DLVColumnHeader("Message", 200, HorizontalAlignment.Left);
+                            dush5.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.REQUEST);
                             dlv.Columns.Add(dush5);
                             break;
                         }
                     }
 
                     DLVColumnHeader dush3 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.STitle)
+                            logCol.Column == LogColumnDef.STATUS)
                         {
-                            dush3 = new DLVColumnHeader("Title", 200, HorizontalAlignment.Left);
-                            dush3.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CIp4);
+                            dush3 = new DLVColumnHeader("Level", 200, HorizontalAlignment.Left);
+                            dush3.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STATUS);
                             dlv.Columns.Add(dush3);
                             break;
                         }
                     }
 
                     DLVColumnHeader dush2 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.DurMS)
+                            logCol.Column == LogColumnDef.COUNTRY)
                         {
-                            dush2 = new DLVColumnHeader("ms", 70, HorizontalAlignment.Right);
-                            dush2.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DurMS);
+                            dush2 = new DLVColumnHeader("Country", 70, HorizontalAlignment.Right);
+                            dush2.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.COUNTRY);
                             dlv.Columns.Add(dush2);
                             break;
                         }
                     }
 
                     DLVColumnHeader dush3G = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.Dur)
+                            logCol.Column == LogColumnDef.CITY)
                         {
-                            dush3G = new DLVColumnHeader("dur", 70, HorizontalAlignment.Right);
-                            dush3G.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.Dur);
+                            dush3G = new DLVColumnHeader("City", 70, HorizontalAlignment.Right);
+                            dush3G.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CITY);
                             dlv.Columns.Add(dush3G);
                             break;
                         }
                     }
 
                     DLVColumnHeader dush4 = null;
-                    foreach (LogColumn logCol in LogSettings.logColumns)
+                    foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
-                            logCol.Column == LogColumnDef.File)
+                            logCol.Column == LogColumnDef.REFERER)
                         {
-                            dush4 = new DLVColumnHeader("File", 200, HorizontalAlignment.Left);
-                            dush4.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.File);
+                            dush4 = new DLVColumnHeader("Referer", 200, HorizontalAlignment.Left);
+                            dush4.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.REFERER);
                             dlv.Columns.Add(dush4);
                             break;
                         }
                     }
 
-                    // The saved widths are matched by position: W1 is Time, W2 is Event, W3 is
-                    // Application, W4 is Title, W5 is ms, W6 is dur and W7 is File.
-                    if (LogSettings.columnE_W1 != -1 &&
+                    // The saved widths are matched by position: W1 is Host, W2 is Date, W3 is
+                    // Message, W4 is Level, W5 is Country, W6 is City and W7 is Referer.
+                    if (prefs.columnE_W1 != -1 &&
                         dush7 != null)
                     {
-                        dush7.Width = LogSettings.columnE_W1;
+                        dush7.Width = prefs.columnE_W1;
                     }
-                    if (LogSettings.columnE_W2 != -1 &&
+                    if (prefs.columnE_W2 != -1 &&
                         dush6 != null)
                     {
-                        dush6.Width = LogSettings.columnE_W2;
+                        dush6.Width = prefs.columnE_W2;
                     }
-                    if (LogSettings.columnE_W3 != -1 &&
+                    if (prefs.columnE_W3 != -1 &&
                         dush5 != null)
                     {
-                        dush5.Width = LogSettings.columnE_W3;
+                        dush5.Width = prefs.columnE_W3;
                     }
-                    if (LogSettings.columnE_W4 != -1 &&
+                    if (prefs.columnE_W4 != -1 &&
                         dush3 != null)
                     {
-                        dush3.Width = LogSettings.columnE_W4;
+                        dush3.Width = prefs.columnE_W4;
                     }
-                    if (LogSettings.columnE_W5 != -1 &&
+                    if (prefs.columnE_W5 != -1 &&
                         dush2 != null)
                     {
-                        dush2.Width = LogSettings.columnE_W5;
+                        dush2.Width = prefs.columnE_W5;
                     }
-                    if (LogSettings.columnE_W6 != -1 &&
+                    if (prefs.columnE_W6 != -1 &&
                         dush3G != null)
                     {
-                        dush3G.Width = LogSettings.columnE_W6;
+                        dush3G.Width = prefs.columnE_W6;
                     }
-                    if (LogSettings.columnE_W7 != -1 &&
+                    if (prefs.columnE_W7 != -1 &&
                         dush4 != null)
                     {
-                        dush4.Width = LogSettings.columnE_W7;
+                        dush4.Width = prefs.columnE_W7;
                     }
 
                     dlv.ColumnsVisible =
-                        LogColumn.ColumnsToAddError(LogSettings.logColumns, true);
+                        LogColumn.ColumnsToAddError(prefs.logColumns, true);
                 }
                 else if (lInfo.logtype == 2) //session
                 {
@@ -406,29 +408,29 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
                     // was just read.
                     logOpen(dlv, lInfo);
                     dlv.ColumnsVisible =
-                        LogColumn.ColumnsToAdd(LogSettings.logColumns, lInfo.LLC_Formats);
+                        LogColumn.ColumnsToAdd(prefs.logColumns, lInfo.LLC_Formats);
                 }             
                 else if (lInfo.logtype == 6) //breezeclusterdefault-meeting.log
                 {
                     logOpen(dlv, lInfo);
                     dlv.ColumnsVisible =
-                        LogColumn.ColumnsToAdd(LogSettings.logColumns, lInfo.LLC_Formats);
+                        LogColumn.ColumnsToAdd(prefs.logColumns, lInfo.LLC_Formats);
                 }
                 else if (lInfo.logtype == 7) //bcconnect.log (cluster/.../applogs)
                 {
                     logOpen(dlv, lInfo);
                     dlv.ColumnsVisible =
-                        LogColumn.ColumnsToAdd(LogSettings.logColumns, lInfo.LLC_Formats);
+                        LogColumn.ColumnsToAdd(prefs.logColumns, lInfo.LLC_Formats);
                 }
                 else //unknown
                 {
                     logOpen(dlv, lInfo);
                     dlv.ColumnsVisible =
-                        LogColumn.ColumnsToAdd(LogSettings.logColumns, lInfo.LLC_Formats);
+                        LogColumn.ColumnsToAdd(prefs.logColumns, lInfo.LLC_Formats);
                 }
 
                 dlv.FullRowSelect = true;
-                dlv.ContextMenuStrip = menuContext;
+                dlv.ContextMenuStrip = contextMenuStripItems;
                 dlv.ColumnClick += new ColumnClickEventHandler(list_ColumnClick);
                 lInfo.lv = dlv;
             }
@@ -446,7 +448,7 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
             {
                 // Reads only the last truncateSize bytes. For example, with the 1 MB limit and a
                 // 5,242,880 byte file, reading starts at byte 4,194,304 (5,242,880 - 1,048,576).
-                logDict.Seek(LogSettings.truncateSize * -1, SeekOrigin.End);
+                logDict.Seek(prefs.truncateSize * -1, SeekOrigin.End);
                 // The seek usually lands in the middle of a line, so the first line read here is
                 // discarded.
                 logFile.ReadLine(); //Burn the partial/invalid line
@@ -467,12 +469,12 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
 
             // The view gets the shared loglines list from lInfo.
             dlv.AllItems = lInfo.loglines;
-            dlv.SetMode(DummyListViewMode.NORMAL);
+            dlv.SetMode(DummyListViewMode.All);
             // A tab is created only the first time a log is opened. A reopened log refreshes its
             // existing tab.
-            if (!logs.Contains(lInfo))
+            if (!loggers.Contains(lInfo))
             {
-                logs.Add(lInfo);
+                loggers.Add(lInfo);
                 XtraTabPage xtraTabPage = new DevExpress.XtraTab.XtraTabPage();
                 xtraTabPage.Text = Path.GetFileName(filename);
 
@@ -500,10 +502,10 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
                 }
 
                 // The dark theme colours are applied before the tab is added and selected.
-                if (dark)
+                if (DarkMode)
                 {
-                    this.xtraTabControl1.BackColor = ApacheLogsView.DarkTheme.GetFila1();
-                    this.xtraTabControl1.ForeColor = ApacheLogsView.DarkTheme.GetForeColorFila1();
+                    this.tabControl1.BackColor = ApacheLogsView.DarkTheme.GetFila1();
+                    this.tabControl1.ForeColor = ApacheLogsView.DarkTheme.GetForeColorFila1();
 
                     xtraTabPage.ResetBackColor();
                     xtraTabPage.BackColor = ApacheLogsView.DarkTheme.GetFila1();
@@ -511,15 +513,15 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
 
                     ApacheLogsView.DarkTheme.DarkListView(dlv);
                 }
-                this.xtraTabControl1.TabPages.Add(xtraTabPage);
-                this.xtraTabControl1.SelectedTabPage = xtraTabPage;
+                this.tabControl1.TabPages.Add(xtraTabPage);
+                this.tabControl1.SelectedTabPage = xtraTabPage;
             }
             // The view scrolls to the last entry, which is the newest one in an appended log.
             dlv.SelectLast();
             dlv.ResumeLayout();
             dlv.Focus();
             // The parser cache is cleared after each load.
-            ParserCache.ClearCache();
+            ip2country.ClearCache();
 
         }
         catch (Exception ex)
@@ -535,4 +537,5 @@ public sealed partial class LogViewForm : System.Windows.Forms.Form
         }
         return true;
     }
+}
 }
