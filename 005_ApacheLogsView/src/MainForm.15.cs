@@ -30,7 +30,7 @@ namespace ApacheLogsView
         }
 
         /// <summary>
-        /// Visits per country on the world map; the start-date item first asks from when.
+        /// Visits per country on the world map; the date-range item first asks for the days.
         /// </summary>
         private void worldToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -42,8 +42,10 @@ namespace ApacheLogsView
                                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            DateTime dtStart = DateTime.MinValue;
-            if (sender == visualCountryVisitsstartDateToolStripMenuItem && !ShowDateTimeForm(30, out dtStart))
+            bool range = sender == visualCountryVisitsstartDateToolStripMenuItem;
+            DateTime dtStart = DateTime.Now;
+            DateTime dtEnd = DateTime.Now;
+            if (range && !ShowDateTimeForm2(30, out dtStart, out dtEnd))
                 return;
 
             RunThread(delegate
@@ -51,7 +53,7 @@ namespace ApacheLogsView
                 List<LogLine> liLogLines = new List<LogLine>();
                 foreach (LogLine ll in liLogLines_Reports)
                 {
-                    if (ll.dt >= dtStart)
+                    if (!range || (ll.dt >= dtStart && ll.dt <= dtEnd))
                         liLogLines.Add(ll);
                 }
                 if (liLogLines.Count == 0)
@@ -59,7 +61,7 @@ namespace ApacheLogsView
                     this.Invoke(new ShowMessageBoxDelegate(ShowMessageBox), Resources.MainForm_NoMatches, "http Logs Viewer");
                     return;
                 }
-                string dtStr = dtStart == DateTime.MinValue ? string.Empty : " (from: " + dtStart.ToString("dd/MMM/yyyy") + ")";
+                string dtStr = range ? " (from: " + dtStart.ToString("dd/MMM/yyyy") + " to " + dtEnd.ToString("dd/MMM/yyyy") + ")" : string.Empty;
                 ShowReportForm(liLogLines, REP_ReportVisitCountry, Resources.MainForm_Report_GeoCountryVisits + dtStr, false);
             });
         }
