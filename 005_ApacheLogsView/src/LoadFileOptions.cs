@@ -416,7 +416,7 @@ namespace ApacheLogsView
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.product-site.example/logfiles.php");
+            MainForm.OpenUrl("http://www.product-site.example/logfiles.php");
         }
 
         private void rb_Custom_CheckedChanged(object sender, EventArgs e)
@@ -426,7 +426,7 @@ namespace ApacheLogsView
 
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.product-site.example/logformat.php");
+            MainForm.OpenUrl("http://www.product-site.example/logformat.php");
         }
 
         private void cBoxFormatCustom_KeyDown(object sender, KeyEventArgs e)

@@ -573,7 +573,7 @@ namespace ApacheLogsView
         //
         private void contactUsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.product-site.example/contactus.php");
+            OpenUrl("http://www.product-site.example/contactus.php");
         }
 
         private void viewFTPMessageToolStripMenuItem_Click(object sender, EventArgs e)

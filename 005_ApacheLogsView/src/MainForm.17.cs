@@ -68,6 +68,24 @@ namespace ApacheLogsView
             }
         }
 
+        /// <summary>
+        /// Opens a web address in the browser. Under Mono with no browser set up (no xdg-open)
+        /// Process.Start throws, and an exception left in a click handler ends the program there;
+        /// the address is shown instead.
+        /// </summary>
+        internal static void OpenUrl(string url)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(url);
+            }
+            catch (Exception ex)
+            {
+                Debug.Error("Open " + url + ": " + ex.Message);
+                MessageBox.Show(ex.Message + "\r\n" + url, Info.AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string text = AppInfo.GetTitle() + "\r\n" + Info.CopyrightNotice;

@@ -896,27 +896,27 @@ namespace ApacheLogsView
 
         private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor-site.example/help.php");
+            OpenUrl("http://www.vendor-site.example/help.php");
         }
 
         private void garveDexHomepageToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor-site.example");
+            OpenUrl("http://www.vendor-site.example");
         }
 
         private void donateUsingPayPalToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor-site.example/purchase.php");
+            OpenUrl("http://www.vendor-site.example/purchase.php");
         }
 
         private void howToUnlockToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor-site.example/unlock.php");
+            OpenUrl("http://www.vendor-site.example/unlock.php");
         }
 
         private void leaveFeedbackToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor-site.example/feedback.php");
+            OpenUrl("http://www.vendor-site.example/feedback.php");
         }
 
         #endregion

@@ -124,11 +124,11 @@ namespace ApacheLogsView
         {
             if (this.unlockedVersion)
             {
-                Process.Start("http://www.product-site.example");
+                OpenUrl("http://www.product-site.example");
             }
             else
             {
-                Process.Start("http://www.product-site.example/purchase.php");
+                OpenUrl("http://www.product-site.example/purchase.php");
             }
         }
 

@@ -63,7 +63,7 @@ namespace ApacheLogsView
                     Uri uri;
                     if (Uri.TryCreate(sUrl, UriKind.Absolute, out uri) &&
                         (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
-                        System.Diagnostics.Process.Start(uri.AbsoluteUri);
+                        OpenUrl(uri.AbsoluteUri);
                 }
                 else
                     MessageBox.Show(this, Resources.MainForm_NoReferer, "http Logs Viewer",
