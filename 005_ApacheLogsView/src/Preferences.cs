@@ -34,7 +34,7 @@ namespace ApacheLogsView
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;
-            ClientSize = new Size(520, 660);
+            ClientSize = new Size(520, 630);
             table.Dock = DockStyle.Fill;
             table.AutoScroll = true;
             table.ColumnCount = 2;
