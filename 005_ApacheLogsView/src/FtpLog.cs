@@ -88,7 +88,7 @@ namespace ApacheLogsView
                 if (item.IsFile) ok_Click(); else listFolder();
             };
             Controls.Add(lbFiles);
-            AcceptButton = button("OK", 272, 385, 75, delegate { ok_Click(); });
+            AcceptButton = button(Resources.FtpLog_OpenRemoteAccessLog, 237, 385, 110, delegate { ok_Click(); });
             CancelButton = button("Cancel", 353, 385, 75, delegate { DialogResult = DialogResult.Cancel; });
             if (MainForm.DarkMode) DarkTheme.EnableDarkMode(this);
         }
