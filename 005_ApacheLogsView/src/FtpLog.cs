@@ -43,7 +43,7 @@ namespace ApacheLogsView
             ShowInTaskbar = false;
             ClientSize = new Size(440, 420);
 
-            tbHost = field<TextBox>("Host", 12, 230);
+            tbHost = field<TextBox>("Host", 12, 220);
             numPort = new NumericUpDown { Minimum = 1, Maximum = 65535, Value = 21 };
             numPort.SetBounds(360, 12, 68, 20);
             Controls.Add(new Label { Text = "Port", AutoSize = true, Location = new Point(324, 15) });
