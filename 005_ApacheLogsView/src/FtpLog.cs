@@ -72,7 +72,7 @@ namespace ApacheLogsView
             });
             tbPath = field<TextBox>("Remote file", 184, 220);
             tbPath.Text = "/";
-            button(Resources.FtpLog_ListFolder, 320, 183, 108, delegate { if (Connected || connect()) listFolder(); });
+            button(Resources.FtpLog_ListFolder, 320, 183, 108, delegate { if (locked || Connected || connect()) listFolder(); });
             lbFiles = new ListBox();
             lbFiles.SetBounds(12, 214, 416, 160);
             lbFiles.SelectedIndexChanged += delegate
