@@ -1,18 +1,18 @@
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace ApacheLogsView
 {
     /// <summary>
-    /// Splash window shown on its own thread while the main window loads.
+    /// Splash window shown on its own thread while the main window loads. Its thread draws it and
+    /// then only waits: it runs no message loop, so it never takes the window system's events
+    /// that the loading main window waits for.
     /// </summary>
     public class LoadForm : Form
     {
-        private static readonly object sync = new object();
-        private static LoadForm instance;
-        private static bool closing;
+        private static readonly ManualResetEvent closing = new ManualResetEvent(false);
         private readonly Label label = new Label();
-        private System.Threading.Timer slow;
 
         private LoadForm()
         {
@@ -26,66 +26,37 @@ namespace ApacheLogsView
             Controls.Add(label);
         }
 
-        protected override void OnLoad(System.EventArgs e)
-        {
-            base.OnLoad(e);
-            lock (sync)
-            {
-                if (closing)
-                {
-                    BeginInvoke((MethodInvoker)Close);
-                    return;
-                }
-            }
-            // After 15 seconds the user is told that loading takes long.
-            slow = new System.Threading.Timer(s => BeginInvoke((MethodInvoker)(() =>
-                label.Text = GARVEDEX.Common.Info.AppName + "\r\n" + Properties.Resources.LoadForm_TakingTooLong)),
-                null, 15000, System.Threading.Timeout.Infinite);
-        }
-
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            if (slow != null) slow.Dispose();
-            GARVEDEX.Common.Debug.Info(Properties.Resources.LoadForm_LoadCompleted);
-            base.OnFormClosed(e);
-        }
-
         /// <summary>
-        /// Shows the splash window and runs its message loop until CloseLoadForm is called.
+        /// Shows the splash window until CloseLoadForm is called.
         /// </summary>
         public static void LoadFormShow()
         {
-            lock (sync)
+            if (closing.WaitOne(0))
             {
-                if (closing)
-                {
-                    return;
-                }
-                instance = new LoadForm();
+                return;
             }
-            Application.Run(instance);
+            using (LoadForm form = new LoadForm())
+            {
+                form.Show();
+                form.Refresh();
+                // After 15 seconds the user is told that loading takes long.
+                if (!closing.WaitOne(15000))
+                {
+                    form.label.Text = GARVEDEX.Common.Info.AppName + "\r\n" + Properties.Resources.LoadForm_TakingTooLong;
+                    form.Refresh();
+                    closing.WaitOne();
+                }
+                form.Close();
+            }
+            GARVEDEX.Common.Debug.Info(Properties.Resources.LoadForm_LoadCompleted);
         }
 
         /// <summary>
-        /// Closes the splash window from any thread; a window not yet shown closes as it loads.
+        /// Closes the splash window from any thread; a window not yet shown is never shown.
         /// </summary>
         public static void CloseLoadForm()
         {
-            lock (sync)
-            {
-                closing = true;
-                if (instance != null && instance.IsHandleCreated)
-                {
-                    try
-                    {
-                        instance.BeginInvoke((MethodInvoker)instance.Close);
-                    }
-                    catch (System.InvalidOperationException)
-                    {
-                        // Its message loop has already ended.
-                    }
-                }
-            }
+            closing.Set();
         }
     }
 }
