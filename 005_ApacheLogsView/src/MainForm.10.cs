@@ -559,6 +559,7 @@ namespace ApacheLogsView
             // The filter is cleared on li before the list is reset, so the reset view is rebuilt
             // with no filter attached.
             getCurrentListView().SetMode(DummyListViewMode.DummyListViewMode_Reset);
+            _updateListViewItemsCount(getCurrentListView().TotalItems, 0);
             _applyFilterButton(false);
             lbStatusStripNotify.Text = Properties.Resources.MainForm_FilterCleared;
         }
