@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace ApacheLogsView
@@ -21,5 +23,19 @@ namespace ApacheLogsView
         private const string REP_ReportHitsMonths = "ApacheLogsView.ReportHitsMonths.rdlc";
         private const string REP_ReportTimeTaken = "ApacheLogsView.ReportTimeTaken.rdlc";
         private const string REP_ReportVisitCountry = "ApacheLogsView.ReportVisitCountry.rdlc";
+
+        /// <summary>
+        /// Mono sizes a tool strip text box by its text, so an empty filter box would be 0 px
+        /// wide and could not be clicked; each gets the width it has under .NET.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            foreach (ToolStripTextBox box in new[] { toolStripTboxIP2, toolStripTBoxRequest2, toolStripTBoxUserAgent2,
+                                                     toolStripTBoxReferer2, toolStripTBoxUser2, toolStripTBoxVHost2 })
+            {
+                box.TextBox.MinimumSize = new Size(100, 0);
+            }
+            base.OnLoad(e);
+        }
     }
 }
