@@ -25,9 +25,6 @@ namespace HttpLogsViewer.Tests
 
             public Window()
             {
-                // Under Mono's X11 driver the splash window's own message loop takes the X events
-                // the main window waits for while it loads, and the load never ends.
-                typeof(LoadForm).GetField("closing", Any).SetValue(null, true);
                 H = new MainFormHarness();
                 string log = TestEnv.WriteFile("access.log",
                     "8.8.8.8|bob|2024-03-05T10:15:00|GET /index.html HTTP/1.1|200|1000|\"http://www.google.com/search?q=logs\"|\"Mozilla/5.0 (Windows NT 10.0; ca) Chrome/120\"|0.25",
@@ -234,7 +231,6 @@ namespace HttpLogsViewer.Tests
         [Fact]
         public void NoLogEmptyLogAndCancelledDialogs()
         {
-            typeof(LoadForm).GetField("closing", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
             // Fresh settings: no log of an earlier window is opened again.
             MainFormHarness.SetProgramField("DefaltConf", true);
             try
