@@ -247,6 +247,17 @@ namespace HttpLogsViewer.Tests
             try
             {
                 Answer = null;
+                // Dialogs a failed test left open go first, so the window can close.
+                for (int round = 0; round < 5; round++)
+                {
+                    Form[] others = Application.OpenForms.Cast<Form>().Where(f => f != Form).ToArray();
+                    if (others.Length == 0) break;
+                    foreach (Form other in others)
+                    {
+                        try { other.BeginInvoke(new Action(other.Close)); } catch (Exception) { }
+                    }
+                    Thread.Sleep(300);
+                }
                 if (Form != null && Form.IsHandleCreated)
                 {
                     Form.BeginInvoke(new Action(() => Form.Close()));
