@@ -140,6 +140,26 @@ namespace HttpLogsViewer.Tests
         }
 
         [Fact]
+        public void SourceIsTheFilteredLinesOrAllLines()
+        {
+            h.Click("includeToolStripMenuItem1");
+            h.Run(f => h.Field<ToolStripItem>("toolStripComboBox2").Text = "200");
+            h.Click("toolStripBtnApplyFilter2");
+            try
+            {
+                Assert.Equal(3, ((List<LogLine>)Report("visitMonthToolStripMenuItem", locked: false)).Count);
+                h.Click("reportSourceFilteredDataToolStripMenuItem");
+                Assert.True(h.Field<Prefs>("prefs").repFull);
+                Assert.Equal(6, ((List<LogLine>)Report("visitMonthToolStripMenuItem", locked: false)).Count);
+            }
+            finally
+            {
+                h.Click("reportSourceFilteredDataToolStripMenuItem");
+                h.Click("toolStripButton2");
+            }
+        }
+
+        [Fact]
         public void HitsAndVisitsPerHour()
         {
             // The day asked for.
