@@ -218,7 +218,9 @@ namespace HttpLogsViewer.Tests
                     Form form = f;
                     try
                     {
-                        form.Invoke(new Action(() =>
+                        // Not waited for: an answer may itself open a dialog, which the next round
+                        // of this loop then handles.
+                        form.BeginInvoke(new Action(() =>
                         {
                             if (Answer != null && Answer(form))
                             {
