@@ -1,0 +1,210 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Windows.Forms;
+using ApacheLogsView;
+using Xunit;
+
+namespace HttpLogsViewer.Tests
+{
+    /// <summary>
+    /// The main window with a log made with the parser's format keys (vhost|host|logname|user|
+    /// [time]|"request"|status|size|"referrer"|"agent") open, as a locked user. Date dialogs are
+    /// answered "all dates", the one-line input with Input.
+    /// </summary>
+    public sealed class StatisticsWindow : IDisposable
+    {
+        public readonly MainFormHarness H;
+        public string Input;
+
+        public StatisticsWindow()
+        {
+            // The splash's own message loop, running while the window loads on a thread that is
+            // not the process's first, can take the X event a text box waits for under Mono: once
+            // closed, it is not shown again.
+            LoadForm.CloseLoadForm();
+            string log = TestEnv.WriteFile("access.log",
+                "vh1|8.8.8.8|-|bob|[2015-01-02 10:11:12 +0100]|\"GET /a.html?x=1 HTTP/1.1\"|200|100|\"http://ext.com/p\"|\"Mozilla/5.0 (X11)\"",
+                "vh1|8.8.8.8|-|bob|[2015-01-02 10:20:00 +0100]|\"GET /img/b.jpg HTTP/1.1\"|200|300|\"http://ext.com/p\"|\"Mozilla/5.0 (X11)\"",
+                "vh2|1.1.1.1|-|-|[2015-01-03 11:00:00 +0100]|\"GET /a.html HTTP/1.1\"|404|50|\"http://mysite.com/\"|\"curl/7.0\"",
+                "vh1|8.8.8.8|-|ann|[2015-01-03 12:00:00 +0100]|\"GET /shop?y=2 HTTP/1.1\"|200|150|\"-\"|\"Mozilla/5.0 (X11)\"",
+                "vh1|10.0.0.9|-|-|[2015-01-03 13:00:00 +0100]|\"GET /shop HTTP/1.1\"|200|0|\"-\"|\"Googlebot/2.1\"");
+            H = new MainFormHarness();
+            H.Answer = Answer;
+            Assert.True((bool)H.Call("addLog", log, true, false, null));
+        }
+
+        private static T Get<T>(Form f, string name)
+        {
+            return (T)f.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+        }
+
+        private bool Answer(Form f)
+        {
+            if (f is LoadFileOptions)
+            {
+                Get<RadioButton>(f, "rb_Custom").Checked = true;
+                Get<ComboBox>(f, "cBoxFormatCustom").Text = "LogFormat \"IV|IO|IP|Ip|IQ|iC|IS|Is|iR|iq\"";
+                Get<Button>(f, "button1").PerformClick();
+            }
+            else if (f is DateTimeForm)
+            {
+                Get<CheckBox>(f, "cBoxAllDates").Checked = true;
+                Get<Button>(f, "button1").PerformClick();
+            }
+            else if (f is InputForm)
+            {
+                f.Controls.OfType<TextBox>().First().Text = Input;
+                f.DialogResult = DialogResult.OK;
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Raises the item's Click as a click does, even on an item the locked menu disables,
+        /// and returns the title and rows (column names first) of the statistics window it opens.
+        /// </summary>
+        public string[][] Show(string item, out string title)
+        {
+            int before = H.Windows.Count;
+            ToolStripItem tsi = H.Field<ToolStripItem>(item);
+            // The handlers the designer wired to the item's Click (Mono names the key ClickEvent).
+            FieldInfo key = typeof(ToolStripItem).GetField("ClickEvent", BindingFlags.Static | BindingFlags.NonPublic) ?? typeof(ToolStripItem).GetField("EventClick", BindingFlags.Static | BindingFlags.NonPublic);
+            var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tsi);
+            H.Run(f => ((EventHandler)events[key.GetValue(null)])(tsi, EventArgs.Empty));
+            H.WaitFor(() => H.Windows.Count > before, item);
+            Form w = H.Windows.Last();
+            string t = null;
+            string[][] rows = (string[][])w.Invoke(new Func<string[][]>(() =>
+            {
+                t = w.Text;
+                ListView lv = w.Controls.OfType<ListView>().Single();
+                string[][] r = new[] { lv.Columns.Cast<ColumnHeader>().Select(c => c.Text).ToArray() }
+                    .Concat(lv.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray())).ToArray();
+                w.Close();
+                return r;
+            }));
+            title = t;
+            return rows;
+        }
+
+        public string[][] Show(string item)
+        {
+            string title;
+            return Show(item, out title);
+        }
+
+        public void Dispose()
+        {
+            H.Dispose();
+        }
+    }
+
+    public class StatisticsTests : IClassFixture<StatisticsWindow>
+    {
+        private readonly StatisticsWindow w;
+
+        public StatisticsTests(StatisticsWindow w)
+        {
+            this.w = w;
+        }
+
+        private static string[][] Rows(params string[] rows)
+        {
+            return rows.Select(r => r.Split('|')).ToArray();
+        }
+
+        [Fact]
+        public void BandwidthAndVirtualHosts()
+        {
+            // Bandwidth is one of the items a locked user can click.
+            string title;
+            Assert.Equal(Rows("Date|Bytes", "02-01-2015|400", "03-01-2015|200"), w.Show("bandwidthToolStripMenuItem", out title));
+            Assert.Equal("Statistics - Bandwidth", title);
+            Assert.Equal(Rows("Virtual Host|Hits", "vh1|4", "vh2|1"), w.Show("hitsPerVirtualHostToolStripMenuItem"));
+            // A visit is a host's clock hour with lines.
+            Assert.Equal(Rows("Virtual Host|Visits", "vh1|3", "vh2|1"), w.Show("visitsPerVirtualHostToolStripMenuItem"));
+            Assert.Equal(Rows("Virtual Host|Bytes", "vh1|550", "vh2|50"), w.Show("bandwidthPerVirtualHostToolStripMenuItem"));
+        }
+
+        [Fact]
+        public void DistinctValues()
+        {
+            Assert.Equal(Rows("IP Address", "8.8.8.8", "1.1.1.1", "10.0.0.9"), w.Show("iPAddressesToolStripMenuItem"));
+            // "-" is no user.
+            Assert.Equal(Rows("User", "bob", "ann"), w.Show("userToolStripMenuItem1"));
+        }
+
+        [Fact]
+        public void RequestAnalysis()
+        {
+            Assert.Equal(Rows("Path|Count", "/|4", "/img|1"), w.Show("requestAnalysisbyPathToolStripMenuItem"));
+            // Path and address: the first request seen stands for the pair; equal counts come in no set order.
+            string[][] rows = w.Show("requestAnalysisbyPathIPToolStripMenuItem");
+            Assert.Equal(Rows("Request|IP Address|Count", "GET /a.html?x=1 HTTP/1.1|8.8.8.8|2"), rows.Take(2));
+            Assert.Equal(Rows("GET /a.html HTTP/1.1|1.1.1.1|1", "GET /img/b.jpg HTTP/1.1|8.8.8.8|1", "GET /shop HTTP/1.1|10.0.0.9|1"),
+                rows.Skip(2).OrderBy(r => r[0]));
+        }
+
+        [Fact]
+        public void ReferrersFromOtherDomains()
+        {
+            w.Input = "mysite.com";
+            Assert.Equal(Rows("Referrer|Count", "http://ext.com/p|2"), w.Show("externalReferrersToolStripMenuItem"));
+            // Only the image was linked to.
+            Assert.Equal(Rows("Referrer|Count", "http://ext.com/p|1"), w.Show("referrerHotlinkingToolStripMenuItem"));
+        }
+
+        [Fact]
+        public void CountryIPAddresses()
+        {
+            w.Input = "us";
+            Assert.Equal(Rows("IP Address|Count", "8.8.8.8|3"), w.Show("countryIPAddressesToolStripMenuItem"));
+        }
+
+        [Fact]
+        public void TopBehaviourWithAndWithoutBots()
+        {
+            // Paths that two visitors (address and day) took; the bot's is one of them.
+            string title;
+            Assert.Equal(Rows("Behaviour|Count", "shop|2"), w.Show("topBehaviourBotsIncludedToolStripMenuItem", out title));
+            Assert.Equal("Statistics - Behaviour (bots included)", title);
+            Assert.Equal(Rows("Behaviour|Count"), w.Show("topBehaviourToolStripMenuItem", out title));
+            Assert.Equal("Statistics - Behaviour", title);
+        }
+
+        [Fact]
+        public void SourceToggleSetsStatFull()
+        {
+            // Checked (filtered data) is statFull off, both ways.
+            var prefs = w.H.Field<GARVEDEX.Parser.Prefs>("prefs");
+            Func<bool> check = () => w.H.Run(f => w.H.Field<ToolStripMenuItem>("statisticsSourceFilteredDataToolStripMenuItem").Checked);
+            w.H.Click("statisticsSourceFilteredDataToolStripMenuItem");
+            bool c = check();
+            Assert.Equal(!c, prefs.statFull);
+            w.H.Click("statisticsSourceFilteredDataToolStripMenuItem");
+            Assert.Equal(c, prefs.statFull);
+            Assert.Equal(!c, check());
+        }
+    }
+    public class StatisticsNoLogTests
+    {
+        [Fact]
+        public void NoLogGivesTheCodesMessage()
+        {
+            LoadForm.CloseLoadForm();
+            using (var h = new MainFormHarness())
+            {
+                h.Click("bandwidthToolStripMenuItem");
+                h.WaitFor(() => h.Messages.Count > 0, "message");
+                Assert.Equal(new ResourceManager("ApacheLogsView.Properties.Resources", typeof(MainForm).Assembly).GetString("MainForm_NoLogOpenReport"), h.Messages.Single());
+                Assert.Empty(h.Windows);
+            }
+        }
+    }
+}
