@@ -11,9 +11,11 @@ namespace ApacheLogsView
     {
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.Clear(BackColor);
+            // Only the separator's own bounds: under Mono the item's Graphics is the whole strip's.
+            using (Brush back = new SolidBrush(BackColor))
             using (Pen pen = new Pen(ForeColor))
             {
+                e.Graphics.FillRectangle(back, 0, 0, Width, Height);
                 if (IsOnDropDown)
                 {
                     e.Graphics.DrawLine(pen, 4, Height / 2, Width - 4, Height / 2);
