@@ -498,19 +498,14 @@ namespace GARVEDEX.Parser
         }
 
         /// <summary>
-        /// Selects rows one at a time through a native message, since virtual lists cannot add to
-        /// SelectedIndices.
+        /// Selects rows one at a time through SelectedIndices (the native list-view message of
+        /// user32 does nothing under Mono).
         /// </summary>
         public void SelectItems(int[] items)
         {
-            HandleRef hwndRef = new HandleRef(this, this.Handle);
             foreach (int index in items)
             {
-                LVITEM lvitem = new LVITEM();
-                lvitem.mask = 8;
-                lvitem.state = 2;
-                lvitem.stateMask = 2;
-                DummyListView.SendMessage(hwndRef, 4139, index, ref lvitem);
+                this.SelectedIndices.Add(index);
             }
         }
 
