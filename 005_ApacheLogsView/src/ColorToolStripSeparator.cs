@@ -11,11 +11,10 @@ namespace ApacheLogsView
     {
         protected override void OnPaint(PaintEventArgs e)
         {
-            // Only the separator's own bounds: under Mono the item's Graphics is the whole strip's.
-            using (Brush back = new SolidBrush(BackColor))
+            using (Brush brush = new SolidBrush(BackColor))
             using (Pen pen = new Pen(ForeColor))
             {
-                e.Graphics.FillRectangle(back, 0, 0, Width, Height);
+                e.Graphics.FillRectangle(brush, 0, 0, Width, Height);
                 if (IsOnDropDown)
                 {
                     e.Graphics.DrawLine(pen, 4, Height / 2, Width - 4, Height / 2);

@@ -1,18 +1,18 @@
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace ApacheLogsView
 {
     /// <summary>
-    /// Splash window shown on its own thread while the main window loads. It polls for the close
-    /// request, so no other thread touches it.
+    /// Splash window shown on its own thread while the main window loads. Its thread draws it and
+    /// then only waits: it runs no message loop, so it never takes the window system's events
+    /// that the loading main window waits for.
     /// </summary>
     public class LoadForm : Form
     {
-        private static volatile bool closing;
+        private static readonly ManualResetEvent closing = new ManualResetEvent(false);
         private readonly Label label = new Label();
-        private readonly Timer timer = new Timer();
-        private int ticks;
 
         private LoadForm()
         {
@@ -24,43 +24,39 @@ namespace ApacheLogsView
             label.TextAlign = ContentAlignment.MiddleCenter;
             label.Text = GARVEDEX.Common.Info.AppName;
             Controls.Add(label);
-            timer.Interval = 100;
-            timer.Tick += timer_Tick;
-            timer.Start();
-        }
-
-        private void timer_Tick(object sender, System.EventArgs e)
-        {
-            if (closing)
-            {
-                timer.Stop();
-                GARVEDEX.Common.Debug.Info(Properties.Resources.LoadForm_LoadCompleted);
-                Close();
-            }
-            else if (++ticks == 150)
-            {
-                // After 15 seconds the user is told that loading takes long.
-                label.Text = GARVEDEX.Common.Info.AppName + "\r\n" + Properties.Resources.LoadForm_TakingTooLong;
-            }
         }
 
         /// <summary>
-        /// Shows the splash window and runs its message loop until CloseLoadForm is called.
+        /// Shows the splash window until CloseLoadForm is called.
         /// </summary>
         public static void LoadFormShow()
         {
-            if (!closing)
+            if (closing.WaitOne(0))
             {
-                Application.Run(new LoadForm());
+                return;
             }
+            using (LoadForm form = new LoadForm())
+            {
+                form.Show();
+                form.Refresh();
+                // After 15 seconds the user is told that loading takes long.
+                if (!closing.WaitOne(15000))
+                {
+                    form.label.Text = GARVEDEX.Common.Info.AppName + "\r\n" + Properties.Resources.LoadForm_TakingTooLong;
+                    form.Refresh();
+                    closing.WaitOne();
+                }
+                form.Close();
+            }
+            GARVEDEX.Common.Debug.Info(Properties.Resources.LoadForm_LoadCompleted);
         }
 
         /// <summary>
-        /// Asks the splash window to close; it closes within a tenth of a second.
+        /// Closes the splash window from any thread; a window not yet shown is never shown.
         /// </summary>
         public static void CloseLoadForm()
         {
-            closing = true;
+            closing.Set();
         }
     }
 }
