@@ -1,0 +1,408 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ApacheLogsView;
+using DevExpress.XtraTab;
+using DevExpress.XtraTab.ViewInfo;
+using GARVEDEX.Parser;
+using Xunit;
+
+namespace HttpLogsViewer.Tests
+{
+    /// <summary>
+    /// The log jobs of the main window: open, append, tabs, refresh, sort, find, copy, export,
+    /// split. Logs are written in a custom LogFormat of the parser's keys, '|'-separated.
+    /// </summary>
+    public class LogsTests : IDisposable
+    {
+        /// <summary>The logs a test leaves open are saved on close: the next window must not reopen them.</summary>
+        public void Dispose()
+        {
+            File.Delete(Prefs.Filename);
+        }
+
+        private const string Format = "LogFormat \"IO|Ip|IQ|iC|IS|Is|iR|iq\" keys";
+
+        private static string Line(string ip, int day, string request, int status, int size)
+        {
+            return ip + "|-|[2015-01-0" + day + " 10:00:00 +0100]|\"" + request + " HTTP/1.1\"|" + status + "|" + size + "|\"-\"|\"UA\"";
+        }
+
+        private static string Access(string name, params string[] lines)
+        {
+            return TestEnv.WriteFile(name, lines.Length > 0 ? lines : new[] { Line("8.8.8.8", 2, "GET /b", 200, 30), Line("9.9.9.9", 3, "GET /a", 404, 10) });
+        }
+
+        private static string Error24()
+        {
+            return TestEnv.WriteFile("err.log",
+                "[Sun Dec 27 03:55:30.020943 2015] [core:S4] [pid 1:tid 2] [client 8.8.8.8:50950] File does not exist",
+                "[Mon Dec 28 15:00:00.000001 2015] [core:S5] [pid 1:tid 2] [client 1.1.1.1:50951] Script error");
+        }
+
+        /// <summary>Writes name.gz holding the lines, and returns its path.</summary>
+        private static string Gz(string name, params string[] lines)
+        {
+            string plain = Access(name, lines);
+            using (var gz = new GZipStream(File.Create(plain + ".gz"), CompressionMode.Compress))
+            {
+                byte[] text = File.ReadAllBytes(plain);
+                gz.Write(text, 0, text.Length);
+            }
+            return plain + ".gz";
+        }
+
+        /// <summary>A window with a fresh settings file (no logs saved by an earlier test).</summary>
+        private static MainFormHarness Start(params string[] files)
+        {
+            File.Delete(Prefs.Filename);
+            return new MainFormHarness(files);
+        }
+
+        private static string R(string name)
+        {
+            return (string)typeof(MainForm).Assembly.GetType("ApacheLogsView.Properties.Resources")
+                .GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        }
+
+        private static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private static IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
+        /// <summary>Answers a file dialog (Mono's dialog window) with the given files, then OK.</summary>
+        private static bool FileDialog(Form f, params string[] files)
+        {
+            FieldInfo owner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+            var dialog = owner == null ? null : owner.GetValue(f) as System.Windows.Forms.FileDialog;
+            if (dialog == null)
+            {
+                return false;
+            }
+            Type t = typeof(System.Windows.Forms.FileDialog);
+            t.GetField("fileNames", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, files);
+            // Closed as its Open button does (else the close counts as Cancel).
+            t.GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, true);
+            f.DialogResult = DialogResult.OK;
+            return true;
+        }
+
+        /// <summary>Answers LoadFileOptions with the custom format (and more settings), then OK.</summary>
+        private static bool Options(Form f, Action<Form> more = null)
+        {
+            if (!(f is LoadFileOptions))
+            {
+                return false;
+            }
+            Get<RadioButton>(f, "rb_Custom").Checked = true;
+            Get<ComboBox>(f, "cBoxFormatCustom").Text = Format;
+            more?.Invoke(f);
+            Get<Button>(f, "button1").PerformClick();
+            return true;
+        }
+
+        private static DummyListView List(MainFormHarness h)
+        {
+            return (DummyListView)h.Call("getCurrentListView");
+        }
+
+        private static string[] Row(MainFormHarness h, int i)
+        {
+            return h.Run(f => List(h).Items[i].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
+        }
+
+        private static string[] Headers(MainFormHarness h)
+        {
+            return h.Run(f => List(h).Columns.Cast<ColumnHeader>().Select(c => c.Text).ToArray());
+        }
+
+        private static string[] Ips(MainFormHarness h)
+        {
+            return h.Run(f => List(h).CurrentItems.Select(l => l.ipaddr).ToArray());
+        }
+
+        private static int Tabs(MainFormHarness h)
+        {
+            return h.Run(f => h.Field<XtraTabControl>("tabControl1").TabPages.Count);
+        }
+
+        [Fact]
+        public void OpensAccessLogsFromTheMenuAndAppends()
+        {
+            string a = Access("a.log"), b = Access("b.log", Line("4.4.4.4", 4, "GET /c", 301, 5));
+            string gz = Gz("c.log", Line("5.5.5.5", 5, "GET /gz", 200, 1));
+            using (var h = Start())
+            {
+                int asked = 0;
+                h.Answer = f => FileDialog(f, a, b) || Options(f, x => asked++);
+                h.Click("addLogToolStripMenuItem");
+                // Both files in one tab, the second appended; the format is asked once.
+                Assert.Equal(1, asked);
+                Assert.Equal(1, Tabs(h));
+                Assert.Equal(new[] { "8.8.8.8", "9.9.9.9", "4.4.4.4" }, Ips(h));
+                // Columns follow the row's order: each header stands over its own value.
+                Assert.Equal(new[] { "Host", "Date", "Request", "Status", "Size", "Country", "Referer", "User agent" }, Headers(h));
+                Assert.Equal(new[] { "9.9.9.9", "GET /a HTTP/1.1", "404", "10", "N/A", "-", "UA" }, Row(h, 1).Where((s, i) => i != 1).ToArray());
+
+                h.Answer = f => FileDialog(f, gz);
+                h.Click("appendLogToolStripMenuItem");
+                Assert.Equal("5.5.5.5", Ips(h).Last());
+                Assert.Equal(1, Tabs(h));
+
+                // A file that is already open is not opened again.
+                h.Answer = f => FileDialog(f, a);
+                h.Click("addLogToolStripMenuItem");
+                Assert.Equal(1, Tabs(h));
+                Assert.Contains(R("MainForm_Exists"), h.Messages);
+            }
+        }
+
+        [Fact]
+        public void OpensErrorLogsFromTheCommandLineTheMenuAndDragAndDrop()
+        {
+            string zip = Path.Combine(Path.GetDirectoryName(Access("z.log")), "z.zip");
+            new ICSharpCode.SharpZipLib.Zip.FastZip().CreateZip(zip, Path.GetDirectoryName(zip), false, @"z\.log$");
+            string err22 = TestEnv.WriteFile("e22.log", "[Sun Dec 27 15:55:30 2015] [S5] [client 8.8.8.8] x");
+            using (var h = Start(Error24()))
+            {
+                // An Apache 2.4 error log: error columns in the error row's order.
+                Assert.Equal(4, h.Run(f => ((LoggerInfo)h.Call("getCurrentLoggerInfo")).logtype));
+                Assert.Equal(new[] { "Host", "Date", "Message", "Level", "Country" }, Headers(h));
+                string[] row = Row(h, 0);
+                Assert.Equal(new[] { "8.8.8.8", "File does not exist", "S4", "US" }, new[] { row[0], row[2], row[3], row[4] });
+
+                h.Answer = f => FileDialog(f, err22);
+                h.Click("addErrorLogToolStripMenuItem");
+                Assert.Equal(1, h.Run(f => ((LoggerInfo)h.Call("getCurrentLoggerInfo")).logtype));
+
+                h.Answer = f => Options(f);
+                var data = new DataObject(DataFormats.FileDrop, new[] { zip });
+                var drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+                h.Call("MainForm_DragEnter", h.Form, drag);
+                Assert.Equal(DragDropEffects.Copy, drag.Effect);
+                h.Call("MainForm_DragDrop", h.Form, drag);
+                Assert.Equal(3, Tabs(h));
+                Assert.Equal(new[] { "8.8.8.8", "9.9.9.9" }, Ips(h));
+            }
+        }
+
+        [Fact]
+        public void ReadsOnlyTheDateRangeWithTheHourShift()
+        {
+            string a = Access("a.log", Line("1.1.1.1", 1, "GET /1", 200, 1), Line("2.2.2.2", 2, "GET /2", 200, 1), Line("3.3.3.3", 3, "GET /3", 200, 1));
+            using (var h = Start())
+            {
+                h.Answer = f => FileDialog(f, a) || Options(f, x =>
+                {
+                    Get<RadioButton>(x, "rb_read_dt").Checked = true;
+                    Get<DevExpress.XtraEditors.DateEdit>(x, "dtStart").DateTime = new DateTime(2015, 1, 2);
+                    Get<DevExpress.XtraEditors.TimeEdit>(x, "timeEditStart").Time = new DateTime(2015, 1, 2, 0, 0, 0);
+                    Get<DevExpress.XtraEditors.DateEdit>(x, "dtEnd").DateTime = new DateTime(2015, 1, 3);
+                    Get<DevExpress.XtraEditors.TimeEdit>(x, "timeEditEnd").Time = new DateTime(2015, 1, 3, 11, 0, 0);
+                    Get<CheckBox>(x, "cboxAdjustDate").Checked = true;
+                    Get<NumericUpDown>(x, "numUpDownTimeAdjust").Value = 2;
+                });
+                h.Click("addLogToolStripMenuItem");
+                // Shifted by two hours, the line of the 3rd at 10:00 falls after 11:00 and is left out.
+                Assert.Equal(new[] { "2.2.2.2" }, Ips(h));
+                Assert.Equal(12, h.Run(f => List(h).AllItems[0].dt.Hour));
+            }
+        }
+
+        [Fact]
+        public void TabsSwitchCloseAndComeBackOnTheNextStart()
+        {
+            string a = Access("a.log");
+            string gz = Gz("g.log");
+            string copy;
+            using (var h = Start(Error24()))
+            {
+                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Click("addLogToolStripMenuItem");
+                h.Answer = f => FileDialog(f, gz) || Options(f);
+                h.Click("addLogToolStripMenuItem");
+                copy = h.Run(f => ((LoggerInfo)h.Call("getCurrentLoggerInfo")).filename);
+                Assert.True(File.Exists(copy));
+                var tabs = h.Field<XtraTabControl>("tabControl1");
+                h.Run(f => tabs.SelectedTabPageIndex = 0);
+                Assert.Equal("err.log", h.Call("getCurrentLogName"));
+                Assert.Equal("2", h.Run(f => h.Field<ToolStripStatusLabel>("toolStripStatusCount").Text));
+                h.Call("tabControl1_CloseButtonClick", tabs, new ClosePageButtonEventArgs(h.Run(f => tabs.TabPages[0])));
+                Assert.Equal(2, Tabs(h));
+                Assert.Equal(2, h.Field<List<LoggerInfo>>("loggers").Count);
+                h.Run(f => { f.WindowState = FormWindowState.Normal; f.Size = new System.Drawing.Size(900, 650); });
+            }
+            // The uncompressed copy is cleaned up and not saved; the other log opens again.
+            Assert.False(File.Exists(copy));
+            using (var h = new MainFormHarness())
+            {
+                Assert.Equal(1, Tabs(h));
+                Assert.Equal(new[] { "8.8.8.8", "9.9.9.9" }, Ips(h));
+                Assert.Equal(900, h.Run(f => f.Width));
+            }
+        }
+
+        [Fact]
+        public void RefreshFollowsTheLog()
+        {
+            string a = Access("a.log");
+            using (var h = Start())
+            {
+                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Click("addLogToolStripMenuItem");
+                File.AppendAllText(a, Line("7.7.7.7", 4, "GET /n", 200, 1) + "\n");
+                h.Call("timer1_Tick", null, EventArgs.Empty);
+                h.Call("timer1_Tick", null, EventArgs.Empty);
+                // Read once, from where the last read stopped.
+                Assert.Equal(new[] { "8.8.8.8", "9.9.9.9", "7.7.7.7" }, Ips(h));
+
+                h.Click("toolStripBtnRefresh");
+                Assert.False(h.Run(f => h.Field<ToolStripButton>("toolStripBtnRefresh").Checked));
+                File.AppendAllText(a, Line("6.6.6.6", 4, "GET /m", 200, 1) + "\n");
+                h.Call("timer1_Tick", null, EventArgs.Empty);
+                Assert.Equal(3, Ips(h).Length);
+                h.Click("refreshToolStripMenuItem");
+                Assert.Equal("6.6.6.6", Ips(h).Last());
+
+                // A sorted list stays sorted when lines come in.
+                h.Click("iPAddressToolStripMenuItem");
+                File.AppendAllText(a, Line("5.5.5.5", 4, "GET /o", 200, 1) + "\n");
+                h.Click("toolStripRefreshNow");
+                Assert.Equal(DummyListViewMode.Sort, h.Run(f => List(h).ListMode));
+                Assert.Equal(5, h.Run(f => List(h).AllItems.Count));
+            }
+        }
+
+        [Fact]
+        public void SortsFromTheToolbarAndTheColumns()
+        {
+            string a = Access("a.log", Line("3.3.3.3", 1, "GET /b", 200, 5), Line("1.1.1.1", 2, "GET /c", 200, 9), Line("2.2.2.2", 3, "GET /a", 200, 1));
+            using (var h = Start())
+            {
+                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Click("addLogToolStripMenuItem");
+                // The menu items' tags are not LogLineCriteria values: "Request" sorts by request.
+                h.Click("requestToolStripMenuItem");
+                Assert.Equal(new[] { "2.2.2.2", "3.3.3.3", "1.1.1.1" }, Ips(h));
+                h.Click("tsBtnSortDsc");
+                Assert.Equal(new[] { "1.1.1.1", "3.3.3.3", "2.2.2.2" }, Ips(h));
+                h.Click("noneToolStripMenuItem");
+                Assert.Equal(new[] { "3.3.3.3", "1.1.1.1", "2.2.2.2" }, Ips(h));
+                h.Click("sizeToolStripMenuItem");
+                h.Click("tsBtnSortAsc");
+                h.Call("toolStripSplitButtonSort_ButtonClick", null, EventArgs.Empty);
+                Assert.Equal(new[] { "2.2.2.2", "3.3.3.3", "1.1.1.1" }, Ips(h));
+                // A column click sorts by that column, the other way on the next click.
+                int host = Array.IndexOf(Headers(h), "Host");
+                h.Run(f => h.Call("list_ColumnClick", List(h), new ColumnClickEventArgs(host)));
+                Assert.Equal(new[] { "1.1.1.1", "2.2.2.2", "3.3.3.3" }, Ips(h));
+                h.Run(f => h.Call("list_ColumnClick", List(h), new ColumnClickEventArgs(host)));
+                Assert.Equal(new[] { "3.3.3.3", "2.2.2.2", "1.1.1.1" }, Ips(h));
+            }
+        }
+
+        [Fact]
+        public void FindsCopiesCountsAndLooksUpAddresses()
+        {
+            string a = Access("a.log", Line("8.8.8.8", 1, "GET /x", 200, 5), Line("nohost", 2, "GET /y", 200, 9), Line("9.9.9.9", 3, "GET /x", 200, 1));
+            using (var h = Start())
+            {
+                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Click("addLogToolStripMenuItem");
+                h.Answer = f =>
+                {
+                    if (!(f is Find)) return false;
+                    Get<CheckBox>(f, "cBoxRequest").Checked = true;
+                    Get<DevExpress.XtraEditors.TextEdit>(f, "tBoxRequest").Text = "/x";
+                    Get<Button>(f, "btnFind").PerformClick();
+                    return true;
+                };
+                h.Click("toolStripBtnFind");
+                Assert.Equal(new[] { 0 }, h.Run(f => List(h).SelectedIndices.Cast<int>().ToArray()));
+                h.Click("findNextToolStripMenuItem");
+                Assert.Equal(new[] { 0, 2 }, h.Run(f => List(h).SelectedIndices.Cast<int>().ToArray()));
+
+                h.Click("toggleSelectionToolStripMenuItem");
+                h.Click("countSelectionToolStripMenuItem");
+                Assert.EndsWith(" 1", h.Messages.Last());
+                h.Click("copyToolStripMenuItem");
+                Assert.Contains("nohost", h.Run(f => Clipboard.GetText()));
+                h.Click("copyIPsToolStripMenuItem");
+                Assert.Equal("8.8.8.8\nnohost\n9.9.9.9\n", h.Run(f => Clipboard.GetText()).Replace("\r", ""));
+                h.Click("iPAddressToHostToolStripMenuItem");
+                Assert.Equal(R("MainForm_FailedResolveIP"), h.Messages.Last());
+                h.Click("clearSelectionToolStripMenuItem");
+                Assert.Equal(0, h.Run(f => List(h).SelectedIndices.Count));
+                h.Click("countListToolStripMenuItem");
+                Assert.EndsWith(": 3", h.Messages.Last());
+
+                h.Answer = f =>
+                {
+                    TextBox box = All(f).OfType<TextBox>().FirstOrDefault();
+                    if (box == null || f is LoadFileOptions) return false;
+                    box.Text = "8.8.8.8";
+                    f.AcceptButton.PerformClick();
+                    return true;
+                };
+                h.Click("iPAddressToCountryToolStripMenuItem");
+                Assert.EndsWith("8.8.8.8: US", h.Messages.Last());
+
+                foreach (string t in new[] { "General:toolStripMain", "Filter:toolStipFilter", "Sort:toolStripSort", "Functions:toolStripRefresh" })
+                {
+                    string[] p = t.Split(':');
+                    h.Click("showHide" + p[0] + "ToolStripMenuItem");
+                    Assert.False(h.Run(f => h.Field<ToolStrip>(p[1]).Visible));
+                }
+            }
+        }
+
+        [Fact]
+        public void ExportsAndSplitsLogs()
+        {
+            string a = Access("a.log");
+            string csv = Path.Combine(Path.GetDirectoryName(a), "out.csv");
+            string err = Error24();
+            using (var h = Start())
+            {
+                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Click("addLogToolStripMenuItem");
+                h.Answer = f => FileDialog(f, csv);
+                h.Click("exportToolStripMenuItem");
+                string[] lines = File.ReadAllLines(csv);
+                Assert.Equal(3, lines.Length);
+                Assert.StartsWith("9.9.9.9,", lines[2]);
+                Assert.Contains(",[03/Jan/2015:10:00:00 +0100],\"GET /a HTTP/1.1\",404,10,", lines[2]);
+
+                string dir = Path.GetDirectoryName(err);
+                h.Answer = f =>
+                {
+                    if (FileDialog(f, err)) return true;
+                    if (!(f is SplitLog)) return false;
+                    Get<RadioButton>(f, "rbDate").Checked = true;
+                    // Started from the window's own loop. Under Mono only the first window thread
+                    // of a process hears back from the split's worker, so the test closes it.
+                    f.BeginInvoke(new Action(() => Get<Button>(f, "btnStart").PerformClick()));
+                    new System.Threading.Thread(() =>
+                    {
+                        for (int i = 0; i < 200 && Directory.GetFiles(dir, "err_*.log").Length < 2; i++) System.Threading.Thread.Sleep(50);
+                        System.Threading.Thread.Sleep(500);
+                        try { f.BeginInvoke(new Action(() => f.Close())); } catch (InvalidOperationException) { }
+                    }).Start();
+                    return true;
+                };
+                h.Click("splitLogFileToolStripMenuItem");
+                // One part a day.
+                Assert.Equal(2, Directory.GetFiles(dir, "err_*.log").Length);
+            }
+        }
+    }
+}
