@@ -145,14 +145,7 @@ namespace HttpLogsViewer.Tests
             string file = Path.Combine(TestEnv.Root, Guid.NewGuid().ToString("N") + ".garvedex");
             using (var h = Open())
             {
-                h.Answer = w =>
-                {
-                    if (w.GetType().Name != "DialogForm") return false;
-                    object dialog = F(w, "owner");
-                    ((ComboBox)F(dialog, "fileNameComboBox")).Text = file;
-                    ((Button)F(dialog, "openSaveButton")).PerformClick();
-                    return true;
-                };
+                h.Answer = w => MainFormHarness.FileDialog(w, file);
                 h.Click("includeToolStripMenuItem1");
                 SetText(h, "toolStripComboBox2", "200");
                 h.Click("toolStripMenuItem29");

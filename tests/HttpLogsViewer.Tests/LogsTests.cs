@@ -79,23 +79,6 @@ namespace HttpLogsViewer.Tests
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
         }
 
-        /// <summary>Answers a file dialog (Mono's dialog window) with the given files, then OK.</summary>
-        private static bool FileDialog(Form f, params string[] files)
-        {
-            FieldInfo owner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
-            var dialog = owner == null ? null : owner.GetValue(f) as System.Windows.Forms.FileDialog;
-            if (dialog == null)
-            {
-                return false;
-            }
-            Type t = typeof(System.Windows.Forms.FileDialog);
-            t.GetField("fileNames", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, files);
-            // Closed as its Open button does (else the close counts as Cancel).
-            t.GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, true);
-            f.DialogResult = DialogResult.OK;
-            return true;
-        }
-
         /// <summary>Answers LoadFileOptions with the custom format (and more settings), then OK.</summary>
         private static bool Options(Form f, Action<Form> more = null)
         {
@@ -143,7 +126,7 @@ namespace HttpLogsViewer.Tests
             using (var h = Start())
             {
                 int asked = 0;
-                h.Answer = f => FileDialog(f, a, b) || Options(f, x => asked++);
+                h.Answer = f => MainFormHarness.FileDialog(f, a, b) || Options(f, x => asked++);
                 h.Click("addLogToolStripMenuItem");
                 // Both files in one tab, the second appended; the format is asked once.
                 Assert.Equal(1, asked);
@@ -153,13 +136,13 @@ namespace HttpLogsViewer.Tests
                 Assert.Equal(new[] { "Host", "Date", "Request", "Status", "Size", "Country", "Referer", "User agent" }, Headers(h));
                 Assert.Equal(new[] { "9.9.9.9", "GET /a HTTP/1.1", "404", "10", "N/A", "-", "UA" }, Row(h, 1).Where((s, i) => i != 1).ToArray());
 
-                h.Answer = f => FileDialog(f, gz);
+                h.Answer = f => MainFormHarness.FileDialog(f, gz);
                 h.Click("appendLogToolStripMenuItem");
                 Assert.Equal("5.5.5.5", Ips(h).Last());
                 Assert.Equal(1, Tabs(h));
 
                 // A file that is already open is not opened again.
-                h.Answer = f => FileDialog(f, a);
+                h.Answer = f => MainFormHarness.FileDialog(f, a);
                 h.Click("addLogToolStripMenuItem");
                 Assert.Equal(1, Tabs(h));
                 Assert.Contains(R("MainForm_Exists"), h.Messages);
@@ -180,7 +163,7 @@ namespace HttpLogsViewer.Tests
                 string[] row = Row(h, 0);
                 Assert.Equal(new[] { "8.8.8.8", "File does not exist", "S4", "US" }, new[] { row[0], row[2], row[3], row[4] });
 
-                h.Answer = f => FileDialog(f, err22);
+                h.Answer = f => MainFormHarness.FileDialog(f, err22);
                 h.Click("addErrorLogToolStripMenuItem");
                 Assert.Equal(1, h.Run(f => ((LoggerInfo)h.Call("getCurrentLoggerInfo")).logtype));
 
@@ -201,7 +184,7 @@ namespace HttpLogsViewer.Tests
             string a = Access("a.log", Line("1.1.1.1", 1, "GET /1", 200, 1), Line("2.2.2.2", 2, "GET /2", 200, 1), Line("3.3.3.3", 3, "GET /3", 200, 1));
             using (var h = Start())
             {
-                h.Answer = f => FileDialog(f, a) || Options(f, x =>
+                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f, x =>
                 {
                     Get<RadioButton>(x, "rb_read_dt").Checked = true;
                     Get<DevExpress.XtraEditors.DateEdit>(x, "dtStart").DateTime = new DateTime(2015, 1, 2);
@@ -226,9 +209,9 @@ namespace HttpLogsViewer.Tests
             string copy;
             using (var h = Start(Error24()))
             {
-                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
                 h.Click("addLogToolStripMenuItem");
-                h.Answer = f => FileDialog(f, gz) || Options(f);
+                h.Answer = f => MainFormHarness.FileDialog(f, gz) || Options(f);
                 h.Click("addLogToolStripMenuItem");
                 copy = h.Run(f => ((LoggerInfo)h.Call("getCurrentLoggerInfo")).filename);
                 Assert.True(File.Exists(copy));
@@ -257,7 +240,7 @@ namespace HttpLogsViewer.Tests
             string a = Access("a.log");
             using (var h = Start())
             {
-                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
                 h.Click("addLogToolStripMenuItem");
                 File.AppendAllText(a, Line("7.7.7.7", 4, "GET /n", 200, 1) + "\n");
                 h.Call("timer1_Tick", null, EventArgs.Empty);
@@ -288,7 +271,7 @@ namespace HttpLogsViewer.Tests
             string a = Access("a.log", Line("3.3.3.3", 1, "GET /b", 200, 5), Line("1.1.1.1", 2, "GET /c", 200, 9), Line("2.2.2.2", 3, "GET /a", 200, 1));
             using (var h = Start())
             {
-                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
                 h.Click("addLogToolStripMenuItem");
                 // The menu items' tags are not LogLineCriteria values: "Request" sorts by request.
                 h.Click("requestToolStripMenuItem");
@@ -316,7 +299,7 @@ namespace HttpLogsViewer.Tests
             string a = Access("a.log", Line("8.8.8.8", 1, "GET /x", 200, 5), Line("nohost", 2, "GET /y", 200, 9), Line("9.9.9.9", 3, "GET /x", 200, 1));
             using (var h = Start())
             {
-                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
                 h.Click("addLogToolStripMenuItem");
                 h.Answer = f =>
                 {
@@ -373,9 +356,9 @@ namespace HttpLogsViewer.Tests
             string err = Error24();
             using (var h = Start())
             {
-                h.Answer = f => FileDialog(f, a) || Options(f);
+                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
                 h.Click("addLogToolStripMenuItem");
-                h.Answer = f => FileDialog(f, csv);
+                h.Answer = f => MainFormHarness.FileDialog(f, csv);
                 h.Click("exportToolStripMenuItem");
                 string[] lines = File.ReadAllLines(csv);
                 Assert.Equal(3, lines.Length);
@@ -385,7 +368,7 @@ namespace HttpLogsViewer.Tests
                 string dir = Path.GetDirectoryName(err);
                 h.Answer = f =>
                 {
-                    if (FileDialog(f, err)) return true;
+                    if (MainFormHarness.FileDialog(f, err)) return true;
                     if (!(f is SplitLog)) return false;
                     Get<RadioButton>(f, "rbDate").Checked = true;
                     // Started from the window's own loop. Under Mono only the first window thread

@@ -178,6 +178,23 @@ namespace HttpLogsViewer.Tests
             });
         }
 
+        /// <summary>Answers a file dialog (Mono's dialog window) with the given files, then OK.</summary>
+        public static bool FileDialog(Form f, params string[] files)
+        {
+            FieldInfo owner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+            var dialog = owner == null ? null : owner.GetValue(f) as System.Windows.Forms.FileDialog;
+            if (dialog == null)
+            {
+                return false;
+            }
+            Type t = typeof(System.Windows.Forms.FileDialog);
+            t.GetField("fileNames", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, files);
+            // Closed as its Open button does (else the close counts as Cancel).
+            t.GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, true);
+            f.DialogResult = DialogResult.OK;
+            return true;
+        }
+
         /// <summary>Waits until the condition holds (checked on the test's thread).</summary>
         public void WaitFor(Func<bool> condition, string what, int seconds = 30)
         {
