@@ -20,10 +20,6 @@ namespace HttpLogsViewer.Tests
 
         public StatisticsWindow()
         {
-            // The splash's own message loop, running while the window loads on a thread that is
-            // not the process's first, can take the X event a text box waits for under Mono: once
-            // closed, it is not shown again.
-            LoadForm.CloseLoadForm();
             string log = TestEnv.WriteFile("access.log",
                 "vh1|8.8.8.8|-|bob|[2015-01-02 10:11:12 +0100]|\"GET /a.html?x=1 HTTP/1.1\"|200|100|\"http://ext.com/p\"|\"Mozilla/5.0 (X11)\"",
                 "vh1|8.8.8.8|-|bob|[2015-01-02 10:20:00 +0100]|\"GET /img/b.jpg HTTP/1.1\"|200|300|\"http://ext.com/p\"|\"Mozilla/5.0 (X11)\"",
@@ -197,7 +193,6 @@ namespace HttpLogsViewer.Tests
         [Fact]
         public void NoLogGivesTheCodesMessage()
         {
-            LoadForm.CloseLoadForm();
             using (var h = new MainFormHarness())
             {
                 h.Click("bandwidthToolStripMenuItem");
