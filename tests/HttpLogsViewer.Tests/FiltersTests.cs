@@ -223,9 +223,11 @@ namespace HttpLogsViewer.Tests
                 });
                 h.Click("applyLogLineHighlightToolStripMenuItem");
                 Assert.Equal("^8", h.Run(f => ((LoggerInfo)h.Call("getCurrentLoggerInfo")).Highlight.HighlightCriteria.Single().Criteria));
+                h.KeepSettings = true;
             }
             // The rules are saved with the log.
             Assert.Contains("<Criteria>^8</Criteria>", File.ReadAllText(Path.Combine(TestEnv.ConfigDir, "prefs.xml")));
+            File.Delete(Path.Combine(TestEnv.ConfigDir, "prefs.xml"));
         }
     }
 }

@@ -223,6 +223,7 @@ namespace HttpLogsViewer.Tests
                 Assert.Equal(2, Tabs(h));
                 Assert.Equal(2, h.Field<List<LoggerInfo>>("loggers").Count);
                 h.Run(f => { f.WindowState = FormWindowState.Normal; f.Size = new System.Drawing.Size(900, 650); });
+                h.KeepSettings = true;
             }
             // The uncompressed copy is cleaned up and not saved; the other log opens again.
             Assert.False(File.Exists(copy));

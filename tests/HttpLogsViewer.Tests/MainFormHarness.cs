@@ -77,6 +77,12 @@ namespace HttpLogsViewer.Tests
         public readonly List<Form> Windows = new List<Form>();
 
         /// <summary>
+        /// Keep the settings the window saves on close (for a test that starts the window again or
+        /// reads them); otherwise they are removed, so the next test's window starts fresh.
+        /// </summary>
+        public bool KeepSettings;
+
+        /// <summary>
         /// Called on a new window's own thread; returns true when it handled (and closed) it.
         /// </summary>
         public Func<Form, bool> Answer;
@@ -293,6 +299,10 @@ namespace HttpLogsViewer.Tests
                 stopping = true;
                 watcher.Join(5000);
                 SetProgramField("filesToOpen", null);
+                if (!KeepSettings)
+                {
+                    File.Delete(GARVEDEX.Parser.Prefs.Filename);
+                }
             }
             if (Errors.Count > 0)
             {
