@@ -2,10 +2,10 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using GARVEDEX.Parser;
 using Xunit;
+using static HttpLogsViewer.Tests.TestEnv;
 
 namespace HttpLogsViewer.Tests
 {
@@ -16,13 +16,6 @@ namespace HttpLogsViewer.Tests
     /// </summary>
     public class FiltersTests
     {
-        private static object F(object o, string name)
-        {
-            Type t = o.GetType();
-            while (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) t = t.BaseType;
-            return t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
         private static string Line(string ip, string request, int status, string ua)
         {
             return "vh|" + ip + "|-|[J1 +0000]|\"" + request + " HTTP/1.1\"|" + status + "|5|\"-\"|\"" + ua + "\"";
@@ -39,9 +32,9 @@ namespace HttpLogsViewer.Tests
             h.Answer = w =>
             {
                 if (w.GetType().Name != "LoadFileOptions") return false;
-                ((RadioButton)F(w, "rb_Custom")).Checked = true;
-                ((ComboBox)F(w, "cBoxFormatCustom")).Text = "LogFormat IV|IO|Ip|IQ|iC|IS|Is|iR|iq";
-                ((Button)F(w, "button1")).PerformClick();
+                ((RadioButton)Field(w, "rb_Custom")).Checked = true;
+                ((ComboBox)Field(w, "cBoxFormatCustom")).Text = "LogFormat IV|IO|Ip|IQ|iC|IS|Is|iR|iq";
+                ((Button)Field(w, "button1")).PerformClick();
                 return true;
             };
             h.Call("addLog", log, true, false, null);
@@ -121,7 +114,7 @@ namespace HttpLogsViewer.Tests
                 h.Answer = w =>
                 {
                     if (w.GetType().Name != "InputForm") return false;
-                    ((TextBox[])F(w, "boxes"))[0].Text = "se";
+                    ((TextBox[])Field(w, "boxes"))[0].Text = "se";
                     ((Button)w.AcceptButton).PerformClick();
                     return true;
                 };
@@ -190,11 +183,11 @@ namespace HttpLogsViewer.Tests
                         return true;
                     }
                     if (w.GetType().Name != "LogLineColor") return false;
-                    requestLocked = !((CheckBox)F(w, "cBoxRequest")).Enabled;
-                    ((CheckBox)F(w, "cBoxIP")).Checked = true;
-                    ((Control)F(w, "tBoxIP")).Text = "9.9.";
-                    ((Button)F(w, "btnIPColor")).BackColor = Color.Yellow;
-                    ((Button)F(w, "btnApply")).PerformClick();
+                    requestLocked = !((CheckBox)Field(w, "cBoxRequest")).Enabled;
+                    ((CheckBox)Field(w, "cBoxIP")).Checked = true;
+                    ((Control)Field(w, "tBoxIP")).Text = "9.9.";
+                    ((Button)Field(w, "btnIPColor")).BackColor = Color.Yellow;
+                    ((Button)Field(w, "btnApply")).PerformClick();
                     rules.BeginInvoke(new Action(() => ((Button)rules.AcceptButton).PerformClick()));
                     return true;
                 };

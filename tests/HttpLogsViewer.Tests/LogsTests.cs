@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ApacheLogsView;
 using DevExpress.XtraTab;
 using DevExpress.XtraTab.ViewInfo;
 using GARVEDEX.Parser;
 using Xunit;
+using static HttpLogsViewer.Tests.TestEnv;
 
 namespace HttpLogsViewer.Tests
 {
@@ -63,17 +63,6 @@ namespace HttpLogsViewer.Tests
             return new MainFormHarness(files);
         }
 
-        private static string R(string name)
-        {
-            return (string)typeof(MainForm).Assembly.GetType("ApacheLogsView.Properties.Resources")
-                .GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-        }
-
-        private static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         private static IEnumerable<Control> All(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
@@ -86,10 +75,10 @@ namespace HttpLogsViewer.Tests
             {
                 return false;
             }
-            Get<RadioButton>(f, "rb_Custom").Checked = true;
-            Get<ComboBox>(f, "cBoxFormatCustom").Text = Format;
+            Field<RadioButton>(f, "rb_Custom").Checked = true;
+            Field<ComboBox>(f, "cBoxFormatCustom").Text = Format;
             more?.Invoke(f);
-            Get<Button>(f, "button1").PerformClick();
+            Field<Button>(f, "button1").PerformClick();
             return true;
         }
 
@@ -145,7 +134,7 @@ namespace HttpLogsViewer.Tests
                 h.Answer = f => MainFormHarness.FileDialog(f, a);
                 h.Click("addLogToolStripMenuItem");
                 Assert.Equal(1, Tabs(h));
-                Assert.Contains(R("MainForm_Exists"), h.Messages);
+                Assert.Contains(Resource("MainForm_Exists"), h.Messages);
             }
         }
 
@@ -186,13 +175,13 @@ namespace HttpLogsViewer.Tests
             {
                 h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f, x =>
                 {
-                    Get<RadioButton>(x, "rb_read_dt").Checked = true;
-                    Get<DevExpress.XtraEditors.DateEdit>(x, "dtStart").DateTime = new DateTime(2015, 1, 2);
-                    Get<DevExpress.XtraEditors.TimeEdit>(x, "timeEditStart").Time = new DateTime(2015, 1, 2, 0, 0, 0);
-                    Get<DevExpress.XtraEditors.DateEdit>(x, "dtEnd").DateTime = new DateTime(2015, 1, 3);
-                    Get<DevExpress.XtraEditors.TimeEdit>(x, "timeEditEnd").Time = new DateTime(2015, 1, 3, 11, 0, 0);
-                    Get<CheckBox>(x, "cboxAdjustDate").Checked = true;
-                    Get<NumericUpDown>(x, "numUpDownTimeAdjust").Value = 2;
+                    Field<RadioButton>(x, "rb_read_dt").Checked = true;
+                    Field<DevExpress.XtraEditors.DateEdit>(x, "dtStart").DateTime = new DateTime(2015, 1, 2);
+                    Field<DevExpress.XtraEditors.TimeEdit>(x, "timeEditStart").Time = new DateTime(2015, 1, 2, 0, 0, 0);
+                    Field<DevExpress.XtraEditors.DateEdit>(x, "dtEnd").DateTime = new DateTime(2015, 1, 3);
+                    Field<DevExpress.XtraEditors.TimeEdit>(x, "timeEditEnd").Time = new DateTime(2015, 1, 3, 11, 0, 0);
+                    Field<CheckBox>(x, "cboxAdjustDate").Checked = true;
+                    Field<NumericUpDown>(x, "numUpDownTimeAdjust").Value = 2;
                 });
                 h.Click("addLogToolStripMenuItem");
                 // Shifted by two hours, the line of the 3rd at 10:00 falls after 11:00 and is left out.
@@ -305,9 +294,9 @@ namespace HttpLogsViewer.Tests
                 h.Answer = f =>
                 {
                     if (!(f is Find)) return false;
-                    Get<CheckBox>(f, "cBoxRequest").Checked = true;
-                    Get<DevExpress.XtraEditors.TextEdit>(f, "tBoxRequest").Text = "/x";
-                    Get<Button>(f, "btnFind").PerformClick();
+                    Field<CheckBox>(f, "cBoxRequest").Checked = true;
+                    Field<DevExpress.XtraEditors.TextEdit>(f, "tBoxRequest").Text = "/x";
+                    Field<Button>(f, "btnFind").PerformClick();
                     return true;
                 };
                 h.Click("toolStripBtnFind");
@@ -323,7 +312,7 @@ namespace HttpLogsViewer.Tests
                 h.Click("copyIPsToolStripMenuItem");
                 Assert.Equal("8.8.8.8\nnohost\n9.9.9.9\n", h.Run(f => Clipboard.GetText()).Replace("\r", ""));
                 h.Click("iPAddressToHostToolStripMenuItem");
-                Assert.Equal(R("MainForm_FailedResolveIP"), h.Messages.Last());
+                Assert.Equal(Resource("MainForm_FailedResolveIP"), h.Messages.Last());
                 h.Click("clearSelectionToolStripMenuItem");
                 Assert.Equal(0, h.Run(f => List(h).SelectedIndices.Count));
                 h.Click("countListToolStripMenuItem");
@@ -371,10 +360,10 @@ namespace HttpLogsViewer.Tests
                 {
                     if (MainFormHarness.FileDialog(f, err)) return true;
                     if (!(f is SplitLog)) return false;
-                    Get<RadioButton>(f, "rbDate").Checked = true;
+                    Field<RadioButton>(f, "rbDate").Checked = true;
                     // Started from the window's own loop. Under Mono only the first window thread
                     // of a process hears back from the split's worker, so the test closes it.
-                    f.BeginInvoke(new Action(() => Get<Button>(f, "btnStart").PerformClick()));
+                    f.BeginInvoke(new Action(() => Field<Button>(f, "btnStart").PerformClick()));
                     new System.Threading.Thread(() =>
                     {
                         for (int i = 0; i < 200 && Directory.GetFiles(dir, "err_*.log").Length < 2; i++) System.Threading.Thread.Sleep(50);

@@ -39,6 +39,26 @@ namespace HttpLogsViewer.Tests
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "apachelogsview"); }
         }
 
+        /// <summary>A field (private or static too) of an object or of one of its base classes.</summary>
+        public static object Field(object o, string name)
+        {
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+            Type t = o.GetType();
+            while (t.GetField(name, any) == null) t = t.BaseType;
+            return t.GetField(name, any).GetValue(o);
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)Field(o, name);
+        }
+
+        /// <summary>A string of the program's resources.</summary>
+        public static string Resource(string name)
+        {
+            return new System.Resources.ResourceManager("ApacheLogsView.Properties.Resources", typeof(MainForm).Assembly).GetString(name);
+        }
+
         /// <summary>Writes a file under a fresh temporary folder and returns its path.</summary>
         public static string WriteFile(string name, params string[] lines)
         {

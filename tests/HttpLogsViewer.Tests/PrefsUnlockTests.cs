@@ -10,23 +10,13 @@ using ApacheLogsView;
 using GARVEDEX.Common;
 using GARVEDEX.Parser;
 using Xunit;
+using static HttpLogsViewer.Tests.TestEnv;
 
 namespace HttpLogsViewer.Tests
 {
     /// <summary>Preferences, unlock code, About, update check and tray, through the main window.</summary>
     public class PrefsUnlockTests
     {
-        private static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static string Res(string name)
-        {
-            return (string)typeof(MainForm).Assembly.GetType("ApacheLogsView.Properties.Resources")
-                .GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-        }
-
         private static void CleanPrefs()
         {
             foreach (string f in new[] { Prefs.Filename, Prefs.Filename + ".bak", Prefs.Filename + ".chk" })
@@ -44,17 +34,17 @@ namespace HttpLogsViewer.Tests
                     h.Answer = f =>
                     {
                         if (!(f is Preferences)) return false;
-                        F<NumericUpDown>(f, "numTop").Value = 25;
-                        F<NumericUpDown>(f, "numRefresh").Value = 45;
-                        F<Button[]>(f, "colors")[3].BackColor = Color.Purple;
-                        themeOffered = F<ComboBox>(f, "cboTheme").Enabled;
+                        Field<NumericUpDown>(f, "numTop").Value = 25;
+                        Field<NumericUpDown>(f, "numRefresh").Value = 45;
+                        Field<Button[]>(f, "colors")[3].BackColor = Color.Purple;
+                        themeOffered = Field<ComboBox>(f, "cboTheme").Enabled;
                         f.DialogResult = DialogResult.OK;
                         return true;
                     };
                     h.Click("preferencesToolStripMenuItem");
                     // A locked copy is not offered the dark theme; the refresh time is read at start.
                     Assert.False(themeOffered);
-                    Assert.Equal(new[] { Res("Preferences_RestartGARVEDEX") }, h.Messages);
+                    Assert.Equal(new[] { Resource("Preferences_RestartGARVEDEX") }, h.Messages);
                     Assert.Equal(25, (int)typeof(MainForm).Assembly.GetType("ApacheLogsView.Statistics")
                         .GetField("topNumber", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
                     Assert.Equal(Color.Purple.ToArgb(), DummyListView.prefs.C4xx.ToArgb());
@@ -66,7 +56,7 @@ namespace HttpLogsViewer.Tests
                     h.Answer = f =>
                     {
                         if (!(f is Preferences)) return false;
-                        F<NumericUpDown>(f, "numTop").Value = 99;
+                        Field<NumericUpDown>(f, "numTop").Value = 99;
                         f.DialogResult = DialogResult.Cancel;
                         return true;
                     };
@@ -90,14 +80,14 @@ namespace HttpLogsViewer.Tests
                 h.Answer = f =>
                 {
                     if (!(f is InputForm)) return false;
-                    F<TextBox[]>(f, "boxes")[0].Text = key;
+                    Field<TextBox[]>(f, "boxes")[0].Text = key;
                     f.DialogResult = DialogResult.OK;
                     return true;
                 };
                 h.Click("unlockCodeToolStripMenuItem");
                 key = "ABCD-1234-EFGH-5678";
                 h.Click("unlockCodeToolStripMenuItem");
-                Assert.Equal(new[] { Res("MainForm_Please_enter_a_valid_unlock_code"), Res("MainForm_InvalidUnlock") }, h.Messages);
+                Assert.Equal(new[] { Resource("MainForm_Please_enter_a_valid_unlock_code"), Resource("MainForm_InvalidUnlock") }, h.Messages);
                 Assert.False(h.Field<bool>("unlockedVersion"));
                 Assert.True(string.IsNullOrEmpty(h.Field<Prefs>("prefs").Key));
                 Assert.False(File.Exists(Prefs.Filename + ".chk"));
@@ -129,13 +119,13 @@ namespace HttpLogsViewer.Tests
                 Assert.NotNull(ask);
                 ask.Invoke(new Action(() =>
                 {
-                    F<TextBox[]>(ask, "boxes")[0].Text = "STORED-KEY";
+                    Field<TextBox[]>(ask, "boxes")[0].Text = "STORED-KEY";
                     ask.DialogResult = DialogResult.OK;
                 }));
                 var h = await start;
                 using (h)
                 {
-                    Assert.Equal(new[] { Res("MainForm_ConfigCheck"), Res("MainForm_InvalidUnlock") }, h.Messages);
+                    Assert.Equal(new[] { Resource("MainForm_ConfigCheck"), Resource("MainForm_InvalidUnlock") }, h.Messages);
                     Assert.True(h.Run(f => f.Visible));
                     Assert.False(h.Field<bool>("unlockedVersion"));
                     Assert.Equal(string.Empty, h.Field<Prefs>("prefs").Key);
@@ -156,7 +146,7 @@ namespace HttpLogsViewer.Tests
                 string about = Assert.Single(h.Messages);
                 Assert.Contains(Info.AppName, about);
                 Assert.Contains(Info.CopyrightNotice, about);
-                Assert.Contains(Res("About_Locked"), about);
+                Assert.Contains(Resource("About_Locked"), about);
             }
         }
 

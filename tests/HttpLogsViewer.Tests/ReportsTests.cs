@@ -2,11 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ApacheLogsView;
 using GARVEDEX.Parser;
 using Xunit;
+using static HttpLogsViewer.Tests.TestEnv;
 
 namespace HttpLogsViewer.Tests
 {
@@ -17,8 +17,6 @@ namespace HttpLogsViewer.Tests
     /// </summary>
     public sealed class ReportsTests : IClassFixture<ReportsTests.Window>
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-
         public sealed class Window : IDisposable
         {
             public readonly MainFormHarness H;
@@ -71,19 +69,14 @@ namespace HttpLogsViewer.Tests
             return f =>
             {
                 if (!(f is DateTimeForm)) return false;
-                ((MonthCalendar)Get(f, "monthCalendar1")).SetDate(start);
-                ((MonthCalendar)Get(f, "monthCalendar2")).SetDate(end);
-                ((Button)Get(f, "button1")).PerformClick();
+                ((MonthCalendar)Field(f, "monthCalendar1")).SetDate(start);
+                ((MonthCalendar)Field(f, "monthCalendar2")).SetDate(end);
+                ((Button)Field(f, "button1")).PerformClick();
                 return true;
             };
         }
 
         internal static readonly DateTime March5 = new DateTime(2024, 3, 5);
-
-        internal static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, Any).GetValue(o);
-        }
 
         internal static object Prop(object o, string name)
         {
@@ -111,7 +104,7 @@ namespace HttpLogsViewer.Tests
             Form f;
             lock (h.Windows) f = h.Windows[n];
             object report = null;
-            f.Invoke(new Action(() => report = Prop(Get(f, "reportViewer"), "LocalReport")));
+            f.Invoke(new Action(() => report = Prop(Field(f, "reportViewer"), "LocalReport")));
             f.Invoke(new Action(f.Close));
             // The report's thread ends once its window is disposed.
             h.WaitFor(() => f.IsDisposed, "the report window to close");
@@ -242,12 +235,6 @@ namespace HttpLogsViewer.Tests
 
     public class ReportMessagesTests
     {
-        private static string Text(string name)
-        {
-            return (string)typeof(MainForm).Assembly.GetType("ApacheLogsView.Properties.Resources")
-                .GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-        }
-
         [Fact]
         public void NoLogEmptyLogAndCancelledDialogs()
         {
@@ -258,7 +245,7 @@ namespace HttpLogsViewer.Tests
             using (var h = new MainFormHarness())
             {
                 h.Click("visitMonthToolStripMenuItem");
-                Assert.Equal(new[] { Text("MainForm_NoLogOpenReport") }, h.Messages);
+                Assert.Equal(new[] { Resource("MainForm_NoLogOpenReport") }, h.Messages);
 
                 string empty = TestEnv.WriteFile("empty.log");
                 Assert.True((bool)h.Call("addLog", new LoggerInfo(empty, 0, "IO|iB|Iq|IS|Is")));
@@ -295,7 +282,7 @@ namespace HttpLogsViewer.Tests
                 });
                 // The message is recorded as it shows: wait until it is closed, too.
                 h.WaitFor(() => h.Messages.Count == 2 && h.Run(f => Application.OpenForms.Count) == 1, "the message");
-                Assert.Equal(Text("MainForm_NoMatches"), h.Messages[1]);
+                Assert.Equal(Resource("MainForm_NoMatches"), h.Messages[1]);
                 Assert.Empty(h.Windows);
             }
             }

@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using ApacheLogsView;
 using Xunit;
+using static HttpLogsViewer.Tests.TestEnv;
 
 namespace HttpLogsViewer.Tests
 {
@@ -31,23 +31,18 @@ namespace HttpLogsViewer.Tests
             Assert.True((bool)H.Call("addLog", log, true, false, null));
         }
 
-        private static T Get<T>(Form f, string name)
-        {
-            return (T)f.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-        }
-
         private bool Answer(Form f)
         {
             if (f is LoadFileOptions)
             {
-                Get<RadioButton>(f, "rb_Custom").Checked = true;
-                Get<ComboBox>(f, "cBoxFormatCustom").Text = "LogFormat \"IV|IO|IP|Ip|IQ|iC|IS|Is|iR|iq\"";
-                Get<Button>(f, "button1").PerformClick();
+                Field<RadioButton>(f, "rb_Custom").Checked = true;
+                Field<ComboBox>(f, "cBoxFormatCustom").Text = "LogFormat \"IV|IO|IP|Ip|IQ|iC|IS|Is|iR|iq\"";
+                Field<Button>(f, "button1").PerformClick();
             }
             else if (f is DateTimeForm)
             {
-                Get<CheckBox>(f, "cBoxAllDates").Checked = true;
-                Get<Button>(f, "button1").PerformClick();
+                Field<CheckBox>(f, "cBoxAllDates").Checked = true;
+                Field<Button>(f, "button1").PerformClick();
             }
             else if (f is InputForm)
             {
@@ -197,7 +192,7 @@ namespace HttpLogsViewer.Tests
             {
                 h.Click("bandwidthToolStripMenuItem");
                 h.WaitFor(() => h.Messages.Count > 0, "message");
-                Assert.Equal(new ResourceManager("ApacheLogsView.Properties.Resources", typeof(MainForm).Assembly).GetString("MainForm_NoLogOpenReport"), h.Messages.Single());
+                Assert.Equal(Resource("MainForm_NoLogOpenReport"), h.Messages.Single());
                 Assert.Empty(h.Windows);
             }
         }
