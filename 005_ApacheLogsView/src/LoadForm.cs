@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -5,9 +6,9 @@ using System.Windows.Forms;
 namespace ApacheLogsView
 {
     /// <summary>
-    /// Splash window shown on its own thread while the main window loads. Its thread draws it and
-    /// then only waits: it runs no message loop, so it never takes the window system's events
-    /// that the loading main window waits for.
+    /// Splash window shown on its own thread while the main window loads. Its thread handles only
+    /// its own window's events while it waits (under Mono a window is drawn only from its events);
+    /// it runs no message loop of its own.
     /// </summary>
     public class LoadForm : Form
     {
@@ -38,13 +39,15 @@ namespace ApacheLogsView
             using (LoadForm form = new LoadForm())
             {
                 form.Show();
-                form.Refresh();
                 // After 15 seconds the user is told that loading takes long.
-                if (!closing.WaitOne(15000))
+                DateTime tooLong = DateTime.Now.AddSeconds(15);
+                while (!closing.WaitOne(50))
                 {
-                    form.label.Text = GARVEDEX.Common.Info.AppName + "\r\n" + Properties.Resources.LoadForm_TakingTooLong;
-                    form.Refresh();
-                    closing.WaitOne();
+                    if (DateTime.Now > tooLong && form.label.Text == GARVEDEX.Common.Info.AppName)
+                    {
+                        form.label.Text = GARVEDEX.Common.Info.AppName + "\r\n" + Properties.Resources.LoadForm_TakingTooLong;
+                    }
+                    Application.DoEvents();
                 }
                 form.Close();
             }

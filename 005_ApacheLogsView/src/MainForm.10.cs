@@ -518,8 +518,8 @@ namespace ApacheLogsView
             Filter tmpFilter = Filter.Load(ofd.FileName);
             // CheckUnlocked runs before validation, so a loaded filter is judged in the form it
             // takes for this edition.
-            tmpFilter.CheckUnlocked(unlockedVersion);
-            if (!tmpFilter.ValidFilter())
+            tmpFilter?.CheckUnlocked(unlockedVersion);
+            if (tmpFilter == null || !tmpFilter.ValidFilter())
             {
                 MessageBox.Show(this, Properties.Resources.MainForm_InvalidFilter_PleaseEnter, Properties.Resources.MainForm_InvalidFilter,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -857,7 +857,7 @@ namespace ApacheLogsView
         // draw graph of IP session activity
         private void drawGraphToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<LogLine> loglineList = getActiveLogLineList_Reports();
+            List<LogLine> loglineList = prefs.graphFull ? getActiveLogLineList() : getActiveLogLineList_Filtered();
             if (loglineList == null)
             {
                 MessageBox.Show(this, Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);

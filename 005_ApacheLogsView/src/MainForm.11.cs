@@ -37,5 +37,42 @@ namespace ApacheLogsView
             }
             base.OnLoad(e);
         }
+
+        /// <summary>
+        /// Mono's tool strip panel ignores the strips' locations: it fills its rows once, in tab
+        /// order, and a hidden strip keeps its place there, so strips overlap, fall below the panel
+        /// or vanish. Under Mono the visible strips are joined again, in the set-up order, once the
+        /// window is shown and whenever one is shown or hidden.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                JoinToolStrips(this, e);
+            }
+            base.OnShown(e);
+        }
+
+        private void JoinToolStrips(object sender, EventArgs e)
+        {
+            ToolStrip[] strips = { toolStripMain, toolStipFilter, toolStripRefresh, toolStripSort, toolStripAFilter };
+            foreach (ToolStrip strip in strips)
+            {
+                strip.VisibleChanged -= JoinToolStrips;
+                GARVEDEXToolStripContainer500.TopToolStripPanel.Controls.Remove(strip);
+            }
+            // Out of the panel, Visible is the strip's own setting.
+            foreach (ToolStrip strip in strips)
+            {
+                if (strip.Visible)
+                {
+                    // A row takes a strip by its width, which the strip sets only when laid out.
+                    strip.Width = strip.PreferredSize.Width;
+                    GARVEDEXToolStripContainer500.TopToolStripPanel.Controls.Add(strip);
+                }
+                strip.VisibleChanged += JoinToolStrips;
+            }
+            GARVEDEXToolStripContainer500.TopToolStripPanel.PerformLayout();
+        }
     }
 }

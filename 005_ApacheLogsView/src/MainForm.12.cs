@@ -293,8 +293,8 @@ namespace ApacheLogsView
 
         private List<LogLine> getActiveLogLineList()
         {
-            DummyListView lv = getCurrentListView();
-            return lv == null ? null : lv.CurrentItems;
+            LoggerInfo li = getCurrentLoggerInfo();
+            return li == null ? null : li.loglines;
         }
 
         private List<LogLine> getActiveLogLineList_Filtered()

@@ -22,11 +22,12 @@ namespace ApacheLogsView
             return getActiveLogLineList_Filtered();
         }
 
-        /// <summary>Shows the saved data source of the reports and statistics in their menus.</summary>
+        /// <summary>Shows the saved data source of the reports, statistics and graphs in their menus.</summary>
         private void setReportStatisticsDS()
         {
             reportSourceFilteredDataToolStripMenuItem.Checked = !prefs.repFull;
             statisticsSourceFilteredDataToolStripMenuItem.Checked = !prefs.statFull;
+            graphSourceFilteredDataToolStripMenuItem.Checked = !prefs.graphFull;
         }
 
         /// <summary>

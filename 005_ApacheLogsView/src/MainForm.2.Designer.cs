@@ -964,6 +964,7 @@ namespace ApacheLogsView
             this.virtualHostToolStripMenuItem.Name = "virtualHostToolStripMenuItem";
             resources.ApplyResources(this.virtualHostToolStripMenuItem, "virtualHostToolStripMenuItem");
             this.virtualHostToolStripMenuItem.Tag = "11";
+            this.virtualHostToolStripMenuItem.Click += new System.EventHandler(this.SOToolStripMenuItem_Click);
             // 
             // noneToolStripMenuItem
             // 

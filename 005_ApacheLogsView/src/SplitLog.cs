@@ -201,7 +201,7 @@ namespace ApacheLogsView
 							// and the next part starts mid-line.
 							if (s > -1)
 							{
-								destStream.Write(buffer, 0, s);
+								destStream.Write(buffer, 0, s + 1);
 							}
 							else
 							{

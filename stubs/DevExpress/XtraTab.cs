@@ -56,6 +56,15 @@ namespace DevExpress.XtraTab
 
         public void Remove(XtraTabPage page)
         {
+            // The selected page hands over to its neighbour (the next, else the one before) before
+            // it goes: the selection also takes the focus out of the page, and the base control
+            // neither draws a page it selects by removal nor keeps a valid index when the focus
+            // leaves a removed page.
+            int index = owner.BaseTabPages.IndexOf(page);
+            if (page == owner.SelectedTab && Count > 1)
+            {
+                owner.SelectedIndex = index < Count - 1 ? index + 1 : index - 1;
+            }
             owner.BaseTabPages.Remove(page);
             owner.CheckSelection();
         }

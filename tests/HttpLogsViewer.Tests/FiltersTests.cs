@@ -164,6 +164,11 @@ namespace HttpLogsViewer.Tests
                 Assert.Equal("Ignore", h.Run(f => h.Field<ToolStripItem>("tsddRequest").Tag));
                 h.Click("toolStripBtnApplyFilter2");
                 Assert.Equal("2.2.2.2", List(h).CurrentItems.Single().ipaddr);
+
+                // A file that is no saved filter gets the invalid-filter message.
+                File.WriteAllText(file, "not a filter");
+                h.Click("loadFilterToolStripMenuItem");
+                Assert.Equal(Resource("MainForm_InvalidFilter_PleaseEnter"), h.Messages.Last());
             }
         }
 

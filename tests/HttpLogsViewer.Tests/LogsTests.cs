@@ -225,6 +225,26 @@ namespace HttpLogsViewer.Tests
         }
 
         [Fact]
+        public void ClosingTheSelectedTabShowsItsNeighbour()
+        {
+            using (var h = Start(Error24(), Error24(), Error24(), Error24()))
+            {
+                var tabs = h.Field<XtraTabControl>("tabControl1");
+                // The rightmost tab, with the focus in its list, closed from the menu.
+                h.Run(f => { tabs.SelectedTabPageIndex = 3; List(h).Focus(); });
+                h.Click("closeLogToolStripMenuItem");
+                Assert.Equal(2, h.Run(f => tabs.SelectedTabPageIndex));
+                // A middle tab closed with its header's X: the next one is shown.
+                XtraTabPage next = h.Run(f => tabs.TabPages[2]);
+                h.Run(f => { tabs.SelectedTabPageIndex = 1; List(h).Focus(); });
+                h.Call("tabControl1_CloseButtonClick", tabs, new ClosePageButtonEventArgs(h.Run(f => tabs.TabPages[1])));
+                Assert.Equal(2, Tabs(h));
+                Assert.Same(next, h.Run(f => tabs.SelectedTabPage));
+                Assert.True(h.Run(f => next.Visible && List(h).Parent == next));
+            }
+        }
+
+        [Fact]
         public void RefreshFollowsTheLog()
         {
             string a = Access("a.log");
@@ -284,6 +304,19 @@ namespace HttpLogsViewer.Tests
         }
 
         [Fact]
+        public void SortsByVirtualHost()
+        {
+            string a = Access("v.log", "vb|" + Line("1.1.1.1", 1, "GET /", 200, 1), "vc|" + Line("2.2.2.2", 2, "GET /", 200, 1), "va|" + Line("3.3.3.3", 3, "GET /", 200, 1));
+            using (var h = Start())
+            {
+                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f, x => Field<ComboBox>(x, "cBoxFormatCustom").Text = "LogFormat IV|IO|Ip|IQ|iC|IS|Is|iR|iq");
+                h.Click("addLogToolStripMenuItem");
+                h.Click("virtualHostToolStripMenuItem");
+                Assert.Equal(new[] { "3.3.3.3", "1.1.1.1", "2.2.2.2" }, Ips(h));
+            }
+        }
+
+        [Fact]
         public void FindsCopiesCountsAndLooksUpAddresses()
         {
             string a = Access("a.log", Line("8.8.8.8", 1, "GET /x", 200, 5), Line("nohost", 2, "GET /y", 200, 9), Line("9.9.9.9", 3, "GET /x", 200, 1));
@@ -329,12 +362,26 @@ namespace HttpLogsViewer.Tests
                 h.Click("iPAddressToCountryToolStripMenuItem");
                 Assert.EndsWith("8.8.8.8: US", h.Messages.Last());
 
-                foreach (string t in new[] { "General:toolStripMain", "Filter:toolStipFilter", "Sort:toolStripSort", "Functions:toolStripRefresh" })
+                // Each toolbar item hides and shows its own strip; the strips shown lie in their
+                // panel, none over another.
+                ToolStripPanel panel = h.Field<ToolStripContainer>("GARVEDEXToolStripContainer500").TopToolStripPanel;
+                Func<int> laidOut = () => h.Run(f =>
+                {
+                    ToolStrip[] shown = panel.Controls.OfType<ToolStrip>().Where(s => s.Visible).ToArray();
+                    Assert.All(shown, s => Assert.True(panel.ClientRectangle.Contains(s.Bounds) && shown.Count(o => o.Bounds.IntersectsWith(s.Bounds)) == 1, s.Name));
+                    return shown.Length;
+                });
+                string[] items = { "General:toolStripMain", "Filter:toolStipFilter", "Sort:toolStripSort", "Functions:toolStripRefresh", "AdvancedFilter:toolStripAFilter" };
+                Assert.Equal(5, laidOut());
+                foreach (string t in items.Concat(items))
                 {
                     string[] p = t.Split(':');
+                    bool visible = h.Run(f => h.Field<ToolStrip>(p[1]).Visible);
                     h.Click("showHide" + p[0] + "ToolStripMenuItem");
-                    Assert.False(h.Run(f => h.Field<ToolStrip>(p[1]).Visible));
+                    Assert.Equal(!visible, h.Run(f => h.Field<ToolStrip>(p[1]).Visible));
+                    laidOut();
                 }
+                Assert.Equal(5, laidOut());
             }
         }
 
@@ -376,6 +423,17 @@ namespace HttpLogsViewer.Tests
                 // One part a day.
                 Assert.Equal(2, Directory.GetFiles(dir, "err_*.log").Length);
             }
+        }
+
+        [Fact]
+        public void SplitBySizeEndsEachPartWithItsLine()
+        {
+            string log = TestEnv.WriteFile("big.log", Enumerable.Range(0, 3000).Select(i => Line("8.8.8.8", 1, "GET /" + i, 200, i)).ToArray());
+            typeof(SplitLog).GetMethod("SplitFileBySize", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { 50000L, log });
+            string[] parts = Enumerable.Range(1, 100).Select(i => log.Replace("big.log", "big_" + i + ".log")).TakeWhile(File.Exists).ToArray();
+            Assert.True(parts.Length > 2);
+            Assert.Equal(File.ReadAllText(log), string.Concat(parts.Select(File.ReadAllText)));
         }
     }
 }

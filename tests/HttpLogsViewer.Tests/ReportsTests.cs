@@ -152,6 +152,41 @@ namespace HttpLogsViewer.Tests
             }
         }
 
+        /// <summary>Draws the graph and returns its visitors (the root's count); the graph program it starts is closed.</summary>
+        private int GraphVisitors()
+        {
+            string[] before = System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "*.bnxml");
+            h.Click("drawGraphToolStripMenuItem");
+            string file = null;
+            System.Diagnostics.Process drawing = null;
+            h.WaitFor(() => (file = System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "*.bnxml").Except(before).FirstOrDefault()) != null &&
+                (drawing = System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => System.IO.File.Exists("/proc/" + p.Id + "/cmdline") &&
+                    System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(file))) != null, "the graph program");
+            drawing.Kill();
+            return BehaviourNode.Load(file).Count;
+        }
+
+        [Fact]
+        public void GraphSourceIsTheFilteredLinesOrAllLines()
+        {
+            // The saved choice (filtered data) shows as the item's tick.
+            Assert.True(h.Run(f => h.Field<ToolStripMenuItem>("graphSourceFilteredDataToolStripMenuItem").Checked));
+            h.Click("includeToolStripMenuItem1");
+            h.Run(f => h.Field<ToolStripItem>("toolStripComboBox2").Text = "200");
+            h.Click("toolStripBtnApplyFilter2");
+            try
+            {
+                int filtered = GraphVisitors();
+                h.Click("graphSourceFilteredDataToolStripMenuItem");
+                Assert.Equal(new[] { 2, 3 }, new[] { filtered, GraphVisitors() });
+            }
+            finally
+            {
+                h.Click("graphSourceFilteredDataToolStripMenuItem");
+                h.Click("toolStripButton2");
+            }
+        }
+
         [Fact]
         public void HitsAndVisitsPerHour()
         {

@@ -170,17 +170,56 @@ namespace HttpLogsViewer.Tests
         }
 
         [Fact]
-        public void SourceToggleSetsStatFull()
+        public void HitsOfADayPickedOnTheDrawnCalendar()
         {
-            // Checked (filtered data) is statFull off, both ways.
-            var prefs = w.H.Field<GARVEDEX.Parser.Prefs>("prefs");
-            Func<bool> check = () => w.H.Run(f => w.H.Field<ToolStripMenuItem>("statisticsSourceFilteredDataToolStripMenuItem").Checked);
-            w.H.Click("statisticsSourceFilteredDataToolStripMenuItem");
-            bool c = check();
-            Assert.Equal(!c, prefs.statFull);
-            w.H.Click("statisticsSourceFilteredDataToolStripMenuItem");
-            Assert.Equal(c, prefs.statFull);
-            Assert.Equal(!c, check());
+            int dark = 0;
+            Func<Form, bool> keep = w.H.Answer;
+            w.H.Answer = f =>
+            {
+                if (!(f is DateTimeForm)) return false;
+                MonthCalendar start = Field<MonthCalendar>(f, "monthCalendar1");
+                using (var bmp = new System.Drawing.Bitmap(start.Width, start.Height))
+                {
+                    start.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, start.Width, start.Height));
+                    // The middle rows of days, below the title and above the "Today" line.
+                    for (int x = 0; x < bmp.Width; x++)
+                        for (int y = bmp.Height / 3; y < bmp.Height * 3 / 4; y++)
+                            if (bmp.GetPixel(x, y).GetBrightness() < 0.4f) dark++;
+                }
+                start.SetDate(new DateTime(2015, 1, 3));
+                Field<MonthCalendar>(f, "monthCalendar2").SetDate(new DateTime(2015, 1, 3));
+                Field<Button>(f, "button1").PerformClick();
+                return true;
+            };
+            try
+            {
+                Assert.Equal(Rows("Date|Count", "03-01-2015|3"), w.Show("hitsToolStripMenuItem"));
+            }
+            finally
+            {
+                w.H.Answer = keep;
+            }
+            Assert.True(dark > 100, dark + " dark pixels");
+        }
+
+        [Fact]
+        public void SourceIsTheFilteredLinesOrTheWholeLog()
+        {
+            // Status 200 only: the 404 line's 50 bytes of the 3rd count only in the whole log.
+            w.H.Click("includeToolStripMenuItem1");
+            w.H.Run(f => w.H.Field<ToolStripItem>("toolStripComboBox2").Text = "200");
+            w.H.Click("toolStripBtnApplyFilter2");
+            try
+            {
+                Assert.Equal(Rows("Date|Bytes", "02-01-2015|400", "03-01-2015|150"), w.Show("bandwidthToolStripMenuItem"));
+                w.H.Click("statisticsSourceFilteredDataToolStripMenuItem");
+                Assert.Equal(Rows("Date|Bytes", "02-01-2015|400", "03-01-2015|200"), w.Show("bandwidthToolStripMenuItem"));
+            }
+            finally
+            {
+                w.H.Click("statisticsSourceFilteredDataToolStripMenuItem");
+                w.H.Click("toolStripButton2");
+            }
         }
     }
     public class StatisticsNoLogTests
