@@ -163,7 +163,10 @@ namespace HttpLogsViewer.Tests
                 (drawing = System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => System.IO.File.Exists("/proc/" + p.Id + "/cmdline") &&
                     System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(file))) != null, "the graph program");
             drawing.Kill();
-            return BehaviourNode.Load(file).Count;
+            int count = BehaviourNode.Load(file).Count;
+            System.IO.File.Delete(file);
+            System.IO.File.Delete(file.Substring(0, file.Length - ".bnxml".Length));
+            return count;
         }
 
         [Fact]
