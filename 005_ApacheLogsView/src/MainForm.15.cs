@@ -14,12 +14,7 @@ namespace ApacheLogsView
         /// </summary>
         internal List<LogLine> getActiveLogLineList_Reports()
         {
-            if (prefs.repFull)
-            {
-                LoggerInfo li = getCurrentLoggerInfo();
-                return li == null ? null : li.loglines;
-            }
-            return getActiveLogLineList_Filtered();
+            return prefs.repFull ? getActiveLogLineList() : getActiveLogLineList_Filtered();
         }
 
         /// <summary>Shows the saved data source of the reports, statistics and graphs in their menus.</summary>
