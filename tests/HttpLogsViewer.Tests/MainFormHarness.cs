@@ -204,6 +204,29 @@ namespace HttpLogsViewer.Tests
             });
         }
 
+        /// <summary>
+        /// With the filter "Status include 200" applied, what measure gives from the filtered lines,
+        /// then with the data source item clicked (unticked: all lines); the item and the filter are
+        /// put back after.
+        /// </summary>
+        public T[] FilteredThenAll<T>(string sourceItem, Func<T> measure)
+        {
+            Click("includeToolStripMenuItem1");
+            Run(f => Field<ToolStripItem>("toolStripComboBox2").Text = "200");
+            Click("toolStripBtnApplyFilter2");
+            try
+            {
+                T filtered = measure();
+                Click(sourceItem);
+                return new[] { filtered, measure() };
+            }
+            finally
+            {
+                Click(sourceItem);
+                Click("toolStripButton2");
+            }
+        }
+
         /// <summary>Answers a file dialog (Mono's dialog window) with the given files, then OK.</summary>
         public static bool FileDialog(Form f, params string[] files)
         {

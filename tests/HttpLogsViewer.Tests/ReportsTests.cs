@@ -135,21 +135,9 @@ namespace HttpLogsViewer.Tests
         [Fact]
         public void SourceIsTheFilteredLinesOrAllLines()
         {
-            h.Click("includeToolStripMenuItem1");
-            h.Run(f => h.Field<ToolStripItem>("toolStripComboBox2").Text = "200");
-            h.Click("toolStripBtnApplyFilter2");
-            try
-            {
-                Assert.Equal(3, ((List<LogLine>)Report("visitMonthToolStripMenuItem", locked: false)).Count);
-                h.Click("reportSourceFilteredDataToolStripMenuItem");
-                Assert.True(h.Field<Prefs>("prefs").repFull);
-                Assert.Equal(6, ((List<LogLine>)Report("visitMonthToolStripMenuItem", locked: false)).Count);
-            }
-            finally
-            {
-                h.Click("reportSourceFilteredDataToolStripMenuItem");
-                h.Click("toolStripButton2");
-            }
+            // Each count with the repFull it was made under.
+            Assert.Equal(new[] { "3 False", "6 True" }, h.FilteredThenAll("reportSourceFilteredDataToolStripMenuItem",
+                () => ((List<LogLine>)Report("visitMonthToolStripMenuItem", locked: false)).Count + " " + h.Field<Prefs>("prefs").repFull));
         }
 
         /// <summary>Draws the graph and returns its visitors (the root's count); the graph program it starts is closed.</summary>
@@ -174,20 +162,7 @@ namespace HttpLogsViewer.Tests
         {
             // The saved choice (filtered data) shows as the item's tick.
             Assert.True(h.Run(f => h.Field<ToolStripMenuItem>("graphSourceFilteredDataToolStripMenuItem").Checked));
-            h.Click("includeToolStripMenuItem1");
-            h.Run(f => h.Field<ToolStripItem>("toolStripComboBox2").Text = "200");
-            h.Click("toolStripBtnApplyFilter2");
-            try
-            {
-                int filtered = GraphVisitors();
-                h.Click("graphSourceFilteredDataToolStripMenuItem");
-                Assert.Equal(new[] { 2, 3 }, new[] { filtered, GraphVisitors() });
-            }
-            finally
-            {
-                h.Click("graphSourceFilteredDataToolStripMenuItem");
-                h.Click("toolStripButton2");
-            }
+            Assert.Equal(new[] { 2, 3 }, h.FilteredThenAll("graphSourceFilteredDataToolStripMenuItem", GraphVisitors));
         }
 
         [Fact]

@@ -206,20 +206,8 @@ namespace HttpLogsViewer.Tests
         public void SourceIsTheFilteredLinesOrTheWholeLog()
         {
             // Status 200 only: the 404 line's 50 bytes of the 3rd count only in the whole log.
-            w.H.Click("includeToolStripMenuItem1");
-            w.H.Run(f => w.H.Field<ToolStripItem>("toolStripComboBox2").Text = "200");
-            w.H.Click("toolStripBtnApplyFilter2");
-            try
-            {
-                Assert.Equal(Rows("Date|Bytes", "02-01-2015|400", "03-01-2015|150"), w.Show("bandwidthToolStripMenuItem"));
-                w.H.Click("statisticsSourceFilteredDataToolStripMenuItem");
-                Assert.Equal(Rows("Date|Bytes", "02-01-2015|400", "03-01-2015|200"), w.Show("bandwidthToolStripMenuItem"));
-            }
-            finally
-            {
-                w.H.Click("statisticsSourceFilteredDataToolStripMenuItem");
-                w.H.Click("toolStripButton2");
-            }
+            Assert.Equal(new[] { Rows("Date|Bytes", "02-01-2015|400", "03-01-2015|150"), Rows("Date|Bytes", "02-01-2015|400", "03-01-2015|200") },
+                w.H.FilteredThenAll("statisticsSourceFilteredDataToolStripMenuItem", () => w.Show("bandwidthToolStripMenuItem")));
         }
     }
     public class StatisticsNoLogTests
