@@ -44,9 +44,12 @@ namespace ApacheLogsView
             ClientSize = new Size(440, 420);
 
             tbHost = field<TextBox>("Host", 12, 220);
-            numPort = new NumericUpDown { Minimum = 1, Maximum = 65535, Value = 21 };
+            numPort = new NumericUpDown();
+            numPort.Minimum = 1;
+            numPort.Maximum = 65535;
+            numPort.Value = 21;
             numPort.SetBounds(360, 12, 68, 20);
-            Controls.Add(new Label { Text = "Port", AutoSize = true, Location = new Point(324, 15) });
+            label("Port", 324, 15);
             Controls.Add(numPort);
             tbUser = field<TextBox>("User", 40, 160);
             tbPass = field<TextBox>("Password", 68, 160);
@@ -85,7 +88,8 @@ namespace ApacheLogsView
                 RemoteFileItemContainer item = lbFiles.SelectedItem as RemoteFileItemContainer;
                 if (item == null) return;
                 tbPath.Text = item.FullName;
-                if (item.IsFile) ok_Click(); else listFolder();
+                if (item.IsFile) ok_Click();
+                else listFolder();
             };
             Controls.Add(lbFiles);
             AcceptButton = button(Resources.FtpLog_OpenRemoteAccessLog, 237, 385, 110, delegate { ok_Click(); });
@@ -95,16 +99,26 @@ namespace ApacheLogsView
 
         private T field<T>(string label, int y, int width) where T : Control, new()
         {
-            Controls.Add(new Label { Text = label, AutoSize = true, Location = new Point(12, y + 3) });
+            this.label(label, 12, y + 3);
             T c = new T();
             c.SetBounds(96, y, width, 20);
             Controls.Add(c);
             return c;
         }
 
+        private void label(string text, int x, int y)
+        {
+            Label l = new Label();
+            l.Text = text;
+            l.AutoSize = true;
+            l.Location = new Point(x, y);
+            Controls.Add(l);
+        }
+
         private Button button(string text, int x, int y, int width, EventHandler click)
         {
-            Button b = new Button { Text = text };
+            Button b = new Button();
+            b.Text = text;
             b.SetBounds(x, y, width, 23);
             b.Click += click;
             Controls.Add(b);
@@ -127,8 +141,16 @@ namespace ApacheLogsView
 
         private bool connect()
         {
-            if (tbHost.Text.Trim().Length == 0) { message(Resources.FtpLog_EnterHost); return false; }
-            if (tbUser.Text.Length == 0) { message(Resources.FtpLog_EmptyUser); return false; }
+            if (tbHost.Text.Trim().Length == 0)
+            {
+                message(Resources.FtpLog_EnterHost);
+                return false;
+            }
+            if (tbUser.Text.Length == 0)
+            {
+                message(Resources.FtpLog_EmptyUser);
+                return false;
+            }
             // With an SFTP key file the password is the key's passphrase and may be empty.
             if (tbPass.Text.Length == 0 && (cbProto.SelectedIndex != PROTO_SFTP || tbKey.Text.Length == 0))
             {
@@ -176,7 +198,11 @@ namespace ApacheLogsView
         /// <summary>Lists the folder named in the path box; the locked edition may not browse.</summary>
         private void listFolder()
         {
-            if (locked) { message(Resources.FtpLog_Locked); return; }
+            if (locked)
+            {
+                message(Resources.FtpLog_Locked);
+                return;
+            }
             string folder = tbPath.Text.Trim().Length == 0 ? "/" : tbPath.Text.Trim();
             RemoteFileVerbose.Instance.AppendLine("Listing " + folder);
             try
@@ -214,7 +240,11 @@ namespace ApacheLogsView
                 RemoteFileVerbose.Instance.AppendLine(ex.Message);
                 isFile = false;
             }
-            if (!isFile) { message(Resources.FtpLog_FailedVerifyFile + Environment.NewLine + path); return; }
+            if (!isFile)
+            {
+                message(Resources.FtpLog_FailedVerifyFile + Environment.NewLine + path);
+                return;
+            }
             Host = tbHost.Text.Trim();
             Port = (int)numPort.Value;
             User = tbUser.Text;
@@ -244,17 +274,7 @@ namespace ApacheLogsView
                     e.Accept = true;
                 };
             }
-            try
-            {
-                client.Connect();
-            }
-            catch
-            {
-                client.Dispose();
-                throw;
-            }
-            RemoteFileVerbose.Instance.AppendLine("Connected to " + host);
-            return client;
+            return Connect(client, client.Connect, host);
         }
 
         /// <summary>Logs in over SFTP, with the key file when one is given; the caller disposes the client.</summary>
@@ -263,9 +283,15 @@ namespace ApacheLogsView
             RemoteFileVerbose.Instance.AppendLine("Connecting to " + host + ":" + port + " (SFTP)");
             SftpClient client = string.IsNullOrEmpty(keyFile) ? new SftpClient(host, port, user, pass)
                 : new SftpClient(host, port, user, string.IsNullOrEmpty(pass) ? new PrivateKeyFile(keyFile) : new PrivateKeyFile(keyFile, pass));
+            return Connect(client, client.Connect, host);
+        }
+
+        /// <summary>Connects the client; one that fails is disposed and the error goes on.</summary>
+        private static T Connect<T>(T client, Action connect, string host) where T : IDisposable
+        {
             try
             {
-                client.Connect();
+                connect();
             }
             catch
             {
@@ -287,8 +313,15 @@ namespace ApacheLogsView
             Text = "FTP messages";
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(640, 400);
-            tbLines = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill };
-            Button refresh = new Button { Text = "Refresh", Dock = DockStyle.Bottom };
+            tbLines = new TextBox();
+            tbLines.Multiline = true;
+            tbLines.ReadOnly = true;
+            tbLines.ScrollBars = ScrollBars.Both;
+            tbLines.WordWrap = false;
+            tbLines.Dock = DockStyle.Fill;
+            Button refresh = new Button();
+            refresh.Text = "Refresh";
+            refresh.Dock = DockStyle.Bottom;
             refresh.Click += delegate { ShowLines(); };
             Controls.Add(tbLines);
             Controls.Add(refresh);

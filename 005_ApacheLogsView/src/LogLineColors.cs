@@ -21,7 +21,12 @@ namespace ApacheLogsView
             // work on copies, so Cancel leaves the log's rules as they were
             foreach (HighlightColorCriteria hcc in list.HighlightCriteria)
             {
-                rules.HighlightCriteria.Add(new HighlightColorCriteria { Column = hcc.Column, ColorCode = hcc.ColorCode, Criteria = hcc.Criteria, IncludeType = hcc.IncludeType });
+                HighlightColorCriteria copy = new HighlightColorCriteria();
+                copy.Column = hcc.Column;
+                copy.ColorCode = hcc.ColorCode;
+                copy.Criteria = hcc.Criteria;
+                copy.IncludeType = hcc.IncludeType;
+                rules.HighlightCriteria.Add(copy);
             }
             Text = "Highlight Criteria";
             Font = new Font("Segoe UI", 8.25F);

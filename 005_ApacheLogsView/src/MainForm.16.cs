@@ -9,7 +9,6 @@ namespace ApacheLogsView
 {
     public partial class MainForm
     {
-        // Statistics menu items, written like their neighbours in MainForm.8.cs and MainForm.9.cs.
         private void statisticsSourceFilteredDataToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
         {
             // Checked means statistics read the filtered data, so statFull is false, as for graphs.

@@ -112,14 +112,21 @@ namespace ApacheLogsView
 
         private T Row<T>(string label, T control) where T : Control
         {
-            table.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left });
+            Label l = new Label();
+            l.Text = label;
+            l.AutoSize = true;
+            l.Anchor = AnchorStyles.Left;
+            table.Controls.Add(l);
             table.Controls.Add(control);
             return control;
         }
 
         private CheckBox Check(string text, bool value)
         {
-            CheckBox chk = new CheckBox { Text = text, Checked = value, AutoSize = true };
+            CheckBox chk = new CheckBox();
+            chk.Text = text;
+            chk.Checked = value;
+            chk.AutoSize = true;
             table.Controls.Add(chk);
             table.SetColumnSpan(chk, 2);
             return chk;
@@ -127,7 +134,12 @@ namespace ApacheLogsView
 
         private static NumericUpDown Num(int value, int min, int max)
         {
-            return new NumericUpDown { Minimum = min, Maximum = max, Value = Math.Max(min, Math.Min(max, value)), Width = 100 };
+            NumericUpDown num = new NumericUpDown();
+            num.Minimum = min;
+            num.Maximum = max;
+            num.Value = Math.Max(min, Math.Min(max, value));
+            num.Width = 100;
+            return num;
         }
 
         /// <summary>
@@ -205,10 +217,19 @@ namespace ApacheLogsView
             p.checkupdates = chkUpdates.Checked;
             p.Theme = theme;
             p.font = font;
-            p.C1xx = colors[0].BackColor; p.C2xx = colors[1].BackColor; p.C3xx = colors[2].BackColor;
-            p.C4xx = colors[3].BackColor; p.C5xx = colors[4].BackColor;
-            p.EC1 = colors[5].BackColor; p.EC2 = colors[6].BackColor; p.EC3 = colors[7].BackColor; p.EC4 = colors[8].BackColor;
-            p.EC5 = colors[9].BackColor; p.EC6 = colors[10].BackColor; p.EC7 = colors[11].BackColor; p.EC8 = colors[12].BackColor;
+            p.C1xx = colors[0].BackColor;
+            p.C2xx = colors[1].BackColor;
+            p.C3xx = colors[2].BackColor;
+            p.C4xx = colors[3].BackColor;
+            p.C5xx = colors[4].BackColor;
+            p.EC1 = colors[5].BackColor;
+            p.EC2 = colors[6].BackColor;
+            p.EC3 = colors[7].BackColor;
+            p.EC4 = colors[8].BackColor;
+            p.EC5 = colors[9].BackColor;
+            p.EC6 = colors[10].BackColor;
+            p.EC7 = colors[11].BackColor;
+            p.EC8 = colors[12].BackColor;
 
             // Shown columns keep their place; a newly shown one goes last.
             int next = 1;

@@ -9,9 +9,6 @@ namespace ApacheLogsView
     /// </summary>
     public static class ReportLibrary
     {
-        /// <summary>File in the data folder that holds the page settings of the last report run.</summary>
-        public const string LastReportRunFile = "settings.dat";
-
         /// <summary>The report definition of that name, or null when the program has none.</summary>
         public static Stream GetReport(string name)
         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using GARVEDEX.Common;
 
@@ -33,7 +34,10 @@ namespace ApacheLogsView
             foreach (string line in text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] cells = line.Split(new[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                for (int i = 0; i < cells.Length; i++) cells[i] = cells[i].Trim();
+                for (int i = 0; i < cells.Length; i++)
+                {
+                    cells[i] = cells[i].Trim();
+                }
                 rows.Add(cells);
             }
             columns = rows.Count > 0 ? rows[0] : new string[0];
@@ -42,8 +46,17 @@ namespace ApacheLogsView
             {
                 // Without widths each column is as wide as its longest cell, up to 80 characters.
                 int w = 0;
-                if (widths != null && i < widths.Length) w = widths[i];
-                else foreach (string[] r in rows) if (i < r.Length) w = Math.Min(80, Math.Max(w, r[i].Length + 2));
+                if (widths != null && i < widths.Length)
+                {
+                    w = widths[i];
+                }
+                else
+                {
+                    foreach (string[] r in rows)
+                    {
+                        if (i < r.Length) w = Math.Min(80, Math.Max(w, r[i].Length + 2));
+                    }
+                }
                 list.Columns.Add(columns[i], w * charWidth);
             }
             for (int i = 1; i < rows.Count; i++)
@@ -66,13 +79,33 @@ namespace ApacheLogsView
             {
                 sfd.Filter = "CSV files|*.csv|All Files|*.*";
                 if (sfd.ShowDialog(this) != DialogResult.OK) return;
-                // data is a dictionary (keyed rows) or a list/array of values or tuples; the
-                // CsvUtil overload is picked at run time from its type.
                 CsvUtil csv = new CsvUtil();
-                dynamic d = data;
-                string header = csv.ConvertTo_Header(d, Column(0), Column(1), Column(2), Column(3));
-                File.WriteAllText(sfd.FileName, header + csv.ConvertTo(d));
+                string header = Convert(csv, "ConvertTo_Header", data, Column(0), Column(1), Column(2), Column(3));
+                File.WriteAllText(sfd.FileName, header + Convert(csv, "ConvertTo", data));
             }
+        }
+
+        /// <summary>
+        /// Calls the CsvUtil method of that name made for the data's type (args[0]): a dictionary
+        /// (keyed rows) by its key and value types, else a list or array by its item type.
+        /// </summary>
+        private static string Convert(CsvUtil csv, string name, params object[] args)
+        {
+            Type shape = null;
+            foreach (Type i in args[0].GetType().GetInterfaces())
+            {
+                if (!i.IsGenericType) continue;
+                if (i.GetGenericTypeDefinition() == typeof(IDictionary<,>)) shape = i;
+                else if (i.GetGenericTypeDefinition() == typeof(IEnumerable<>) && shape == null) shape = i;
+            }
+            foreach (MethodInfo m in typeof(CsvUtil).GetMethods())
+            {
+                if (m.Name == name && m.GetParameters()[0].ParameterType.GetGenericTypeDefinition() == shape.GetGenericTypeDefinition())
+                {
+                    return (string)m.MakeGenericMethod(shape.GetGenericArguments()).Invoke(csv, args);
+                }
+            }
+            return null;
         }
 
         private string Column(int i)

@@ -16,14 +16,6 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
-        {
-            PrevPage = prevPage;
-            Page = page;
-        }
-
-        public XtraTabPage PrevPage { get; }
-        public XtraTabPage Page { get; }
     }
 
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
@@ -172,12 +164,11 @@ namespace DevExpress.XtraTab
         /// </summary>
         internal void CheckSelection()
         {
-            XtraTabPage prev = reportedPage;
-            if (SelectedTabPage == prev)
+            if (SelectedTabPage == reportedPage)
                 return;
             reportedPage = SelectedTabPage;
             Invalidate();
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, reportedPage));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
         }
     }
 }

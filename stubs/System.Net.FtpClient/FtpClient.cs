@@ -17,14 +17,11 @@ namespace System.Net.FtpClient
         public FtpFileSystemObjectType Type { get; set; }
         public string FullName { get; set; }
         public string Name { get; set; }
-        public long Size { get; set; }
-        public DateTime Modified { get; set; }
     }
 
     public class FtpSslValidationEventArgs : EventArgs
     {
         public X509Certificate Certificate { get; set; }
-        public X509Chain Chain { get; set; }
         public SslPolicyErrors PolicyErrors { get; set; }
         public bool Accept { get; set; }
     }
@@ -42,7 +39,6 @@ namespace System.Net.FtpClient
                 var args = new FtpSslValidationEventArgs
                 {
                     Certificate = e.Certificate,
-                    Chain = e.Chain,
                     PolicyErrors = e.PolicyErrors,
                     Accept = e.PolicyErrors == SslPolicyErrors.None
                 };
@@ -58,7 +54,6 @@ namespace System.Net.FtpClient
         public int Port { get; set; }
         public NetworkCredential Credentials { get; set; }
         public FtpEncryptionMode EncryptionMode { get; set; }
-        public bool IsConnected => client.IsConnected;
 
         public void Connect()
         {
@@ -69,25 +64,19 @@ namespace System.Net.FtpClient
             client.Connect();
         }
 
-        public void Disconnect() => client.Disconnect();
-
         public FtpListItem[] GetListing(string path)
         {
             return client.GetListing(path).Select(i => new FtpListItem
             {
                 Type = (FtpFileSystemObjectType)Enum.Parse(typeof(FtpFileSystemObjectType), i.Type.ToString()),
                 FullName = i.FullName,
-                Name = i.Name,
-                Size = i.Size,
-                Modified = i.Modified
+                Name = i.Name
             }).ToArray();
         }
 
         public Stream OpenRead(string path, long restart) => client.OpenRead(path, FluentFTP.FtpDataType.Binary, restart);
 
         public long GetFileSize(string path) => client.GetFileSize(path);
-
-        public DateTime GetModifiedTime(string path) => client.GetModifiedTime(path);
 
         public void Dispose() => client.Dispose();
     }

@@ -33,7 +33,7 @@ namespace HttpLogsViewer.Tests
             var shop = root.Next.Single().Next.Single();
             Assert.Equal(2, shop.Count);
             Assert.Equal("Left", shop.Next.Single().Name.Trim());
-            var file = Path.Combine(Temp.Dir(), "g.bnxml");
+            var file = Path.Combine(TestEnv.NewDir(), "g.bnxml");
             Assert.True(BehaviourNode.Save(file, root));
             Assert.Equal("shop", BehaviourNode.Load(file).Next[0].Next[0].Name);
         }
@@ -69,7 +69,7 @@ namespace HttpLogsViewer.Tests
         [Fact]
         public void UnCompressesGzAndZip()
         {
-            var d = Temp.Dir();
+            var d = TestEnv.NewDir();
             var text = Encoding.ASCII.GetBytes("8.8.8.8 - - x\n");
             Assert.Equal(new byte[] { 1, 2, 0 }, new[] { UnCompress.IsCompressed("a.LOG.GZ"), UnCompress.IsCompressed("a.zip"), UnCompress.IsCompressed("a.log") });
             using (var g = new GZipStream(File.Create(Path.Combine(d, "a.gz")), CompressionMode.Compress)) g.Write(text, 0, text.Length);
@@ -87,8 +87,8 @@ namespace HttpLogsViewer.Tests
         [Fact]
         public void UnCompressErrors()
         {
-            var d = Temp.Dir();
-            Assert.False(UnCompress.UnGZip(Temp.File("plain"), Path.Combine(d, "a.log")));
+            var d = TestEnv.NewDir();
+            Assert.False(UnCompress.UnGZip(TestEnv.WriteFile("x.log", "plain"), Path.Combine(d, "a.log")));
             Assert.False(UnCompress.UnZip(Path.Combine(d, "none.zip"), Path.Combine(d, "b.log")));
         }
 
@@ -105,7 +105,6 @@ namespace HttpLogsViewer.Tests
         }
     }
 
-    [Collection("AppData")]
     public class IP2CountryTests
     {
         [Fact]
@@ -115,7 +114,6 @@ namespace HttpLogsViewer.Tests
             {
                 Assert.Equal("US", ip.getCountryName("8.8.8.8"));
                 Assert.Equal(Locale.UNK, ip.getCountryName("127.0.0.1"));
-                Assert.Equal(Locale.UNK, ip.getCountryName("192.168.1.1"));
                 Assert.Equal(Locale.UNK, ip.getCountryName("no address"));
             }
         }

@@ -13,7 +13,7 @@ namespace HttpLogsViewer.Tests
         public void SavedFilterLoadsBack()
         {
             var f = new Filter { Status = "404", StatusInclude = I.Include, Request = "^/a", RequestInclude = I.IncludeRegex, DtStart = new DateTime(2015, 1, 2) };
-            var file = Path.Combine(Temp.Dir(), "f.xml");
+            var file = Path.Combine(TestEnv.NewDir(), "f.xml");
             Assert.True(Filter.Save(file, f));
             var g = Filter.Load(file);
             Assert.Equal("404", g.Status);
@@ -26,9 +26,9 @@ namespace HttpLogsViewer.Tests
         public void FilterRules()
         {
             Assert.False(new Filter().ValidFilter());
-            Assert.Null(Filter.Load(Path.Combine(Temp.Dir(), "none.xml")));
-            Assert.Null(Filter.Load(Temp.File("<Filter")));
-            Assert.False(Filter.Save(Path.Combine(Temp.Dir(), "no", "f.xml"), new Filter()));
+            Assert.Null(Filter.Load(Path.Combine(TestEnv.NewDir(), "none.xml")));
+            Assert.Null(Filter.Load(TestEnv.WriteFile("x.xml", "<Filter")));
+            Assert.False(Filter.Save(Path.Combine(TestEnv.NewDir(), "no", "f.xml"), new Filter()));
             string error;
             Assert.False(new Filter { UserAgent = "(", UserAgentInclude = I.ExcludeRegex }.ValidRegex(out error));
             Assert.Equal("EG", error);
@@ -55,13 +55,13 @@ namespace HttpLogsViewer.Tests
         {
             var l = new HighlightColorCriteriaList();
             l.HighlightCriteria.Add(new HighlightColorCriteria { Column = LogLineCriteria.IP, Criteria = "8.8.", IncludeType = I.Include, ColorCode = Color.Red });
-            var file = Path.Combine(Temp.Dir(), "h.xml");
+            var file = Path.Combine(TestEnv.NewDir(), "h.xml");
             Assert.True(HighlightColorCriteriaList.Save(file, l));
             var c = Assert.Single(HighlightColorCriteriaList.Load(file).HighlightCriteria);
             Assert.Equal(LogLineCriteria.IP, c.Column);
             Assert.Equal("8.8.", c.Criteria);
             Assert.Equal(Color.Red.ToArgb(), c.ColorCode.ToArgb());
-            Assert.Null(HighlightColorCriteriaList.Load(Path.Combine(Temp.Dir(), "none.xml")));
+            Assert.Null(HighlightColorCriteriaList.Load(Path.Combine(TestEnv.NewDir(), "none.xml")));
         }
     }
 }

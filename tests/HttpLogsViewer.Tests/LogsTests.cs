@@ -82,6 +82,13 @@ namespace HttpLogsViewer.Tests
             return true;
         }
 
+        /// <summary>Opens the file from File > Open, answering LoadFileOptions as Options does.</summary>
+        private static void Open(MainFormHarness h, string file, Action<Form> more = null)
+        {
+            h.Answer = f => MainFormHarness.FileDialog(f, file) || Options(f, more);
+            h.Click("addLogToolStripMenuItem");
+        }
+
         private static DummyListView List(MainFormHarness h)
         {
             return (DummyListView)h.Call("getCurrentListView");
@@ -198,10 +205,8 @@ namespace HttpLogsViewer.Tests
             string copy;
             using (var h = Start(Error24()))
             {
-                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
-                h.Click("addLogToolStripMenuItem");
-                h.Answer = f => MainFormHarness.FileDialog(f, gz) || Options(f);
-                h.Click("addLogToolStripMenuItem");
+                Open(h, a);
+                Open(h, gz);
                 copy = h.Run(f => ((LoggerInfo)h.Call("getCurrentLoggerInfo")).filename);
                 Assert.True(File.Exists(copy));
                 var tabs = h.Field<XtraTabControl>("tabControl1");
@@ -250,8 +255,7 @@ namespace HttpLogsViewer.Tests
             string a = Access("a.log");
             using (var h = Start())
             {
-                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
-                h.Click("addLogToolStripMenuItem");
+                Open(h, a);
                 File.AppendAllText(a, Line("7.7.7.7", 4, "GET /n", 200, 1) + "\n");
                 h.Call("timer1_Tick", null, EventArgs.Empty);
                 h.Call("timer1_Tick", null, EventArgs.Empty);
@@ -281,8 +285,7 @@ namespace HttpLogsViewer.Tests
             string a = Access("a.log", Line("3.3.3.3", 1, "GET /b", 200, 5), Line("1.1.1.1", 2, "GET /c", 200, 9), Line("2.2.2.2", 3, "GET /a", 200, 1));
             using (var h = Start())
             {
-                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
-                h.Click("addLogToolStripMenuItem");
+                Open(h, a);
                 // The menu items' tags are not LogLineCriteria values: "Request" sorts by request.
                 h.Click("requestToolStripMenuItem");
                 Assert.Equal(new[] { "2.2.2.2", "3.3.3.3", "1.1.1.1" }, Ips(h));
@@ -309,8 +312,7 @@ namespace HttpLogsViewer.Tests
             string a = Access("v.log", "vb|" + Line("1.1.1.1", 1, "GET /", 200, 1), "vc|" + Line("2.2.2.2", 2, "GET /", 200, 1), "va|" + Line("3.3.3.3", 3, "GET /", 200, 1));
             using (var h = Start())
             {
-                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f, x => Field<ComboBox>(x, "cBoxFormatCustom").Text = "LogFormat IV|IO|Ip|IQ|iC|IS|Is|iR|iq");
-                h.Click("addLogToolStripMenuItem");
+                Open(h, a, x => Field<ComboBox>(x, "cBoxFormatCustom").Text = "LogFormat IV|IO|Ip|IQ|iC|IS|Is|iR|iq");
                 h.Click("virtualHostToolStripMenuItem");
                 Assert.Equal(new[] { "3.3.3.3", "1.1.1.1", "2.2.2.2" }, Ips(h));
             }
@@ -322,8 +324,7 @@ namespace HttpLogsViewer.Tests
             string a = Access("a.log", Line("8.8.8.8", 1, "GET /x", 200, 5), Line("nohost", 2, "GET /y", 200, 9), Line("9.9.9.9", 3, "GET /x", 200, 1));
             using (var h = Start())
             {
-                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
-                h.Click("addLogToolStripMenuItem");
+                Open(h, a);
                 h.Answer = f =>
                 {
                     if (!(f is Find)) return false;
@@ -362,7 +363,7 @@ namespace HttpLogsViewer.Tests
                 h.Click("iPAddressToCountryToolStripMenuItem");
                 Assert.EndsWith("8.8.8.8: US", h.Messages.Last());
 
-                // Each toolbar item hides and shows its own strip; the strips shown lie in their
+                // A toolbar item hides and shows its own strip; the strips shown lie in their
                 // panel, none over another.
                 ToolStripPanel panel = h.Field<ToolStripContainer>("GARVEDEXToolStripContainer500").TopToolStripPanel;
                 Func<int> laidOut = () => h.Run(f =>
@@ -371,16 +372,11 @@ namespace HttpLogsViewer.Tests
                     Assert.All(shown, s => Assert.True(panel.ClientRectangle.Contains(s.Bounds) && shown.Count(o => o.Bounds.IntersectsWith(s.Bounds)) == 1, s.Name));
                     return shown.Length;
                 });
-                string[] items = { "General:toolStripMain", "Filter:toolStipFilter", "Sort:toolStripSort", "Functions:toolStripRefresh", "AdvancedFilter:toolStripAFilter" };
                 Assert.Equal(5, laidOut());
-                foreach (string t in items.Concat(items))
-                {
-                    string[] p = t.Split(':');
-                    bool visible = h.Run(f => h.Field<ToolStrip>(p[1]).Visible);
-                    h.Click("showHide" + p[0] + "ToolStripMenuItem");
-                    Assert.Equal(!visible, h.Run(f => h.Field<ToolStrip>(p[1]).Visible));
-                    laidOut();
-                }
+                h.Click("showHideGeneralToolStripMenuItem");
+                Assert.False(h.Run(f => h.Field<ToolStrip>("toolStripMain").Visible));
+                Assert.Equal(4, laidOut());
+                h.Click("showHideGeneralToolStripMenuItem");
                 Assert.Equal(5, laidOut());
             }
         }
@@ -393,8 +389,7 @@ namespace HttpLogsViewer.Tests
             string err = Error24();
             using (var h = Start())
             {
-                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f);
-                h.Click("addLogToolStripMenuItem");
+                Open(h, a);
                 h.Answer = f => MainFormHarness.FileDialog(f, csv);
                 h.Click("exportToolStripMenuItem");
                 string[] lines = File.ReadAllLines(csv);

@@ -62,11 +62,15 @@ namespace HttpLogsViewer.Tests
         /// <summary>Writes a file under a fresh temporary folder and returns its path.</summary>
         public static string WriteFile(string name, params string[] lines)
         {
-            string dir = Path.Combine(Root, Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, name);
+            string path = Path.Combine(NewDir(), name);
             File.WriteAllLines(path, lines);
             return path;
+        }
+
+        /// <summary>A fresh temporary folder.</summary>
+        public static string NewDir()
+        {
+            return Directory.CreateDirectory(Path.Combine(Root, Guid.NewGuid().ToString("N"))).FullName;
         }
     }
 
@@ -182,8 +186,7 @@ namespace HttpLogsViewer.Tests
         /// <summary>Reads a field of MainForm (the designer's controls too).</summary>
         public T Field<T>(string name)
         {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
-                .GetValue(typeof(MainForm).GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public) != null ? null : Form);
+            return TestEnv.Field<T>(Form, name);
         }
 
         /// <summary>

@@ -6,42 +6,10 @@ using C = GARVEDEX.Parser.LogLineComponents;
 
 namespace HttpLogsViewer.Tests
 {
-    internal static class Temp
-    {
-        public static string Dir()
-        {
-            var d = Path.Combine(Path.GetTempPath(), "hlv" + Path.GetRandomFileName());
-            Directory.CreateDirectory(d);
-            return d;
-        }
-
-        public static string File(string text)
-        {
-            var f = Path.Combine(Dir(), "x.log");
-            System.IO.File.WriteAllText(f, text);
-            return f;
-        }
-    }
-
-    /// <summary>
-    /// Points the application-data folder at an empty temp folder while these tests run (and puts
-    /// it back after), so IP2Country reads the database copied beside the tests, never the user's.
-    /// </summary>
-    public sealed class AppDataFixture : IDisposable
-    {
-        private readonly string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        public AppDataFixture() { Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Temp.Dir()); }
-        public void Dispose() { Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old); }
-    }
-
-    [CollectionDefinition("AppData")]
-    public class AppDataCollection : ICollectionFixture<AppDataFixture> { }
-
     /// <summary>
     /// Formats are made of the table's own keys (kl.IO = host, IQ = time, IS = status...); the
     /// default date pattern is kl.JH(), "JH": a literal J, then the hour.
     /// </summary>
-    [Collection("AppData")]
     public class ParserTests
     {
         private readonly Parser parser = new Parser();
@@ -99,7 +67,6 @@ namespace HttpLogsViewer.Tests
             ll = Parse("IO|Ix|IS|Is", "8.8.8.8|\"[J7 -0200]\"|200|1");
             Assert.Equal(7, ll.dt.Hour);
             Assert.Equal(-200, ll.timeshift);
-            // Fault: the sign was written twice ("--0200").
             Assert.EndsWith(":07:00:00 -0200] \"\" 200 1", ll.ToRawLogLine());
         }
 
@@ -108,7 +75,6 @@ namespace HttpLogsViewer.Tests
         {
             Assert.Equal("8.8.8.8", Parse("ia|IS|Is", "8.8.8.8:443|200|5").ipaddr);
             Assert.Equal("8.8.8.8", Parse("iF|IS|Is", "8.8.8.8, 10.0.0.1|200|5").ipaddr);
-            // Fault: in a tab-separated log the tab stayed in front of a host that is not first.
             var ll = Parse("IV\tIO\tIS\tIs", "vh\t8.8.8.8\t200\t7");
             Assert.Equal("vh", ll.vhost);
             Assert.Equal("8.8.8.8", ll.ipaddr);
@@ -118,20 +84,17 @@ namespace HttpLogsViewer.Tests
         public void StatusColumn()
         {
             Assert.Equal(400, Parse("IO|Iq|IS|Is", "8.8.8.8|GET /|abc|5").code);
-            // Fault: a status in the last column threw, and every line was lost.
             Assert.Equal(404, Parse("IO IQ IS", "8.8.8.8 [J5 +0100] 404").code);
         }
 
         [Fact]
         public void TimeTakenAndTimeUniversalKeepTheDate()
         {
-            // Fault: the time taken was read into the date's variable, so the line was lost.
             var ll = Parse("IO|IQ|IW|IS|Is", "8.8.8.8|[J5 +0100]|0.25|200|1");
             Assert.Equal(250, ll.timetaken);
             Assert.Equal(5, ll.dt.Hour);
             Assert.Equal(300, Parse("IO|Iw|IS|Is", "8.8.8.8|300|200|1").timetaken);
             Assert.Equal(300, Parse("IO|iA|IS|Is", "8.8.8.8|5/300|200|1").timetaken);
-            // Fault: the universal time lost its last character (and kept the separator).
             Assert.Equal(new DateTime(2015, 1, 2, 10, 11, 12), Parse("IO|iB|IS|Is", "8.8.8.8|2015-01-02T10:11:12|200|1").dt);
         }
 
@@ -150,25 +113,23 @@ namespace HttpLogsViewer.Tests
         public void CustomColumns()
         {
             parser.ParseCustomColumns = true;
-            // Fault: the quoted column came back as "\"q " (opening quote kept, last character lost).
             Assert.Equal(new[] { "cust", "q c" }, Parse("IO|zz|Inzz|IS|Is", "8.8.8.8|cust|\"q c\"|200|1").Additional);
         }
 
         [Fact]
         public void DetectsAnApache24ErrorLog()
         {
-            Assert.Equal(ErrorLogType.Apache24, parser.IsErrorLogT(Temp.File(
-                "[Sun Dec 27 03:55:30.020943 2015] [core:S4] [pid 1:tid 2] [client 8.8.8.8:50950] File does not exist\n")));
+            Assert.Equal(ErrorLogType.Apache24, parser.IsErrorLogT(TestEnv.WriteFile("x.log",
+                "[Sun Dec 27 03:55:30.020943 2015] [core:S4] [pid 1:tid 2] [client 8.8.8.8:50950] File does not exist")));
         }
 
         [Fact]
         public void ErrorLogRules()
         {
-            // Fault: 2.2 dates were read on a 12-hour clock, so an afternoon line was not an error log.
-            Assert.Equal(ErrorLogType.Apache22, parser.IsErrorLogT(Temp.File("[Sun Dec 27 15:55:30 2015] [S5] [client 8.8.8.8] x\n")));
-            Assert.False(parser.IsErrorLog(Temp.File("[Sun Dec 27 03:55:30 2015] [zz] [client 8.8.8.8] x\n")));
-            Assert.False(parser.IsErrorLog(Temp.File("8.8.8.8 - - [J5 +0100] \"GET / HTTP/1.1\" 200 5\n")));
-            Assert.False(parser.IsErrorLog(Path.Combine(Temp.Dir(), "none.log")));
+            Assert.Equal(ErrorLogType.Apache22, parser.IsErrorLogT(TestEnv.WriteFile("x.log", "[Sun Dec 27 15:55:30 2015] [S5] [client 8.8.8.8] x")));
+            Assert.False(parser.IsErrorLog(TestEnv.WriteFile("x.log", "[Sun Dec 27 03:55:30 2015] [zz] [client 8.8.8.8] x")));
+            Assert.False(parser.IsErrorLog(TestEnv.WriteFile("x.log", "8.8.8.8 - - [J5 +0100] \"GET / HTTP/1.1\" 200 5")));
+            Assert.False(parser.IsErrorLog(Path.Combine(TestEnv.NewDir(), "none.log")));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace HttpLogsViewer.Tests
         [Fact]
         public void PrefsLoadBack()
         {
-            var file = Path.Combine(Temp.Dir(), "prefs.xml");
+            var file = Path.Combine(TestEnv.NewDir(), "prefs.xml");
             var p = new Prefs { topNumber = 25, C4xx = Color.Blue, logColumns = LogColumn.ResetLogColumns() };
             p.logsToView.Add(new LoggerInfo("/var/log/a.log", 0, "IO|IQ|IS|Is") { adjustTimeHours = 2 });
             Assert.True(Prefs.Save(file, p));
@@ -29,8 +29,8 @@ namespace HttpLogsViewer.Tests
         [Fact]
         public void UnreadablePrefsGiveDefaults()
         {
-            Assert.Equal(10, Prefs.Load(Path.Combine(Temp.Dir(), "none.xml")).topNumber);
-            Assert.Equal(10, Prefs.Load(Temp.File("<Prefs><topNumber>")).topNumber);
+            Assert.Equal(10, Prefs.Load(Path.Combine(TestEnv.NewDir(), "none.xml")).topNumber);
+            Assert.Equal(10, Prefs.Load(TestEnv.WriteFile("x.xml", "<Prefs><topNumber>")).topNumber);
         }
 
         [Fact]
@@ -40,7 +40,7 @@ namespace HttpLogsViewer.Tests
             Assert.True(c.AddColumn("b", 10));
             Assert.True(c.AddColumn("a", 20));
             Assert.False(c.AddColumn("b", 30));
-            var file = Path.Combine(Temp.Dir(), "columns.xml");
+            var file = Path.Combine(TestEnv.NewDir(), "columns.xml");
             Assert.True(PrefsColumns.Save(file, c));
             var d = PrefsColumns.Load(file);
             Assert.Equal(30, d.GetColumnSize("b"));
@@ -55,7 +55,7 @@ namespace HttpLogsViewer.Tests
             Assert.True(c.AddToList("IO|IS"));
             Assert.False(c.AddToList("IO|IS"));
             Assert.False(c.AddToList(""));
-            var file = Path.Combine(Temp.Dir(), "formats.xml");
+            var file = Path.Combine(TestEnv.NewDir(), "formats.xml");
             Assert.True(CustomLogFormats.Save(file, c));
             Assert.Equal(new[] { "IO|IS" }, CustomLogFormats.Load(file).LogFormats);
         }
@@ -63,10 +63,10 @@ namespace HttpLogsViewer.Tests
         [Fact]
         public void CustomFormatsErrors()
         {
-            Assert.False(CustomLogFormats.Save(Path.Combine(Temp.Dir(), "no", "f.xml"), new CustomLogFormats()));
-            Assert.Empty(CustomLogFormats.Load(Path.Combine(Temp.Dir(), "none.xml")).LogFormats);
+            Assert.False(CustomLogFormats.Save(Path.Combine(TestEnv.NewDir(), "no", "f.xml"), new CustomLogFormats()));
+            Assert.Empty(CustomLogFormats.Load(Path.Combine(TestEnv.NewDir(), "none.xml")).LogFormats);
             // A DTD is refused.
-            Assert.Empty(CustomLogFormats.Load(Temp.File("<!DOCTYPE x [<!ENTITY e \"IO\">]><CustomLogFormats><LogFormats><string>&e;</string></LogFormats></CustomLogFormats>")).LogFormats);
+            Assert.Empty(CustomLogFormats.Load(TestEnv.WriteFile("x.xml", "<!DOCTYPE x [<!ENTITY e \"IO\">]><CustomLogFormats><LogFormats><string>&e;</string></LogFormats></CustomLogFormats>")).LogFormats);
         }
     }
 }

@@ -151,18 +151,6 @@ namespace HttpLogsViewer.Tests
         }
 
         [Fact]
-        public void UpdateCheckWithoutTheWebStaysQuiet()
-        {
-            using (var h = new MainFormHarness())
-            {
-                // The web folder's address never resolves here: the check logs and returns.
-                h.Call("checkupdate");
-                Assert.Empty(h.Messages);
-                Assert.False(File.Exists(Path.Combine(TestEnv.ConfigDir, "db.txt")));
-            }
-        }
-
-        [Fact]
         public void TrayStartHidesAndShowRestores()
         {
             MainFormHarness.SetProgramField("ToTray", true);

@@ -42,12 +42,6 @@ namespace HttpLogsViewer.Tests
             return path;
         }
 
-        private static string Text(string name)
-        {
-            return (string)typeof(MainForm).Assembly.GetType("ApacheLogsView.Properties.Resources")
-                .GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-        }
-
         /// <summary>Fills the remote-log dialog as a user does and presses OK (or List Folder), then closes it if still open.</summary>
         private static Func<Form, bool> Fill(int protocol, string port, string pass, string path, string press = "ok_Click")
         {
@@ -57,7 +51,7 @@ namespace HttpLogsViewer.Tests
                 {
                     return false;
                 }
-                Func<string, Control> c = n => (Control)typeof(FtpLog).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                Func<string, Control> c = n => TestEnv.Field<Control>(f, n);
                 ((ComboBox)c("cbProto")).SelectedIndex = protocol;
                 c("tbHost").Text = Env("HLV_FTP_HOST");
                 ((NumericUpDown)c("numPort")).Value = int.Parse(port);
@@ -115,7 +109,7 @@ namespace HttpLogsViewer.Tests
         [ServersFact]
         public void RefusalsAreToldNoLogOpens()
         {
-            string failed = Text("FtpLog_FailedToConnect");
+            string failed = TestEnv.Resource("FtpLog_FailedToConnect");
             using (var h = new MainFormHarness())
             {
                 h.Answer = Fill(FtpLog.PROTO_FTP, Env("HLV_FTP_PORT"), "wrong", "/x.log");
@@ -127,7 +121,7 @@ namespace HttpLogsViewer.Tests
                 // The locked edition may not browse remote folders.
                 h.Answer = Fill(FtpLog.PROTO_FTP, Env("HLV_FTP_PORT"), Env("HLV_REMOTE_PASS"), "/", "listFolder");
                 h.Click("addRemoteErrorLogToolStripMenuItem");
-                Assert.Equal(Text("FtpLog_Locked"), h.Messages[h.Messages.Count - 1]);
+                Assert.Equal(TestEnv.Resource("FtpLog_Locked"), h.Messages[h.Messages.Count - 1]);
                 Assert.Null(h.Call("getCurrentLoggerInfo"));
             }
         }

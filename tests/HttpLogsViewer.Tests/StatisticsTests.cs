@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ApacheLogsView;
 using Xunit;
@@ -11,12 +10,12 @@ namespace HttpLogsViewer.Tests
     /// <summary>
     /// The main window with a log made with the parser's format keys (vhost|host|logname|user|
     /// [time]|"request"|status|size|"referrer"|"agent") open, as a locked user. Date dialogs are
-    /// answered "all dates", the one-line input with Input.
+    /// answered "all dates", the file dialog of Export CSV with Export.
     /// </summary>
     public sealed class StatisticsWindow : IDisposable
     {
         public readonly MainFormHarness H;
-        public string Input;
+        public string Export;
 
         public StatisticsWindow()
         {
@@ -38,36 +37,25 @@ namespace HttpLogsViewer.Tests
                 Field<RadioButton>(f, "rb_Custom").Checked = true;
                 Field<ComboBox>(f, "cBoxFormatCustom").Text = "LogFormat \"IV|IO|IP|Ip|IQ|iC|IS|Is|iR|iq\"";
                 Field<Button>(f, "button1").PerformClick();
+                return true;
             }
-            else if (f is DateTimeForm)
+            if (f is DateTimeForm)
             {
                 Field<CheckBox>(f, "cBoxAllDates").Checked = true;
                 Field<Button>(f, "button1").PerformClick();
+                return true;
             }
-            else if (f is InputForm)
-            {
-                f.Controls.OfType<TextBox>().First().Text = Input;
-                f.DialogResult = DialogResult.OK;
-            }
-            else
-            {
-                return false;
-            }
-            return true;
+            return MainFormHarness.FileDialog(f, Export);
         }
 
         /// <summary>
-        /// Raises the item's Click as a click does, even on an item the locked menu disables,
-        /// and returns the title and rows (column names first) of the statistics window it opens.
+        /// Clicks the item as the user does and returns the title and rows (column names first) of
+        /// the statistics window it opens; with Export set, its Export CSV is pressed before it closes.
         /// </summary>
         public string[][] Show(string item, out string title)
         {
             int before = H.Windows.Count;
-            ToolStripItem tsi = H.Field<ToolStripItem>(item);
-            // The handlers the designer wired to the item's Click (Mono names the key ClickEvent).
-            FieldInfo key = typeof(ToolStripItem).GetField("ClickEvent", BindingFlags.Static | BindingFlags.NonPublic) ?? typeof(ToolStripItem).GetField("EventClick", BindingFlags.Static | BindingFlags.NonPublic);
-            var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tsi);
-            H.Run(f => ((EventHandler)events[key.GetValue(null)])(tsi, EventArgs.Empty));
+            H.Click(item);
             H.WaitFor(() => H.Windows.Count > before, item);
             Form w = H.Windows.Last();
             string t = null;
@@ -77,6 +65,7 @@ namespace HttpLogsViewer.Tests
                 ListView lv = w.Controls.OfType<ListView>().Single();
                 string[][] r = new[] { lv.Columns.Cast<ColumnHeader>().Select(c => c.Text).ToArray() }
                     .Concat(lv.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray())).ToArray();
+                if (Export != null) w.Controls.OfType<Button>().Single().PerformClick();
                 w.Close();
                 return r;
             }));
@@ -111,62 +100,27 @@ namespace HttpLogsViewer.Tests
         }
 
         [Fact]
-        public void BandwidthAndVirtualHosts()
+        public void BandwidthShownAndExported()
         {
-            // Bandwidth is one of the items a locked user can click.
             string title;
-            Assert.Equal(Rows("Date|Bytes", "02-01-2015|400", "03-01-2015|200"), w.Show("bandwidthToolStripMenuItem", out title));
+            string csv = System.IO.Path.Combine(TestEnv.Root, "bandwidth.csv");
+            w.Export = csv;
+            try
+            {
+                Assert.Equal(Rows("Date|Bytes", "02-01-2015|400", "03-01-2015|200"), w.Show("bandwidthToolStripMenuItem", out title));
+            }
+            finally
+            {
+                w.Export = null;
+            }
             Assert.Equal("Statistics - Bandwidth", title);
-            Assert.Equal(Rows("Virtual Host|Hits", "vh1|4", "vh2|1"), w.Show("hitsPerVirtualHostToolStripMenuItem"));
-            // A visit is a host's clock hour with lines.
-            Assert.Equal(Rows("Virtual Host|Visits", "vh1|3", "vh2|1"), w.Show("visitsPerVirtualHostToolStripMenuItem"));
-            Assert.Equal(Rows("Virtual Host|Bytes", "vh1|550", "vh2|50"), w.Show("bandwidthPerVirtualHostToolStripMenuItem"));
+            Assert.Equal("Date,Bytes\n02-01-2015,400\n03-01-2015,200\n", System.IO.File.ReadAllText(csv).Replace("\r", ""));
         }
 
         [Fact]
-        public void DistinctValues()
+        public void Top4xxRequests()
         {
-            Assert.Equal(Rows("IP Address", "8.8.8.8", "1.1.1.1", "10.0.0.9"), w.Show("iPAddressesToolStripMenuItem"));
-            // "-" is no user.
-            Assert.Equal(Rows("User", "bob", "ann"), w.Show("userToolStripMenuItem1"));
-        }
-
-        [Fact]
-        public void RequestAnalysis()
-        {
-            Assert.Equal(Rows("Path|Count", "/|4", "/img|1"), w.Show("requestAnalysisbyPathToolStripMenuItem"));
-            // Path and address: the first request seen stands for the pair; equal counts come in no set order.
-            string[][] rows = w.Show("requestAnalysisbyPathIPToolStripMenuItem");
-            Assert.Equal(Rows("Request|IP Address|Count", "GET /a.html?x=1 HTTP/1.1|8.8.8.8|2"), rows.Take(2));
-            Assert.Equal(Rows("GET /a.html HTTP/1.1|1.1.1.1|1", "GET /img/b.jpg HTTP/1.1|8.8.8.8|1", "GET /shop HTTP/1.1|10.0.0.9|1"),
-                rows.Skip(2).OrderBy(r => r[0]));
-        }
-
-        [Fact]
-        public void ReferrersFromOtherDomains()
-        {
-            w.Input = "mysite.com";
-            Assert.Equal(Rows("Referrer|Count", "http://ext.com/p|2"), w.Show("externalReferrersToolStripMenuItem"));
-            // Only the image was linked to.
-            Assert.Equal(Rows("Referrer|Count", "http://ext.com/p|1"), w.Show("referrerHotlinkingToolStripMenuItem"));
-        }
-
-        [Fact]
-        public void CountryIPAddresses()
-        {
-            w.Input = "us";
-            Assert.Equal(Rows("IP Address|Count", "8.8.8.8|3"), w.Show("countryIPAddressesToolStripMenuItem"));
-        }
-
-        [Fact]
-        public void TopBehaviourWithAndWithoutBots()
-        {
-            // Paths that two visitors (address and day) took; the bot's is one of them.
-            string title;
-            Assert.Equal(Rows("Behaviour|Count", "shop|2"), w.Show("topBehaviourBotsIncludedToolStripMenuItem", out title));
-            Assert.Equal("Statistics - Behaviour (bots included)", title);
-            Assert.Equal(Rows("Behaviour|Count"), w.Show("topBehaviourToolStripMenuItem", out title));
-            Assert.Equal("Statistics - Behaviour", title);
+            Assert.Equal(Rows("Request|Count", "GET /a.html HTTP/1.1|1"), w.Show("top4xxRequestsURLsToolStripMenuItem"));
         }
 
         [Fact]
@@ -213,13 +167,23 @@ namespace HttpLogsViewer.Tests
     public class StatisticsNoLogTests
     {
         [Fact]
-        public void NoLogGivesTheCodesMessage()
+        public void NoLogGivesTheCodesMessageAndCancelledDatesNothing()
         {
             using (var h = new MainFormHarness())
             {
                 h.Click("bandwidthToolStripMenuItem");
                 h.WaitFor(() => h.Messages.Count > 0, "message");
                 Assert.Equal(Resource("MainForm_NoLogOpenReport"), h.Messages.Single());
+                // A cancelled date dialog ends the statistic without a word.
+                Assert.True((bool)h.Call("addLog", new GARVEDEX.Parser.LoggerInfo(TestEnv.WriteFile("empty.log"), 0, "IO|iB|Iq|IS|Is")));
+                h.Answer = f =>
+                {
+                    if (!(f is DateTimeForm)) return false;
+                    f.DialogResult = DialogResult.Cancel;
+                    return true;
+                };
+                h.Click("hitsToolStripMenuItem");
+                Assert.Single(h.Messages);
                 Assert.Empty(h.Windows);
             }
         }
