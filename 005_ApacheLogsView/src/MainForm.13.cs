@@ -94,10 +94,9 @@ namespace ApacheLogsView
         // fill the IP filter box with the addresses a statistic of the current log gives; null = cancelled
         private void _fillIPFilter(Func<Statistics, Dictionary<string, int>> get)
         {
-            Statistics s = getStatistics();
+            Statistics s = getStatisticsOrWarn();
             if (s == null)
             {
-                MessageBox.Show(this, Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             Dictionary<string, int> ips = get(s);
