@@ -29,14 +29,7 @@ namespace HttpLogsViewer.Tests
                         Line("2.2.2.2", "GET /b", 500, "Edge"), Line("3.3.3.3", "RequestPrefix2 /c", 201, "Edge") }
                 .Concat(Enumerable.Repeat(Line("9.9.9.9", "GET /x", 404, "Bad"), 11)).ToArray());
             var h = new MainFormHarness();
-            h.Answer = w =>
-            {
-                if (w.GetType().Name != "LoadFileOptions") return false;
-                ((RadioButton)Field(w, "rb_Custom")).Checked = true;
-                ((ComboBox)Field(w, "cBoxFormatCustom")).Text = "LogFormat IV|IO|Ip|IQ|iC|IS|Is|iR|iq";
-                ((Button)Field(w, "button1")).PerformClick();
-                return true;
-            };
+            h.Answer = w => MainFormHarness.CustomFormat(w, "LogFormat IV|IO|Ip|IQ|iC|IS|Is|iR|iq");
             h.Call("addLog", log, true, false, null);
             h.Answer = null;
             return h;

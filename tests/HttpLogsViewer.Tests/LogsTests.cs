@@ -68,24 +68,10 @@ namespace HttpLogsViewer.Tests
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
         }
 
-        /// <summary>Answers LoadFileOptions with the custom format (and more settings), then OK.</summary>
-        private static bool Options(Form f, Action<Form> more = null)
-        {
-            if (!(f is LoadFileOptions))
-            {
-                return false;
-            }
-            Field<RadioButton>(f, "rb_Custom").Checked = true;
-            Field<ComboBox>(f, "cBoxFormatCustom").Text = Format;
-            more?.Invoke(f);
-            Field<Button>(f, "button1").PerformClick();
-            return true;
-        }
-
-        /// <summary>Opens the file from File > Open, answering LoadFileOptions as Options does.</summary>
+        /// <summary>Opens the file from File > Open in the custom Format (and more settings).</summary>
         private static void Open(MainFormHarness h, string file, Action<Form> more = null)
         {
-            h.Answer = f => MainFormHarness.FileDialog(f, file) || Options(f, more);
+            h.Answer = f => MainFormHarness.FileDialog(f, file) || MainFormHarness.CustomFormat(f, Format, more);
             h.Click("addLogToolStripMenuItem");
         }
 
@@ -122,7 +108,7 @@ namespace HttpLogsViewer.Tests
             using (var h = Start())
             {
                 int asked = 0;
-                h.Answer = f => MainFormHarness.FileDialog(f, a, b) || Options(f, x => asked++);
+                h.Answer = f => MainFormHarness.FileDialog(f, a, b) || MainFormHarness.CustomFormat(f, Format, x => asked++);
                 h.Click("addLogToolStripMenuItem");
                 // Both files in one tab, the second appended; the format is asked once.
                 Assert.Equal(1, asked);
@@ -163,7 +149,7 @@ namespace HttpLogsViewer.Tests
                 h.Click("addErrorLogToolStripMenuItem");
                 Assert.Equal(1, h.Run(f => ((LoggerInfo)h.Call("getCurrentLoggerInfo")).logtype));
 
-                h.Answer = f => Options(f);
+                h.Answer = f => MainFormHarness.CustomFormat(f, Format);
                 var data = new DataObject(DataFormats.FileDrop, new[] { zip });
                 var drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
                 h.Call("MainForm_DragEnter", h.Form, drag);
@@ -180,7 +166,7 @@ namespace HttpLogsViewer.Tests
             string a = Access("a.log", Line("1.1.1.1", 1, "GET /1", 200, 1), Line("2.2.2.2", 2, "GET /2", 200, 1), Line("3.3.3.3", 3, "GET /3", 200, 1));
             using (var h = Start())
             {
-                h.Answer = f => MainFormHarness.FileDialog(f, a) || Options(f, x =>
+                h.Answer = f => MainFormHarness.FileDialog(f, a) || MainFormHarness.CustomFormat(f, Format, x =>
                 {
                     Field<RadioButton>(x, "rb_read_dt").Checked = true;
                     Field<DevExpress.XtraEditors.DateEdit>(x, "dtStart").DateTime = new DateTime(2015, 1, 2);

@@ -230,6 +230,30 @@ namespace HttpLogsViewer.Tests
             }
         }
 
+        /// <summary>Clicks the item and returns the window it opens (the next one recorded in Windows).</summary>
+        public Form ClickForWindow(string item)
+        {
+            int n;
+            lock (Windows) n = Windows.Count;
+            Click(item);
+            WaitFor(() => { lock (Windows) return Windows.Count > n; }, "the window of " + item);
+            lock (Windows) return Windows[n];
+        }
+
+        /// <summary>Answers LoadFileOptions with a custom LogFormat (and more settings), then OK.</summary>
+        public static bool CustomFormat(Form f, string format, Action<Form> more = null)
+        {
+            if (!(f is LoadFileOptions))
+            {
+                return false;
+            }
+            TestEnv.Field<RadioButton>(f, "rb_Custom").Checked = true;
+            TestEnv.Field<ComboBox>(f, "cBoxFormatCustom").Text = format;
+            more?.Invoke(f);
+            TestEnv.Field<Button>(f, "button1").PerformClick();
+            return true;
+        }
+
         /// <summary>Answers a file dialog (Mono's dialog window) with the given files, then OK.</summary>
         public static bool FileDialog(Form f, params string[] files)
         {

@@ -57,12 +57,7 @@ namespace HttpLogsViewer.Tests
         /// <summary>Clicks a report item and returns the report its window shows (then closes the window).</summary>
         private object LocalReport(string item)
         {
-            int n;
-            lock (h.Windows) n = h.Windows.Count;
-            h.Click(item);
-            h.WaitFor(() => { lock (h.Windows) return h.Windows.Count > n; }, "the report of " + item);
-            Form f;
-            lock (h.Windows) f = h.Windows[n];
+            Form f = h.ClickForWindow(item);
             object report = null;
             f.Invoke(new Action(() => report = Prop(Field(f, "reportViewer"), "LocalReport")));
             f.Invoke(new Action(f.Close));

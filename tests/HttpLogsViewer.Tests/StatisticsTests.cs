@@ -32,11 +32,8 @@ namespace HttpLogsViewer.Tests
 
         private bool Answer(Form f)
         {
-            if (f is LoadFileOptions)
+            if (MainFormHarness.CustomFormat(f, "LogFormat \"IV|IO|IP|Ip|IQ|iC|IS|Is|iR|iq\""))
             {
-                Field<RadioButton>(f, "rb_Custom").Checked = true;
-                Field<ComboBox>(f, "cBoxFormatCustom").Text = "LogFormat \"IV|IO|IP|Ip|IQ|iC|IS|Is|iR|iq\"";
-                Field<Button>(f, "button1").PerformClick();
                 return true;
             }
             if (f is DateTimeForm)
@@ -54,10 +51,7 @@ namespace HttpLogsViewer.Tests
         /// </summary>
         public string[][] Show(string item, out string title)
         {
-            int before = H.Windows.Count;
-            H.Click(item);
-            H.WaitFor(() => H.Windows.Count > before, item);
-            Form w = H.Windows.Last();
+            Form w = H.ClickForWindow(item);
             string t = null;
             string[][] rows = (string[][])w.Invoke(new Func<string[][]>(() =>
             {
