@@ -229,6 +229,7 @@ namespace GARVEDEX.Parser
         public BehaviourNode BuildUnified() {
             // The root's count is the number of visitors. Each visitor's path is merged below it.
             BehaviourNode f = new BehaviourNode("Unified", string.Empty);
+            f.Count = 0;
             foreach (string k in nodes.Keys) {
                 f.Count++;
                 BehaviourNode _inode = nodes[k];

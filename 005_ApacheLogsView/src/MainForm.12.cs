@@ -398,6 +398,13 @@ namespace ApacheLogsView
         private void tabControl1_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
         {
             LoggerInfo li = getCurrentLoggerInfo();
+            if (li != null && Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono draws no column header on a list made while its tab was hidden until the
+                // header style is set again.
+                li.lv.HeaderStyle = ColumnHeaderStyle.None;
+                li.lv.HeaderStyle = ColumnHeaderStyle.Clickable;
+            }
             _applyFilterButton(li != null && li.filter != null);
             _updateListViewItemsCount(li == null ? 0 : li.lv.TotalItems, li == null ? 0 : li.lv.SelectedIndices.Count);
         }

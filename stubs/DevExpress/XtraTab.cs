@@ -51,11 +51,16 @@ namespace DevExpress.XtraTab
             // The selected page hands over to its neighbour (the next, else the one before) before
             // it goes: the selection also takes the focus out of the page, and the base control
             // neither draws a page it selects by removal nor keeps a valid index when the focus
-            // leaves a removed page.
+            // leaves a removed page. An only page that holds the focus gives it to the control first,
+            // as the focus would else fall into an empty control.
             int index = owner.BaseTabPages.IndexOf(page);
             if (page == owner.SelectedTab && Count > 1)
             {
                 owner.SelectedIndex = index < Count - 1 ? index + 1 : index - 1;
+            }
+            else if (page.ContainsFocus)
+            {
+                owner.Focus();
             }
             owner.BaseTabPages.Remove(page);
             owner.CheckSelection();

@@ -30,6 +30,7 @@ namespace HttpLogsViewer.Tests
             Assert.Equal(new[] { "Home > shop", "Home > shop" }, bf.NodesPath.Values);
             Assert.Equal(2, bf.CommonBehaviour().Single().Count());
             var root = bf.BuildUnified();
+            Assert.Equal(2, root.Count);
             var shop = root.Next.Single().Next.Single();
             Assert.Equal(2, shop.Count);
             Assert.Equal("Left", shop.Next.Single().Name.Trim());

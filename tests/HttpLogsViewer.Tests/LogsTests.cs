@@ -232,6 +232,11 @@ namespace HttpLogsViewer.Tests
                 Assert.Equal(2, Tabs(h));
                 Assert.Same(next, h.Run(f => tabs.SelectedTabPage));
                 Assert.True(h.Run(f => next.Visible && List(h).Parent == next));
+                // The last tab, with the focus in its list, closed from the menu: the window stays.
+                h.Click("closeLogToolStripMenuItem");
+                h.Run(f => List(h).Focus());
+                h.Click("closeLogToolStripMenuItem");
+                Assert.Equal(0, Tabs(h));
             }
         }
 

@@ -109,7 +109,7 @@ namespace HttpLogsViewer.Tests
         {
             // The saved choice (filtered data) shows as the item's tick.
             Assert.True(h.Run(f => h.Field<ToolStripMenuItem>("graphSourceFilteredDataToolStripMenuItem").Checked));
-            Assert.Equal(new[] { 2, 3 }, h.FilteredThenAll("graphSourceFilteredDataToolStripMenuItem", GraphVisitors));
+            Assert.Equal(new[] { 1, 2 }, h.FilteredThenAll("graphSourceFilteredDataToolStripMenuItem", GraphVisitors));
         }
 
         [Fact]
