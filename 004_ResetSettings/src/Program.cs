@@ -14,13 +14,14 @@ namespace ResetSettings
                     try
                     {
                         // Counted before the delete so a failing attempt still uses up a try.
-                        // After five failures the file is skipped with no error, and the loop
-                        // moves on.
+                        // The fifth failure is passed on to the caller.
                         retryCount++;
                         File.Delete(d);
                     }
                     catch
                     {
+                        if (retryCount >= 5)
+                            throw;
                         // Waits 100 ms before the next attempt.
                         System.Threading.Thread.Sleep(100);
                         continue;

@@ -90,6 +90,8 @@ namespace HttpLogsViewer.Tests
         {
             var d = TestEnv.NewDir();
             Assert.False(UnCompress.UnGZip(TestEnv.WriteFile("x.log", "plain"), Path.Combine(d, "a.log")));
+            using (var g = new GZipStream(File.Create(Path.Combine(d, "a.gz")), CompressionMode.Compress)) g.WriteByte(65);
+            Assert.True(UnCompress.UnGZip(Path.Combine(d, "a.gz"), Path.Combine(d, "a.log")));
             Assert.False(UnCompress.UnZip(Path.Combine(d, "none.zip"), Path.Combine(d, "b.log")));
         }
 
@@ -103,6 +105,8 @@ namespace HttpLogsViewer.Tests
             Assert.Equal("Key,Hits\r\n", csv.ConvertTo_Header(new Dictionary<string, int> { { "a", 1 } }, "Key", "Hits", null, null));
             var rows = new[] { new GARVEDEX.Common.Tuple<DateTime, string, int>(new DateTime(2015, 1, 2), "x", 3) };
             Assert.Equal("2015-01-02,x,3" + nl, csv.ConvertTo(rows));
+            var items = new List<object> { new Dictionary<string, int>(), new Dictionary<string, int> { { "x", 1 } }, new List<object> { DateTime.Now }, new List<int> { 2 } };
+            Assert.Equal(nl + "1" + nl + nl + "2" + nl, csv.ConvertTo(items));
         }
     }
 

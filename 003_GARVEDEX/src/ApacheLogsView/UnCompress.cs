@@ -35,7 +35,7 @@ namespace ApacheLogsView
         {
             try
             {
-                FileStream fileStreamIn = new FileStream(SrcFile, FileMode.Open, FileAccess.Read);
+                using FileStream fileStreamIn = new FileStream(SrcFile, FileMode.Open, FileAccess.Read);
                 ZipInputStream zipInStream = new ZipInputStream(fileStreamIn);
 
                 // If the archive has no entries, Read returns 0 at once and DstFile is left empty
@@ -43,7 +43,7 @@ namespace ApacheLogsView
                 ZipEntry entry = zipInStream.GetNextEntry();
 
 
-                FileStream fileStreamOut =
+                using FileStream fileStreamOut =
                     new FileStream(DstFile, FileMode.Create, FileAccess.Write);
 
                 int size;
@@ -71,8 +71,8 @@ namespace ApacheLogsView
 
                 fileStreamIn.Dispose();
 
-                // Any exception reports false; streams opened before the failure are not closed on
-                // that path, and DstFile may be left partly written.
+                // Any exception reports false; the using declarations close the streams opened before
+                // the failure, and DstFile may be left partly written.
                 return true;
             }
             catch (Exception ex)
@@ -86,8 +86,8 @@ namespace ApacheLogsView
             try
             {
 
-                FileStream fileStreamIn = new FileStream(SrcFile, FileMode.Open, FileAccess.Read, FileShare.Read, BUFFER_SIZE);
-                FileStream fileStreamOut =
+                using FileStream fileStreamIn = new FileStream(SrcFile, FileMode.Open, FileAccess.Read, FileShare.Read, BUFFER_SIZE);
+                using FileStream fileStreamOut =
                     new FileStream(DstFile, FileMode.Create, FileAccess.Write, FileShare.None, BUFFER_SIZE);
 
                 GZipInputStream zipInStream = new GZipInputStream(fileStreamIn);

@@ -11,7 +11,7 @@ namespace ApacheLogsView
 
 
         [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Auto)]
-        private static extern bool SetProcessWorkingSetSize(IntPtr procHandle, Int32 min, Int32 max);
+        private static extern bool SetProcessWorkingSetSize(IntPtr procHandle, IntPtr min, IntPtr max);
 
         public static string GetDomain(string url)
         {
@@ -58,7 +58,7 @@ namespace ApacheLogsView
                         // Trims only when the working set is at least 80 MB (83886080 bytes).
                         if (proc.WorkingSet64 >= 83886080)
                             // The second parameter, or the high-water mark, cannot be lower than 2043040, therefore use -1
-                            SetProcessWorkingSetSize(proc.Handle, -1, -1);
+                            SetProcessWorkingSetSize(proc.Handle, (IntPtr)(-1), (IntPtr)(-1));
                     }
                 }
                 catch

@@ -155,7 +155,8 @@ namespace GARVEDEX.Common
                     {
                         sb.AppendFormat("{0},", _S(dict[key]));
                     }
-                    sb.Remove(sb.Length - 1, 1);
+                    if (sb.Length > 0 && sb[sb.Length - 1] == ',')
+                        sb.Remove(sb.Length - 1, 1);
                     sb.AppendLine();
                 }
                 else
@@ -168,7 +169,8 @@ namespace GARVEDEX.Common
                                 sb.AppendFormat("{0},", _S(obj));
                             }
                         }
-                        sb.Remove(sb.Length - 1, 1);
+                        if (sb.Length > 0 && sb[sb.Length - 1] == ',')
+                            sb.Remove(sb.Length - 1, 1);
                         sb.AppendLine();
                     }
                     else
