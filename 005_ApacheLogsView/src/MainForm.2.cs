@@ -596,12 +596,13 @@ namespace ApacheLogsView
                 }
             }
 
+            System.IO.StreamWriter writer = null;
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                // The writer is closed only on the success path and the cancel path. An exception
-                // thrown while writing leaves the file handle open until finalisation.
-                System.IO.StreamWriter writer = new System.IO.StreamWriter(filename);
+                // The writer is closed on the success path and the cancel path, and by the finally
+                // below when writing throws, so the file is not left open.
+                writer = new System.IO.StreamWriter(filename);
 
                 if (type == 1)
                 {
@@ -753,14 +754,13 @@ namespace ApacheLogsView
                         if (cur.timeshift >= 0)
                         {
                             // The sign is written by hand because {1:0000} formats the value as
-                            // given. Any minus it carries stays in the number, so a negative shift
-                            // that is still negative here prints as "--0100". A positive 100
-                            // prints as "+0100".
+                            // given, so a negative shift is written negated: -100 prints as
+                            // "-0100". A positive 100 prints as "+0100".
                             tmpdate = string.Format("{0} +{1:0000}", cur.dt.ToString("dd/MMM/yyyy:HH:mm:ss", System.Globalization.DateTimeFormatInfo.InvariantInfo), cur.timeshift);
                         }
                         else
                         {
-                            tmpdate = string.Format("{0} -{1:0000}", cur.dt.ToString("dd/MMM/yyyy:HH:mm:ss", System.Globalization.DateTimeFormatInfo.InvariantInfo), cur.timeshift);
+                            tmpdate = string.Format("{0} -{1:0000}", cur.dt.ToString("dd/MMM/yyyy:HH:mm:ss", System.Globalization.DateTimeFormatInfo.InvariantInfo), -cur.timeshift);
                         }
 
                         if (type == 1)
@@ -877,6 +877,10 @@ namespace ApacheLogsView
             }
             finally
             {
+                if (writer != null)
+                {
+                    writer.Dispose();
+                }
                 this.Cursor = Cursors.Default;
             }
         }

@@ -387,6 +387,12 @@ namespace HttpLogsViewer.Tests
                 Assert.Equal(3, lines.Length);
                 Assert.StartsWith("9.9.9.9,", lines[2]);
                 Assert.Contains(",[03/Jan/2015:10:00:00 +0100],\"GET /a HTTP/1.1\",404,10,", lines[2]);
+                // A zone west of Greenwich keeps its one minus.
+                Open(h, Access("west.log", Line("7.7.7.7", 4, "GET /w", 200, 5).Replace("+0100", "-0500")));
+                string west = Path.Combine(Path.GetDirectoryName(a), "west.csv");
+                h.Answer = f => MainFormHarness.FileDialog(f, west);
+                h.Click("exportToolStripMenuItem");
+                Assert.Contains(",[04/Jan/2015:10:00:00 -0500],", File.ReadAllLines(west)[1]);
 
                 string dir = Path.GetDirectoryName(err);
                 h.Answer = f =>
