@@ -133,7 +133,7 @@ namespace ApacheLogsView
 				// Megabytes become bytes, so the default of 2 gives 2097152 and the maximum of
 				// 1024 gives 1 GiB.
 				long maxsize = Convert.ToInt64(this.numericUpDown1.Value * 1024m * 1024m);
-				SplitFileBySize(maxsize, this.filetosplit);
+				SplitFileBySize(maxsize, this.filetosplit, this.backgroundWorker1);
 				return;
 			}
 			SplitByDate(this.filetosplit, this.day);
@@ -147,88 +147,108 @@ namespace ApacheLogsView
 		{
 			this.progressBar1.Style = ProgressBarStyle.Blocks;
 			this.progressBar1.Value = 100;
-			if (!this.skipSuccessMsg)
+			// A split that failed partway says why instead of reporting success.
+			if (e.Error != null)
+			{
+				MessageBox.Show(this, e.Error.Message, "http Logs Viewer | " + ApacheLogsView.Properties.Resources.SplitLog_Name, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			else if (!this.skipSuccessMsg)
 			{
 				MessageBox.Show(this, ApacheLogsView.Properties.Resources.SplitLog_Complete, "http Logs Viewer | " + ApacheLogsView.Properties.Resources.SplitLog_Name, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			base.Close();
 		}
 
-		private static void SplitFileBySize(long limit, string fname)
+		private static void SplitFileBySize(long limit, string fname, BackgroundWorker worker)
 		{
 
 			// FileShare.None blocks other opens of the source while it is being split.
 			FileStream srcStream = new FileStream(fname, FileMode.Open, FileAccess.Read, FileShare.None, BUFFER_SIZE, FileOptions.SequentialScan);
 			FileStream destStream = null;
-			byte[] buffer = new byte[BUFFER_SIZE];
-			int fnum = 1;
-			long offset = 1;
-			while (offset > 0)
+			try
 			{
-				offset = srcStream.Read(buffer, 0, BUFFER_SIZE);
-				if (offset > 0)
+				byte[] buffer = new byte[BUFFER_SIZE];
+				int fnum = 1;
+				long offset = 1;
+				// Cancel stops the split before the next buffer is read.
+				while (offset > 0 && !worker.CancellationPending)
 				{
-					if (destStream == null)
+					offset = srcStream.Read(buffer, 0, BUFFER_SIZE);
+					if (offset > 0)
 					{
-						string filename = Path.GetFileNameWithoutExtension(fname);
-						string extension = Path.GetExtension(fname);
-						string dir = Path.GetDirectoryName(fname) + "\\";
-						// CreateNew throws if a part with this name already exists, which ends the
-						// split.
-						destStream = new FileStream(dir + filename + "_" + fnum + extension, FileMode.CreateNew, FileAccess.ReadWrite, FileShare.None, BUFFER_SIZE);
-						fnum++;
-					}
-					// Length is checked before this buffer is written, so a part can go over the
-					// limit by up to about two buffers before it closes.
-					if (destStream.Length > limit)
-					{
-						try
+						if (destStream == null)
 						{
-							int s = -1;
-							for (int i = (int)(offset - 1); i >= 0; i--)
+							string filename = Path.GetFileNameWithoutExtension(fname);
+							string extension = Path.GetExtension(fname);
+							string dir = Path.GetDirectoryName(fname) + "\\";
+							// CreateNew throws if a part with this name already exists, which ends the
+							// split.
+							destStream = new FileStream(dir + filename + "_" + fnum + extension, FileMode.CreateNew, FileAccess.ReadWrite, FileShare.None, BUFFER_SIZE);
+							fnum++;
+						}
+						// Length is checked before this buffer is written, so a part can go over the
+						// limit by up to about two buffers before it closes.
+						if (destStream.Length > limit)
+						{
+							try
 							{
-								if (buffer[i] == 10)
+								int s = -1;
+								for (int i = (int)(offset - 1); i >= 0; i--)
 								{
-									// The position lands just after the newline. For example, with
-									// 20480 bytes read and a newline at index 20000, this seeks by
-									// -479, so the next read starts at byte 20001 of this buffer.
-									srcStream.Seek((offset - i) * -1 + 1, SeekOrigin.Current);
-									s = i;
-									break;
+									if (buffer[i] == 10)
+									{
+										// The position lands just after the newline. For example, with
+										// 20480 bytes read and a newline at index 20000, this seeks by
+										// -479, so the next read starts at byte 20001 of this buffer.
+										srcStream.Seek((offset - i) * -1 + 1, SeekOrigin.Current);
+										s = i;
+										break;
+									}
+								}
+								// If the buffer holds no newline, the whole buffer goes into this part
+								// and the next part starts mid-line.
+								if (s > -1)
+								{
+									destStream.Write(buffer, 0, s + 1);
+								}
+								else
+								{
+									destStream.Write(buffer, 0, (int)offset);
 								}
 							}
-							// If the buffer holds no newline, the whole buffer goes into this part
-							// and the next part starts mid-line.
-							if (s > -1)
+							catch
 							{
-								destStream.Write(buffer, 0, s + 1);
+								// A failed seek or write ends the split with its error.
+								throw;
 							}
-							else
-							{
-								destStream.Write(buffer, 0, (int)offset);
-							}
+							destStream.Flush();
+							destStream.Close();
+							destStream.Dispose();
+							destStream = null;
 						}
-						catch
+						else
 						{
+							destStream.Write(buffer, 0, (int)offset);
 						}
-						destStream.Flush();
-						destStream.Close();
-						destStream.Dispose();
-						destStream = null;
-					}
-					else
-					{
-						destStream.Write(buffer, 0, (int)offset);
 					}
 				}
+				if (destStream != null)
+				{
+					destStream.Close();
+					destStream.Dispose();
+				}
+				srcStream.Close();
+				srcStream.Dispose();
 			}
-			if (destStream != null)
+			finally
 			{
-				destStream.Close();
-				destStream.Dispose();
+				// A part that cannot be created or written still releases the source and the part.
+				if (destStream != null)
+				{
+					destStream.Dispose();
+				}
+				srcStream.Dispose();
 			}
-			srcStream.Close();
-			srcStream.Dispose();
 		}
 
 		private void SplitByDate(string fname, bool day)
@@ -240,62 +260,74 @@ namespace ApacheLogsView
 			{
 				StreamReader streamReader = new StreamReader(fileStream);
 				StreamWriter streamWriter = null;
-				int num = 1;
-				string text = string.Empty;
-				DateTime dateTime = new DateTime();
-				while (text != null)
+				try
 				{
-					LogLine logLine = null;
-					text = streamReader.ReadLine();
-					if (text != null)
+					int num = 1;
+					string text = string.Empty;
+					DateTime dateTime = new DateTime();
+					// Cancel stops the split before the next line is read.
+					while (text != null && !this.backgroundWorker1.CancellationPending)
 					{
-						if (errorLogType == ErrorLogType.Apache)
+						LogLine logLine = null;
+						text = streamReader.ReadLine();
+						if (text != null)
 						{
-							logLine = this.parser.parseErrorLogEntry(ref text, info);
-						}
-						else if (errorLogType == ErrorLogType.Apache24)
-						{
-							logLine = this.parser.parseError24LogEntry(ref text, info);
-						}
-						else if (errorLogType == ErrorLogType.Nginx)
-						{
-							logLine = this.parser.parseNginxErrorLogEntry(ref text, info);
-						}
-						else
-						{
-							logLine = this.parser.parseAccessLogEntry(ref text, info);
-						}
-						// Lines the parser rejects are not written to any part.
-						if (logLine != null)
-						{
-							// Only the day number, or only the month number, is compared with the
-							// previous entry. A change of that number closes the current part.
-							if (((day && logLine.dt.Day != dateTime.Day) || (!day && logLine.dt.Month != dateTime.Month)) && streamWriter != null)
+							if (errorLogType == ErrorLogType.Apache)
 							{
-								streamWriter.Close();
-								streamWriter.Dispose();
-								streamWriter = null;
+								logLine = this.parser.parseErrorLogEntry(ref text, info);
 							}
-							if (streamWriter == null)
+							else if (errorLogType == ErrorLogType.Apache24)
 							{
-								string path = Path.GetFileNameWithoutExtension(fname);
-								string extension = Path.GetExtension(fname);
-								string dir = Path.GetDirectoryName(fname) + "\\";
-								// The name carries the first entry's date plus a running counter,
-								// so two parts with the same date get different names.
-								streamWriter = new StreamWriter($"{dir}{path}_[{logLine.dt.Day}-{logLine.dt.Month}-{logLine.dt.Year}]_{num}{extension}");
-								num++;
+								logLine = this.parser.parseError24LogEntry(ref text, info);
 							}
-							dateTime = logLine.dt;
-							logLine = null;
-							streamWriter.WriteLine(text);
+							else if (errorLogType == ErrorLogType.Nginx)
+							{
+								logLine = this.parser.parseNginxErrorLogEntry(ref text, info);
+							}
+							else
+							{
+								logLine = this.parser.parseAccessLogEntry(ref text, info);
+							}
+							// Lines the parser rejects are not written to any part.
+							if (logLine != null)
+							{
+								// Only the day number, or only the month number, is compared with the
+								// previous entry. A change of that number closes the current part.
+								if (((day && logLine.dt.Day != dateTime.Day) || (!day && logLine.dt.Month != dateTime.Month)) && streamWriter != null)
+								{
+									streamWriter.Close();
+									streamWriter.Dispose();
+									streamWriter = null;
+								}
+								if (streamWriter == null)
+								{
+									string path = Path.GetFileNameWithoutExtension(fname);
+									string extension = Path.GetExtension(fname);
+									string dir = Path.GetDirectoryName(fname) + "\\";
+									// The name carries the first entry's date plus a running counter,
+									// so two parts with the same date get different names.
+									streamWriter = new StreamWriter($"{dir}{path}_[{logLine.dt.Day}-{logLine.dt.Month}-{logLine.dt.Year}]_{num}{extension}");
+									num++;
+								}
+								dateTime = logLine.dt;
+								logLine = null;
+								streamWriter.WriteLine(text);
+							}
 						}
 					}
+					if (streamWriter != null)
+					{
+						streamWriter.Close();
+						streamWriter.Dispose();
+					}
 				}
-				if (streamWriter != null)
+				finally
 				{
-					streamWriter.Close();
-					streamWriter.Dispose();
+					// A line that cannot be read or parsed still closes the part being written.
+					if (streamWriter != null)
+					{
+						streamWriter.Dispose();
+					}
 				}
 				fileStream.Close();
 			}

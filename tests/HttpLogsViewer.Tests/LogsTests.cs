@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ApacheLogsView;
 using DevExpress.XtraTab;
@@ -414,6 +416,57 @@ namespace HttpLogsViewer.Tests
                 h.Click("splitLogFileToolStripMenuItem");
                 // One part a day.
                 Assert.Equal(2, Directory.GetFiles(dir, "err_*.log").Length);
+
+                // Split by size, 1 MB parts. A part that is already there ends the split with its
+                // error, and Cancel stops a running split.
+                string big = TestEnv.WriteFile("big.log", Enumerable.Repeat(Line("8.8.8.8", 1, "GET /" + new string('x', 200), 200, 1), 32000).ToArray());
+                string taken = TestEnv.WriteFile("taken.log", Line("8.8.8.8", 1, "GET /", 200, 1));
+                File.WriteAllText(taken.Replace("taken.log", "taken_1.log"), "");
+                BackgroundWorker worker = null;
+                Action<string, bool> split = (log, cancel) =>
+                {
+                    h.Answer = f =>
+                    {
+                        if (MainFormHarness.FileDialog(f, log)) return true;
+                        if (!(f is SplitLog)) return false;
+                        Field<NumericUpDown>(f, "numericUpDown1").Value = 1;
+                        worker = Field<BackgroundWorker>(f, "backgroundWorker1");
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            // Under Mono a worker reports its end to the first window thread of
+                            // the process (the program's own window): here, to this window.
+                            SynchronizationContext before = SynchronizationContext.Current;
+                            SynchronizationContext.SetSynchronizationContext(new WindowContext(h.Form));
+                            Field<Button>(f, "btnStart").PerformClick();
+                            SynchronizationContext.SetSynchronizationContext(before);
+                            if (cancel) Field<Button>(f, "btnCancel").PerformClick();
+                        }));
+                        return true;
+                    };
+                    h.Click("splitLogFileToolStripMenuItem");
+                    h.WaitFor(() => !worker.IsBusy, "the split to end");
+                };
+                split(taken, false);
+                Assert.Contains("taken_1.log", h.Messages.Last());
+                split(big, true);
+                long parts = Directory.GetFiles(Path.GetDirectoryName(big), "big_*.log").Sum(p => new FileInfo(p).Length);
+                Assert.True(parts < new FileInfo(big).Length);
+            }
+        }
+
+        /// <summary>Posts to the window's thread.</summary>
+        private sealed class WindowContext : SynchronizationContext
+        {
+            private readonly Control window;
+
+            public WindowContext(Control window)
+            {
+                this.window = window;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                window.BeginInvoke(d, state);
             }
         }
 
@@ -422,7 +475,7 @@ namespace HttpLogsViewer.Tests
         {
             string log = TestEnv.WriteFile("big.log", Enumerable.Range(0, 3000).Select(i => Line("8.8.8.8", 1, "GET /" + i, 200, i)).ToArray());
             typeof(SplitLog).GetMethod("SplitFileBySize", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(null, new object[] { 50000L, log });
+                .Invoke(null, new object[] { 50000L, log, new BackgroundWorker() });
             string[] parts = Enumerable.Range(1, 100).Select(i => log.Replace("big.log", "big_" + i + ".log")).TakeWhile(File.Exists).ToArray();
             Assert.True(parts.Length > 2);
             Assert.Equal(File.ReadAllText(log), string.Concat(parts.Select(File.ReadAllText)));
