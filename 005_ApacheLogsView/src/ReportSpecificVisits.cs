@@ -314,8 +314,9 @@ namespace ApacheLogsView
                         if (!htUniqueHits.ContainsKey(ll.UniqueTuple))
                         {
                             // Both conditions are checked before the tuple is recorded, so a
-                            // failed match does not block a later entry with the same tuple.
-                            if ((ll.request.IndexOf(request) > -1) && (ll.useragent.IndexOf(ua)>-1))
+                            // failed match does not block a later entry with the same tuple. An
+                            // entry with no user agent does not match.
+                            if ((ll.request.IndexOf(request) > -1) && ll.useragent != null && (ll.useragent.IndexOf(ua)>-1))
                             {
                                 filteredLog.Add(ll);
                                 htUniqueHits.Add(ll.UniqueTuple, 1);
@@ -324,7 +325,7 @@ namespace ApacheLogsView
                     }
                     else
                     {
-                        if ((ll.request.IndexOf(request) > -1) && (ll.useragent.IndexOf(ua) > -1))
+                        if ((ll.request.IndexOf(request) > -1) && ll.useragent != null && (ll.useragent.IndexOf(ua) > -1))
                         {
                             filteredLog.Add(ll);
                         }
