@@ -137,45 +137,49 @@ namespace ApacheLogsView
                 llcf.cBoxUserAgent.Enabled = false;
             } // Pro Feutures Disable
 
-            DialogResult r = llcf.ShowDialog();
-            if (r == DialogResult.OK)
+            // The dialog is released once its choices are read.
+            using (llcf)
             {
-                if (llcf.cBoxIP.Checked)
+                DialogResult r = llcf.ShowDialog();
+                if (r == DialogResult.OK)
                 {
-                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.ClientIP;
-                    hcc.ColorCode = llcf.btnIPColor.BackColor;
-                    hcc.Criteria = llcf.tBoxIP.Text;
-                    hcc.IncludeType = _applyHCCState(llcf.cBoxIP, llcf.cBoxRegexIPAddress);
+                    if (llcf.cBoxIP.Checked)
+                    {
+                        hcc.Column = GARVEDEX.Parser.LogLineCriteria.ClientIP;
+                        hcc.ColorCode = llcf.btnIPColor.BackColor;
+                        hcc.Criteria = llcf.tBoxIP.Text;
+                        hcc.IncludeType = _applyHCCState(llcf.cBoxIP, llcf.cBoxRegexIPAddress);
+                    }
+                    if (llcf.cBoxRequest.Checked)
+                    {
+                        hcc.Column = GARVEDEX.Parser.LogLineCriteria.Request;
+                        hcc.ColorCode = llcf.btnRequestColor.BackColor;
+                        hcc.Criteria = llcf.tBoxRequest.Text;
+                        hcc.IncludeType = _applyHCCState(llcf.cBoxRequest, llcf.cBoxRegexRequest);
+                    }
+                    if (llcf.cBoxReferrer.Checked)
+                    {
+                        hcc.Column = GARVEDEX.Parser.LogLineCriteria.Referer;
+                        hcc.ColorCode = llcf.btnRefererColor.BackColor;
+                        hcc.Criteria = llcf.tBoxReferrer.Text;
+                        hcc.IncludeType = _applyHCCState(llcf.cBoxReferrer, llcf.cBoxRegexReferer);
+                    }
+                    // The four checks run in a fixed order and each overwrites hcc, so when several
+                    // boxes are checked the last one wins: UserAgent, then Referer, then Request, then
+                    // IP. If no box is checked, hcc keeps its incoming values.
+                    if (llcf.cBoxUserAgent.Checked)
+                    {
+                        hcc.Column = GARVEDEX.Parser.LogLineCriteria.UserAgent;
+                        hcc.ColorCode = llcf.btnUserAgentColor.BackColor;
+                        hcc.Criteria = llcf.tBoxUserAgent.Text;
+                        hcc.IncludeType = _applyHCCState(llcf.cBoxUserAgent, llcf.cBoxRegexUserAgent);
+                    }
+                    return r;
                 }
-                if (llcf.cBoxRequest.Checked)
-                {
-                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.Request;
-                    hcc.ColorCode = llcf.btnRequestColor.BackColor;
-                    hcc.Criteria = llcf.tBoxRequest.Text;
-                    hcc.IncludeType = _applyHCCState(llcf.cBoxRequest, llcf.cBoxRegexRequest);
+                else
+                {   // Cancelled, not applying any changes.
+                    return r;
                 }
-                if (llcf.cBoxReferrer.Checked)
-                {
-                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.Referer;
-                    hcc.ColorCode = llcf.btnRefererColor.BackColor;
-                    hcc.Criteria = llcf.tBoxReferrer.Text;
-                    hcc.IncludeType = _applyHCCState(llcf.cBoxReferrer, llcf.cBoxRegexReferer);
-                }
-                // The four checks run in a fixed order and each overwrites hcc, so when several
-                // boxes are checked the last one wins: UserAgent, then Referer, then Request, then
-                // IP. If no box is checked, hcc keeps its incoming values.
-                if (llcf.cBoxUserAgent.Checked)
-                {
-                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.UserAgent;
-                    hcc.ColorCode = llcf.btnUserAgentColor.BackColor;
-                    hcc.Criteria = llcf.tBoxUserAgent.Text;
-                    hcc.IncludeType = _applyHCCState(llcf.cBoxUserAgent, llcf.cBoxRegexUserAgent);
-                }
-                return r;
-            }
-            else
-            {   // Cancelled, not applying any changes.
-                return r;
             }
         }
 
