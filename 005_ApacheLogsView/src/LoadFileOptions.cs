@@ -206,193 +206,192 @@ namespace ApacheLogsView
         {
             format = "common";
             dtadjust = 0.0;
-            using (var form1 = new LoadFileOptions())
+            // The dialog is released when the method returns.
+            using var form1 = new LoadFileOptions();
+            switch (p.addlogType)
             {
-                switch (p.addlogType)
-                {
-                    case 0:
-                        form1.rb_combined.Checked = true;
-                        break;
+                case 0:
+                    form1.rb_combined.Checked = true;
+                    break;
 
-                    case 1:
-                        form1.rb_common.Checked = true;
-                        break;
+                case 1:
+                    form1.rb_common.Checked = true;
+                    break;
 
-                    case 2:
-                        form1.rb_w3c.Checked = true;
-                        break;
+                case 2:
+                    form1.rb_w3c.Checked = true;
+                    break;
 
-                    case 3:
-                        form1.rb_other.Checked = true;
-                        if (string.IsNullOrWhiteSpace(p.addlogFormat) == false)
-                        {
-                            form1.cboxOther.SelectedItem = p.addlogFormat;
-                        }
-                        break;
-
-                    case 4:
-                        form1.rb_Custom.Checked = true;
-                        if (string.IsNullOrWhiteSpace(p.addlogFormat) == false)
-                        {
-                            form1.cBoxFormatCustom.SelectedItem = p.addlogFormat;
-                        }
-                        break;
-
-                    default:
-                        form1.rb_common.Checked = true;
-                        break;
-                }
-
-                // NumericUpDown.Value throws if the stored adjustment is outside the control's
-                // Minimum/Maximum. This happens before the dialog is shown.
-                form1.numUpDownTimeAdjust.Value = Convert.ToDecimal(p.addLogTimeAdjust);
-                // A saved adjustment opens ticked, so OK applies it again.
-                form1.cboxAdjustDate.Checked = p.addLogTimeAdjust != 0;
-
-                var res = form1.ShowDialog(MainForm._MainForm);
-                readall = true;
-                dtstart = new DateTime();
-                dtend = new DateTime();
-                if (res == DialogResult.OK)
-                {
-                    if (form1.rb_common.Checked)
+                case 3:
+                    form1.rb_other.Checked = true;
+                    if (string.IsNullOrWhiteSpace(p.addlogFormat) == false)
                     {
-                        p.addlogType = 1;
-                        p.addlogFormat = string.Empty;
-                        format = "common";
+                        form1.cboxOther.SelectedItem = p.addlogFormat;
                     }
-                    else if (form1.rb_combined.Checked)
-                    {
-                        p.addlogType = 0;
-                        p.addlogFormat = string.Empty;
-                        format = "combined";
-                    }
-                    else if (form1.rb_w3c.Checked)
-                    {
-                        p.addlogType = 2;
-                        p.addlogFormat = string.Empty;
-                        format = "w3c";
-                    }
-                    else if (form1.rb_other.Checked)
-                    {
-                        p.addlogType = 3;
-                        p.addlogFormat = form1.cboxOther.Text;
+                    break;
 
-                        // The branch is picked by comparing the selected item's text with these
-                        // constants, so each constant is both the text shown and the key that selects
-                        // the parser name. If nothing matches, format keeps its "common" default.
-                        if (form1.cboxOther.SelectedItem.ToString() == LogFormatIIS6)
-                        {
-                            format = "iis6";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatNGINX)
-                        {
-                            format = "nginx";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatGlassfish)
-                        {
-                            format = "glassfish";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCVH)
-                        {
-                            format = "cvh";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCVH2)
-                        {
-                            format = "cvh2";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCVH1)
-                        {
-                            format = "cvh1";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatDB1)
-                        {
-                            format = "db1";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatRES1)
-                        {
-                            format = "res1";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatT)
-                        {
-                            format = "rest";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatT2)
-                        {
-                            format = "rest2";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatUN)
-                        {
-                            format = "un";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCIO)
-                        {
-                            format = "cio";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatC1)
-                        {
-                            format = "c1";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCTT)
-                        {
-                            format = "ctt";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCJ)
-                        {
-                            format = "cj";
-                        }
-                        else if (form1.cboxOther.SelectedItem.ToString() == LogFormatD)
-                        {
-                            format = "cd";
-                        }
-                    }
-                    else if (form1.rb_Custom.Checked)
+                case 4:
+                    form1.rb_Custom.Checked = true;
+                    if (string.IsNullOrWhiteSpace(p.addlogFormat) == false)
                     {
-                        p.addlogType = 4;
-                        // For custom formats the whole LogFormat line is returned as format.
-                        // button1_Click has already required it to start with "LogFormat".
-                        p.addlogFormat = form1.cBoxFormatCustom.Text;
-                        format = form1.cBoxFormatCustom.Text;
+                        form1.cBoxFormatCustom.SelectedItem = p.addlogFormat;
                     }
+                    break;
 
-                    if (form1.rb_read_all.Checked)
-                    {
-                        readall = true;
-                    }
-                    else
-                    {
-                        readall = false;
-                    }
-
-                    // The range is built even when reading everything, so callers should check readall
-                    // before using it.
-                    var dtx1 = form1.dtStart.DateTime;
-                    var dtx2 = form1.dtEnd.DateTime;
-                    var ttx1 = form1.timeEditStart.Time;
-                    var ttx2 = form1.timeEditEnd.Time;
-                    // Date comes from the DateEdit and time of day from the TimeEdit. Any time held in
-                    // the DateEdit and any milliseconds are dropped.
-                    dtstart = new DateTime(dtx1.Year, dtx1.Month, dtx1.Day, ttx1.Hour, ttx1.Minute, ttx1.Second);
-                    dtend = new DateTime(dtx2.Year, dtx2.Month, dtx2.Day, ttx2.Hour, ttx2.Minute, ttx2.Second);
-                    if (form1.cboxAdjustDate.Checked)
-                    {
-                        // Hours, with up to two decimals. For example, 1.50 becomes 1.5 hours, that is
-                        // 90 minutes.
-                        dtadjust = Convert.ToDouble(form1.numUpDownTimeAdjust.Value);
-                        p.addLogTimeAdjust = form1.numUpDownTimeAdjust.Value;
-                    }
-                    else
-                    {
-                        // With adjustment off, dtadjust stays 0.0 and 0 is remembered, so the next
-                        // dialog opens with 0.
-                        p.addLogTimeAdjust = 0;
-                    }
-
-
-                    return true;
-                }
-                return false;
+                default:
+                    form1.rb_common.Checked = true;
+                    break;
             }
+
+            // NumericUpDown.Value throws if the stored adjustment is outside the control's
+            // Minimum/Maximum. This happens before the dialog is shown.
+            form1.numUpDownTimeAdjust.Value = Convert.ToDecimal(p.addLogTimeAdjust);
+            // A saved adjustment opens ticked, so OK applies it again.
+            form1.cboxAdjustDate.Checked = p.addLogTimeAdjust != 0;
+
+            var res = form1.ShowDialog(MainForm._MainForm);
+            readall = true;
+            dtstart = new DateTime();
+            dtend = new DateTime();
+            if (res == DialogResult.OK)
+            {
+                if (form1.rb_common.Checked)
+                {
+                    p.addlogType = 1;
+                    p.addlogFormat = string.Empty;
+                    format = "common";
+                }
+                else if (form1.rb_combined.Checked)
+                {
+                    p.addlogType = 0;
+                    p.addlogFormat = string.Empty;
+                    format = "combined";
+                }
+                else if (form1.rb_w3c.Checked)
+                {
+                    p.addlogType = 2;
+                    p.addlogFormat = string.Empty;
+                    format = "w3c";
+                }
+                else if (form1.rb_other.Checked)
+                {
+                    p.addlogType = 3;
+                    p.addlogFormat = form1.cboxOther.Text;
+
+                    // The branch is picked by comparing the selected item's text with these
+                    // constants, so each constant is both the text shown and the key that selects
+                    // the parser name. If nothing matches, format keeps its "common" default.
+                    if (form1.cboxOther.SelectedItem.ToString() == LogFormatIIS6)
+                    {
+                        format = "iis6";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatNGINX)
+                    {
+                        format = "nginx";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatGlassfish)
+                    {
+                        format = "glassfish";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCVH)
+                    {
+                        format = "cvh";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCVH2)
+                    {
+                        format = "cvh2";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCVH1)
+                    {
+                        format = "cvh1";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatDB1)
+                    {
+                        format = "db1";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatRES1)
+                    {
+                        format = "res1";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatT)
+                    {
+                        format = "rest";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatT2)
+                    {
+                        format = "rest2";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatUN)
+                    {
+                        format = "un";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCIO)
+                    {
+                        format = "cio";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatC1)
+                    {
+                        format = "c1";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCTT)
+                    {
+                        format = "ctt";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatCJ)
+                    {
+                        format = "cj";
+                    }
+                    else if (form1.cboxOther.SelectedItem.ToString() == LogFormatD)
+                    {
+                        format = "cd";
+                    }
+                }
+                else if (form1.rb_Custom.Checked)
+                {
+                    p.addlogType = 4;
+                    // For custom formats the whole LogFormat line is returned as format.
+                    // button1_Click has already required it to start with "LogFormat".
+                    p.addlogFormat = form1.cBoxFormatCustom.Text;
+                    format = form1.cBoxFormatCustom.Text;
+                }
+
+                if (form1.rb_read_all.Checked)
+                {
+                    readall = true;
+                }
+                else
+                {
+                    readall = false;
+                }
+
+                // The range is built even when reading everything, so callers should check readall
+                // before using it.
+                var dtx1 = form1.dtStart.DateTime;
+                var dtx2 = form1.dtEnd.DateTime;
+                var ttx1 = form1.timeEditStart.Time;
+                var ttx2 = form1.timeEditEnd.Time;
+                // Date comes from the DateEdit and time of day from the TimeEdit. Any time held in
+                // the DateEdit and any milliseconds are dropped.
+                dtstart = new DateTime(dtx1.Year, dtx1.Month, dtx1.Day, ttx1.Hour, ttx1.Minute, ttx1.Second);
+                dtend = new DateTime(dtx2.Year, dtx2.Month, dtx2.Day, ttx2.Hour, ttx2.Minute, ttx2.Second);
+                if (form1.cboxAdjustDate.Checked)
+                {
+                    // Hours, with up to two decimals. For example, 1.50 becomes 1.5 hours, that is
+                    // 90 minutes.
+                    dtadjust = Convert.ToDouble(form1.numUpDownTimeAdjust.Value);
+                    p.addLogTimeAdjust = form1.numUpDownTimeAdjust.Value;
+                }
+                else
+                {
+                    // With adjustment off, dtadjust stays 0.0 and 0 is remembered, so the next
+                    // dialog opens with 0.
+                    p.addLogTimeAdjust = 0;
+                }
+
+
+                return true;
+            }
+            return false;
         }
 
         private void rb_read_X_CheckedChanged(object sender, EventArgs e)

@@ -100,7 +100,8 @@ namespace ApacheLogsView
         /// </summary>
         public static DialogResult ShowLogLineColorDialog(ref GARVEDEX.Parser.HighlightColorCriteria hcc, bool unlocked)
         {
-            LogLineColor llcf = new LogLineColor();
+            // The dialog is released when the method returns.
+            using LogLineColor llcf = new LogLineColor();
 
             // Load Criteria
             if (hcc.Column == GARVEDEX.Parser.LogLineCriteria.ClientIP)
@@ -137,49 +138,45 @@ namespace ApacheLogsView
                 llcf.cBoxUserAgent.Enabled = false;
             } // Pro Feutures Disable
 
-            // The dialog is released once its choices are read.
-            using (llcf)
+            DialogResult r = llcf.ShowDialog();
+            if (r == DialogResult.OK)
             {
-                DialogResult r = llcf.ShowDialog();
-                if (r == DialogResult.OK)
+                if (llcf.cBoxIP.Checked)
                 {
-                    if (llcf.cBoxIP.Checked)
-                    {
-                        hcc.Column = GARVEDEX.Parser.LogLineCriteria.ClientIP;
-                        hcc.ColorCode = llcf.btnIPColor.BackColor;
-                        hcc.Criteria = llcf.tBoxIP.Text;
-                        hcc.IncludeType = _applyHCCState(llcf.cBoxIP, llcf.cBoxRegexIPAddress);
-                    }
-                    if (llcf.cBoxRequest.Checked)
-                    {
-                        hcc.Column = GARVEDEX.Parser.LogLineCriteria.Request;
-                        hcc.ColorCode = llcf.btnRequestColor.BackColor;
-                        hcc.Criteria = llcf.tBoxRequest.Text;
-                        hcc.IncludeType = _applyHCCState(llcf.cBoxRequest, llcf.cBoxRegexRequest);
-                    }
-                    if (llcf.cBoxReferrer.Checked)
-                    {
-                        hcc.Column = GARVEDEX.Parser.LogLineCriteria.Referer;
-                        hcc.ColorCode = llcf.btnRefererColor.BackColor;
-                        hcc.Criteria = llcf.tBoxReferrer.Text;
-                        hcc.IncludeType = _applyHCCState(llcf.cBoxReferrer, llcf.cBoxRegexReferer);
-                    }
-                    // The four checks run in a fixed order and each overwrites hcc, so when several
-                    // boxes are checked the last one wins: UserAgent, then Referer, then Request, then
-                    // IP. If no box is checked, hcc keeps its incoming values.
-                    if (llcf.cBoxUserAgent.Checked)
-                    {
-                        hcc.Column = GARVEDEX.Parser.LogLineCriteria.UserAgent;
-                        hcc.ColorCode = llcf.btnUserAgentColor.BackColor;
-                        hcc.Criteria = llcf.tBoxUserAgent.Text;
-                        hcc.IncludeType = _applyHCCState(llcf.cBoxUserAgent, llcf.cBoxRegexUserAgent);
-                    }
-                    return r;
+                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.ClientIP;
+                    hcc.ColorCode = llcf.btnIPColor.BackColor;
+                    hcc.Criteria = llcf.tBoxIP.Text;
+                    hcc.IncludeType = _applyHCCState(llcf.cBoxIP, llcf.cBoxRegexIPAddress);
                 }
-                else
-                {   // Cancelled, not applying any changes.
-                    return r;
+                if (llcf.cBoxRequest.Checked)
+                {
+                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.Request;
+                    hcc.ColorCode = llcf.btnRequestColor.BackColor;
+                    hcc.Criteria = llcf.tBoxRequest.Text;
+                    hcc.IncludeType = _applyHCCState(llcf.cBoxRequest, llcf.cBoxRegexRequest);
                 }
+                if (llcf.cBoxReferrer.Checked)
+                {
+                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.Referer;
+                    hcc.ColorCode = llcf.btnRefererColor.BackColor;
+                    hcc.Criteria = llcf.tBoxReferrer.Text;
+                    hcc.IncludeType = _applyHCCState(llcf.cBoxReferrer, llcf.cBoxRegexReferer);
+                }
+                // The four checks run in a fixed order and each overwrites hcc, so when several
+                // boxes are checked the last one wins: UserAgent, then Referer, then Request, then
+                // IP. If no box is checked, hcc keeps its incoming values.
+                if (llcf.cBoxUserAgent.Checked)
+                {
+                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.UserAgent;
+                    hcc.ColorCode = llcf.btnUserAgentColor.BackColor;
+                    hcc.Criteria = llcf.tBoxUserAgent.Text;
+                    hcc.IncludeType = _applyHCCState(llcf.cBoxUserAgent, llcf.cBoxRegexUserAgent);
+                }
+                return r;
+            }
+            else
+            {   // Cancelled, not applying any changes.
+                return r;
             }
         }
 

@@ -384,28 +384,26 @@ public partial class MainForm
                     // The file is opened with FileShare.ReadWrite so a log that another process is
                     // still writing can be read.
                     // The using closes the file also when reading the header throws.
-                    using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 20 * 1024, FileOptions.None))
+                    using FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 20 * 1024, FileOptions.None);
+                    StreamReader sr = new StreamReader(fs);
+                    string line = String.Empty;
+                    while (line != null)
                     {
-                        StreamReader sr = new StreamReader(fs);
-                        string line = String.Empty;
-                        while (line != null)
+                        line = sr.ReadLine();
+                        // Scans only up to the first "#Fields: " header, matched without regard to
+                        // case. If there is no such line, the formats are left unchanged.
+                        if (line != null && line.StartsWith("#Fields: ", StringComparison.OrdinalIgnoreCase))
                         {
-                            line = sr.ReadLine();
-                            // Scans only up to the first "#Fields: " header, matched without regard to
-                            // case. If there is no such line, the formats are left unchanged.
-                            if (line != null && line.StartsWith("#Fields: ", StringComparison.OrdinalIgnoreCase))
-                            {
-                                // Substring(8) removes "#Fields:", and Trim removes the space after
-                                // it, leaving just the field list.
-                                string format = line.Substring(8).Trim();
-                                lInfo.ResetFormats(format);
-                                break;
-                            }
+                            // Substring(8) removes "#Fields:", and Trim removes the space after
+                            // it, leaving just the field list.
+                            string format = line.Substring(8).Trim();
+                            lInfo.ResetFormats(format);
+                            break;
                         }
-                        fs.Close();
-                        sr.Dispose();
-                        fs.Dispose();
                     }
+                    fs.Close();
+                    sr.Dispose();
+                    fs.Dispose();
 
                     // This is called after ResetFormats, so the columns come from the header that
                     // was just read.
@@ -445,32 +443,30 @@ public partial class MainForm
             // The file is opened a second time for the line read. Sequential scan suits reading
             // from the start or from the truncation point straight to the end.
             // The using closes the file also when reading the lines throws.
-            using (FileStream logDict = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 20 * 1024, FileOptions.SequentialScan))
+            using FileStream logDict = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 20 * 1024, FileOptions.SequentialScan);
+            StreamReader logFile = new StreamReader(logDict);
+
+            if (partialLoad)
             {
-                StreamReader logFile = new StreamReader(logDict);
+                // Reads only the last truncateSize bytes. For example, with the 1 MB limit and a
+                // 5,242,880 byte file, reading starts at byte 4,194,304 (5,242,880 - 1,048,576).
+                logDict.Seek(prefs.truncateSize * -1, SeekOrigin.End);
+                // The seek usually lands in the middle of a line, so the first line read here is
+                // discarded.
+                logFile.ReadLine(); //Burn the partial/invalid line
+                lInfo.partialLoaded = true;
+            }
 
-                if (partialLoad)
-                {
-                    // Reads only the last truncateSize bytes. For example, with the 1 MB limit and a
-                    // 5,242,880 byte file, reading starts at byte 4,194,304 (5,242,880 - 1,048,576).
-                    logDict.Seek(prefs.truncateSize * -1, SeekOrigin.End);
-                    // The seek usually lands in the middle of a line, so the first line read here is
-                    // discarded.
-                    logFile.ReadLine(); //Burn the partial/invalid line
-                    lInfo.partialLoaded = true;
-                }
-
-                // The line list is locked while it is filled and while the end position is recorded,
-                // so other code using the same lock never sees a partial load.
-                lock (lInfo.loglines)
-                {
-                    logOpen(logFile, lInfo);
-                    // The stored position marks where this read stopped, so a later read can continue
-                    // from there.
-                    lInfo.log_position = logDict.Position;
-                    logFile.Close();
-                    logDict.Dispose();
-                }
+            // The line list is locked while it is filled and while the end position is recorded,
+            // so other code using the same lock never sees a partial load.
+            lock (lInfo.loglines)
+            {
+                logOpen(logFile, lInfo);
+                // The stored position marks where this read stopped, so a later read can continue
+                // from there.
+                lInfo.log_position = logDict.Position;
+                logFile.Close();
+                logDict.Dispose();
             }
 
             // The view gets the shared loglines list from lInfo.

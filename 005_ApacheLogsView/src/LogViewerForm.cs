@@ -326,29 +326,27 @@ namespace ApacheLogsView
                         {
                             // read the W3C column info, following the specs
                             // The using closes the file also when reading the header throws.
-                            using (FileStream fileStream =
+                            using FileStream fileStream =
                                 new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite,
-                                    20480))
+                                    20480);
+                            StreamReader aReader = new StreamReader(fileStream);
+                            string thisLine = string.Empty;
+                            // The loop stops at the first "#Fields:" line or at end of file. If
+                            // there is no such line, the formats stay unchanged.
+                            while (thisLine != null)
                             {
-                                StreamReader aReader = new StreamReader(fileStream);
-                                string thisLine = string.Empty;
-                                // The loop stops at the first "#Fields:" line or at end of file. If
-                                // there is no such line, the formats stay unchanged.
-                                while (thisLine != null)
+                                thisLine = aReader.ReadLine();
+                                if (thisLine != null && thisLine.StartsWith("#Fields:", StringComparison.OrdinalIgnoreCase))
                                 {
-                                    thisLine = aReader.ReadLine();
-                                    if (thisLine != null && thisLine.StartsWith("#Fields:", StringComparison.OrdinalIgnoreCase))
-                                    {
-                                        // there are the Column Headings for the W3C file
-                                        string headingsStr = thisLine.Substring(8).Trim();
-                                        logger.ResetFormats(headingsStr);
-                                        break;
-                                    }
+                                    // there are the Column Headings for the W3C file
+                                    string headingsStr = thisLine.Substring(8).Trim();
+                                    logger.ResetFormats(headingsStr);
+                                    break;
                                 }
-                                fileStream.Close();
-                                aReader.Dispose();
-                                fileStream.Dispose();
                             }
+                            fileStream.Close();
+                            aReader.Dispose();
+                            fileStream.Dispose();
                         }
 
                         CreateListViewColumns(lv, logger);
@@ -385,34 +383,32 @@ namespace ApacheLogsView
 
                 // Any existing list view is reused, so the file is read again on every call.
                 // The using closes the file also when reading the lines throws.
-                using (var fs = new FileStream(fileName,
+                using var fs = new FileStream(fileName,
                     FileMode.Open,
                     FileAccess.Read,
                     FileShare.ReadWrite, // Need to allow other programs to delete it or it wont later - the FTP lib locks it
-                    20480, FileOptions.SequentialScan))
-                {
-                    var reader = new StreamReader(fs);
+                    20480, FileOptions.SequentialScan);
+                var reader = new StreamReader(fs);
 
-                    if (trim) {
-                        // Seeks to truncateSize bytes before the end of the file. For example, with a
-                        // limit of 1048576 the read starts 1 MB before the end.
-                        fs.Seek(Settings.truncateSize * -1, SeekOrigin.End);
-                        // The seek usually lands in the middle of a line, so that partial line is
-                        // thrown away.
-                        reader.ReadLine();
-                        logger.partialLoaded = true;
-                    }
+                if (trim) {
+                    // Seeks to truncateSize bytes before the end of the file. For example, with a
+                    // limit of 1048576 the read starts 1 MB before the end.
+                    fs.Seek(Settings.truncateSize * -1, SeekOrigin.End);
+                    // The seek usually lands in the middle of a line, so that partial line is
+                    // thrown away.
+                    reader.ReadLine();
+                    logger.partialLoaded = true;
+                }
 
-                    var logLines = logger.loglines;
-                    // The lines list is locked while it is filled, so other users of the same list
-                    // never see it half-filled. The position is taken before the stream closes.
-                    lock (logLines) {
-                        ReadLogFileLines(reader, logger);
-                        // The stored position marks the end of what has been read so far.
-                        logger.log_position = fs.Position;
-                        reader.Close();
-                        fs.Dispose();
-                    }
+                var logLines = logger.loglines;
+                // The lines list is locked while it is filled, so other users of the same list
+                // never see it half-filled. The position is taken before the stream closes.
+                lock (logLines) {
+                    ReadLogFileLines(reader, logger);
+                    // The stored position marks the end of what has been read so far.
+                    logger.log_position = fs.Position;
+                    reader.Close();
+                    fs.Dispose();
                 }
 
                 lv.AllItems = logger.loglines;
