@@ -60,7 +60,7 @@ namespace GARVEDEX.Parser
             // HEAD requests return null, and ComputeInner then drops the line.
             if (input.StartsWith("HEAD")) return null;
             if (input.StartsWith("GET") || input.StartsWith("POST"))
-                input = input.Replace("GET", string.Empty).Replace("POST", string.Empty);
+                input = input.Substring(input.StartsWith("GET") ? 3 : 4);
             if (input.EndsWith("HTTP/1.1"))
                 input = input.Replace("HTTP/1.1", string.Empty);
             else if (input.EndsWith("HTTP/1.0"))
@@ -179,6 +179,7 @@ namespace GARVEDEX.Parser
             // count. Otherwise it is matched against the children, or a new child is made for it.
             if (string.Equals(rec.Name, comp.Name, StringComparison.InvariantCultureIgnoreCase)) {
                 rec.Count++;
+                acmp = rec;
             }
             else {
 
@@ -209,8 +210,8 @@ namespace GARVEDEX.Parser
                 }
             }
 
-            // When acmp is null (a root match, or a branch cut by the limit), the recursion gets a
-            // null parent. Only the leaf step checks for it.
+            // acmp is the unified node the visitor node was merged into; a branch cut by the limit
+            // has returned above.
             if (comp.Next.Count() >= 1) {
                 foreach (BehaviourNode bn in comp.Next) {
                     BuildUnifiedRecursive(acmp, bn);

@@ -243,6 +243,7 @@ namespace GARVEDEX.Parser
             if (ua.ExistsInString(kh.kl.K())) { return kh.kl.BW(); }
             if (ua.ExistsInString(kh.kl.k())) { return kh.kl.Bw(); }
             if (ua.ExistsInString(kh.kl.L())) { return kh.kl.BX(); }
+            if (ua.ExistsInString(kh.kl.l())) { return kh.kl.l(); }
             if (ua.ExistsInString(kh.kl.M())) { return kh.kl.Bx(); }
             if (ua.ExistsInString(kh.kl.m())) { return kh.kl.BY(); }
             if (ua.ExistsInString(kh.kl.N())) { return kh.kl.By(); }

@@ -323,9 +323,7 @@ namespace GARVEDEX.Parser
 
                     if ((ColumnsVisible & 32) == 32)
                     {
-                        // Request is read without a null check here, so a null request throws; the
-                        // catch below then leaves a row showing only the columns added so far.
-                        if (linecolor.request.Length == TruncatedLength)
+                        if (linecolor.request != null && linecolor.request.Length == TruncatedLength)
                         {
                             item.SubItems.Add(linecolor.request + kh.kl.ED()).BackColor = linecolor.RequestColor;
                         }

@@ -289,9 +289,16 @@ namespace GARVEDEX.Parser
 
             try
             {
-                // Only the "192." and "127." prefixes skip the database lookup. These are plain
+                // The cache is wiped entirely rather than trimmed once it holds more than
+                // nCachedIPMax entries.
+                if (CityIPCache.Count > nCachedIPMax)
+                {
+                    CityIPCache.Clear();
+                }
+
+                // Only the "192.168." and "127." prefixes skip the database lookup. These are plain
                 // string prefix tests. Any other address, private or not, goes to the reader.
-                if (ip.StartsWith("192."))
+                if (ip.StartsWith("192.168."))
                 {
                     city = Locale.UNK;
                     country = Locale.UNK;
@@ -314,14 +321,6 @@ namespace GARVEDEX.Parser
                     }
                     else
                     {
-                        // The cache is checked for size only on a successful database hit, and it
-                        // is wiped entirely rather than trimmed. The UNK paths can grow it past
-                        // nCachedIPMax.
-                        if (CityIPCache.Count > nCachedIPMax)
-                        {
-                            CityIPCache.Clear();
-                        }
-
                         // Gen returns either a code found in L2S, the continent name, UNK, or the
                         // database's own country name.
                         country = Gen(response.Country, response.Continent);
@@ -329,8 +328,7 @@ namespace GARVEDEX.Parser
                         if (response.City != null && response.City.Name != null)
                         {
                             city = response.City.Name;
-                            // Guards against a double Add when the cache was not cleared just
-                            // above.
+                            // Guards against a double Add.
                             if (!CityIPCache.ContainsKey(ip))
                             {
                                 CityIPCache.Add(ip, Tuple.Create<string, string>(city, country));
@@ -374,7 +372,13 @@ namespace GARVEDEX.Parser
 
             try
             {
-                if (ip.StartsWith("192."))
+                // Same clear-all policy as the city cache.
+                if (IPCache.Count > nCachedIPMax)
+                {
+                    IPCache.Clear();
+                }
+
+                if (ip.StartsWith("192.168."))
                 {
                     IPCache.Add(ip, Locale.UNK);
                     return Locale.UNK;
@@ -391,13 +395,6 @@ namespace GARVEDEX.Parser
                 {
                     IPCache.Add(ip, Locale.UNK);
                     return Locale.UNK;
-                }
-
-                // Same clear-all policy as the city cache, again applied only after a successful
-                // lookup.
-                if (IPCache.Count > nCachedIPMax)
-                {
-                    IPCache.Clear();
                 }
 
                 var c = Gen(response.Country, response.Continent);

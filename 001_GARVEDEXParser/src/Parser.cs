@@ -602,7 +602,7 @@ namespace GARVEDEX.Parser
                         case LogLineComponents.HOST_PORT:
                             j = FindIndex(ref s, splitchar, i + 1);
                             var jp = FindIndex(ref s, ':', i + 1);
-                            if (jp >= 0)
+                            if (jp >= 0 && jp < j)
                             {
                                 ll.ipaddr = s.Substring(i, jp - i).Trim(separatorsH);
                             }
@@ -1065,7 +1065,7 @@ namespace GARVEDEX.Parser
                             }
                             if (ParseCustomColumns)
                             {
-                                ll.AddAdditional(s.Substring(i + 1, j - (i + 1)));
+                                ll.AddAdditional(s.Substring(ik2, j - ik2));
                             }
 
                             i = j;
@@ -1587,6 +1587,7 @@ namespace GARVEDEX.Parser
             catch (Exception Ex)
             {
                 System.Diagnostics.Trace.WriteLine(DC.Wrong_Format_GlassFish + Ex);
+                return null;
             }
 
             return ll;
@@ -1640,8 +1641,8 @@ namespace GARVEDEX.Parser
 
                 n.request = split[12].Trim();
                 n.request = n.request + DC.S1 + split[13].Trim();
-                var ad = split[14].Trim();
-                if (split.Length > 13 && ad != DC.S2)
+                var ad = split.Length > 14 ? split[14].Trim() : DC.S2;
+                if (split.Length > 14 && ad != DC.S2)
                 {
                     n.request += ad;
                 }

@@ -84,10 +84,10 @@ namespace GARVEDEX.Parser
           Int32 j = request.IndexOf( '?' );
           if ( j <= 0 )
           {
-              return request;
+              return request.Trim();
           }
 
-          return request.Substring( 0, j );
+          return request.Substring( 0, j ).Trim();
       }
 
       public static String ExtractDomainNameFromURL( String Url )

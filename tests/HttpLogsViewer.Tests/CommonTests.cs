@@ -37,6 +37,11 @@ namespace HttpLogsViewer.Tests
             var file = Path.Combine(TestEnv.NewDir(), "g.bnxml");
             Assert.True(BehaviourNode.Save(file, root));
             Assert.Equal("shop", BehaviourNode.Load(file).Next[0].Next[0].Name);
+            // A page named like the root keeps the path.
+            bf = new BehaviourFlow();
+            bf.Compute(new List<LogLine> { Hit("3.3.3.3", "GET /unified HTTP/1.1"), Hit("3.3.3.3", "GET /about?x=1 HTTP/1.1") });
+            Assert.Equal("unified > about", bf.NodesPath.Values.Single());
+            Assert.Equal("about", bf.BuildUnified().Next.Single().Name);
         }
 
         [Fact]
@@ -53,6 +58,9 @@ namespace HttpLogsViewer.Tests
             bf = new BehaviourFlow(true);
             bf.ComputeInner(Hit("1.1.1.1", "GET /a", 200, "Jbot"));
             Assert.Empty(bf.Nodes);
+            // Every signature IsABot knows is named by GetBot.
+            Assert.True(Bots.IsABot("l/1.0"));
+            Assert.Equal("l", Bots.GetBot("l/1.0"));
         }
 
         [Fact]
@@ -115,6 +123,8 @@ namespace HttpLogsViewer.Tests
             {
                 Assert.Equal("US", ip.getCountryName("8.8.8.8"));
                 Assert.Equal(Locale.UNK, ip.getCountryName("127.0.0.1"));
+                Assert.Equal(Locale.UNK, ip.getCountryName("192.168.1.1"));
+                Assert.Equal("US", ip.getCountryName("192.30.255.112"));
                 Assert.Equal(Locale.UNK, ip.getCountryName("no address"));
             }
         }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using GARVEDEX.Parser;
 using Xunit;
 using C = GARVEDEX.Parser.LogLineComponents;
@@ -114,6 +117,22 @@ namespace HttpLogsViewer.Tests
         {
             parser.ParseCustomColumns = true;
             Assert.Equal(new[] { "cust", "q c" }, Parse("IO|zz|Inzz|IS|Is", "8.8.8.8|cust|\"q c\"|200|1").Additional);
+        }
+
+        [Fact]
+        public void ALineCutShortAfterItsTimeShowsEveryColumn()
+        {
+            // The last line of a log still being written: no request yet.
+            var ll = Parse("IO|IP|Ip|IQ|Iq|IS|Is", "8.8.8.8|-|bob|[J5 +0100");
+            Assert.Null(ll.request);
+            using (var lv = new DummyListView(false))
+            {
+                lv.ColumnsVisible = (int)(LogColumnDef.USER | LogColumnDef.DATE | LogColumnDef.REQUEST | LogColumnDef.STATUS | LogColumnDef.SIZE);
+                lv.AllItems = new List<LogLine>(new[] { ll });
+                lv.SetMode(DummyListViewMode.All);
+                string[] row = lv.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text).ToArray();
+                Assert.Equal(new[] { "8.8.8.8", "bob", ll.dt.ToString(), "", "0", "0" }, row);
+            }
         }
 
         [Fact]
