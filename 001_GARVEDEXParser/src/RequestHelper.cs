@@ -122,31 +122,31 @@ namespace GARVEDEX.Parser
       // Make case-insensitive checks.
       if ( req.IndexOf( ".jpg", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       if ( req.IndexOf( ".gif", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       if ( req.IndexOf( ".png", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       if ( req.IndexOf( ".css", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       if ( req.IndexOf( ".js", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       
       if ( req.IndexOf( ".swf", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       
-      return false;
+      return true;
     }
 
       public static String GetSearchTerms( String request )

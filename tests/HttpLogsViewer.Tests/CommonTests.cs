@@ -37,11 +37,13 @@ namespace HttpLogsViewer.Tests
             var file = Path.Combine(TestEnv.NewDir(), "g.bnxml");
             Assert.True(BehaviourNode.Save(file, root));
             Assert.Equal("shop", BehaviourNode.Load(file).Next[0].Next[0].Name);
-            // A page named like the root keeps the path.
+            // Images, styles and scripts are not pages; a page named like the root keeps the path.
             bf = new BehaviourFlow();
-            bf.Compute(new List<LogLine> { Hit("3.3.3.3", "GET /unified HTTP/1.1"), Hit("3.3.3.3", "GET /about?x=1 HTTP/1.1") });
-            Assert.Equal("unified > about", bf.NodesPath.Values.Single());
-            Assert.Equal("about", bf.BuildUnified().Next.Single().Name);
+            bf.Compute(new List<LogLine> {
+                Hit("3.3.3.3", "GET /unified HTTP/1.1"), Hit("3.3.3.3", "GET /logo.png HTTP/1.1"), Hit("3.3.3.3", "GET /site.css HTTP/1.1"),
+                Hit("3.3.3.3", "GET /about.html?x=1 HTTP/1.1") });
+            Assert.Equal("unified > about.html", bf.NodesPath.Values.Single());
+            Assert.Equal("about.html", bf.BuildUnified().Next.Single().Name);
         }
 
         [Fact]
