@@ -84,10 +84,10 @@ namespace GARVEDEX.Parser
           Int32 j = request.IndexOf( '?' );
           if ( j <= 0 )
           {
-              return request;
+              return request.Trim();
           }
 
-          return request.Substring( 0, j );
+          return request.Substring( 0, j ).Trim();
       }
 
       public static String ExtractDomainNameFromURL( String Url )
@@ -122,31 +122,31 @@ namespace GARVEDEX.Parser
       // Make case-insensitive checks.
       if ( req.IndexOf( ".jpg", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       if ( req.IndexOf( ".gif", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       if ( req.IndexOf( ".png", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       if ( req.IndexOf( ".css", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       if ( req.IndexOf( ".js", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       
       if ( req.IndexOf( ".swf", StringComparison.InvariantCultureIgnoreCase ) > 0 )
       {
-        return true;
+        return false;
       }
       
-      return false;
+      return true;
     }
 
       public static String GetSearchTerms( String request )
