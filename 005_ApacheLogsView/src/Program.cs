@@ -27,7 +27,7 @@ namespace ApacheLogsView {
         private static void Main(string[] args) {
             Win32Util.SetAppUserID("welrarex.ApacheLogsViewer.GARVEDEX.52");
             //used for http/https timestamps when download mapping configuration.
-            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3;//Ssl3 required for ftps downloader
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls;
             System.Net.ServicePointManager.SecurityProtocol |= System.Net.SecurityProtocolType.Tls;
             System.Net.ServicePointManager.SecurityProtocol |= System.Net.SecurityProtocolType.Tls11;
             System.Net.ServicePointManager.SecurityProtocol |= System.Net.SecurityProtocolType.Tls12;
