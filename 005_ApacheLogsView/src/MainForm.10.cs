@@ -258,9 +258,9 @@ namespace ApacheLogsView
 
             // reset from last run
             Dictionary<string, byte> dIpAddresses = null;
-            // When unique addresses are on, the dictionary keeps the first line seen for each
-            // address. It starts empty on every run, so results never carry over from an earlier
-            // filter.
+            // When unique addresses are on, the dictionary keeps the first line that passes the
+            // filter for each address. It starts empty on every run, so results never carry over
+            // from an earlier filter.
             if (uniqueIPsToolStripMenuItem.Checked)
             {
                 dIpAddresses = new Dictionary<string, byte>();
@@ -336,16 +336,14 @@ namespace ApacheLogsView
                         }
                     }
                     // This check sits after the date, status and address tests but before the
-                    // request type and text tests. Only lines that passed the first three claim an
-                    // address. A line that claims an address here and is then rejected by a later
-                    // test still blocks every later line from that address.
+                    // request type and text tests. An address is claimed only below, by a line
+                    // that passed every test, so a line rejected by a later test blocks nothing.
                     if (dIpAddresses != null)
                     {
                         if (dIpAddresses.ContainsKey(llv.ipaddr))
                         {
                             continue;
                         }
-                        dIpAddresses.Add(llv.ipaddr, 1);
                     }
                     // request type
                     if (f.RequestTypeInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore && !((
@@ -468,6 +466,10 @@ namespace ApacheLogsView
                     }
                     // Only lines that passed every active test reach FilterItems, in their
                     // original order.
+                    if (dIpAddresses != null)
+                    {
+                        dIpAddresses.Add(llv.ipaddr, 1);
+                    }
                     lv.FilterItems.Add(llv);
                 }
             }
@@ -890,8 +892,9 @@ namespace ApacheLogsView
                     BehaviourNode bn = bf.BuildUnified();
                     // GetTempFileName creates an empty file with that name, and the appended
                     // extension names a second file. That second file is what Save writes and what
-                    // the drawing tool is given.
+                    // the drawing tool is given; the empty one is removed.
                     string f = Path.GetTempFileName() + ".bnxml";
+                    File.Delete(Path.ChangeExtension(f, null));
                     BehaviourNode.Save(f, bn);
 
                     // draw it

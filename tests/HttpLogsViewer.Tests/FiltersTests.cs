@@ -26,7 +26,7 @@ namespace HttpLogsViewer.Tests
         {
             string log = TestEnv.WriteFile("access.log",
                 new[] { Line("8.8.8.8", "GET /a", 200, "Edge"), Line("8.8.4.4", "GET /robots.txt", 200, "Jbot"),
-                        Line("2.2.2.2", "GET /b", 500, "Edge"), Line("3.3.3.3", "RequestPrefix2 /c", 201, "Edge") }
+                        Line("2.2.2.2", "GET /b", 500, "Edge"), Line("3.3.3.3", "GET /d", 302, "Edge"), Line("3.3.3.3", "RequestPrefix2 /c", 201, "Edge") }
                 .Concat(Enumerable.Repeat(Line("9.9.9.9", "GET /x", 404, "Bad"), 11)).ToArray());
             var h = new MainFormHarness();
             h.Answer = w => MainFormHarness.CustomFormat(w, "LogFormat IV|IO|Ip|IQ|iC|IS|Is|iR|iq");
@@ -63,8 +63,8 @@ namespace HttpLogsViewer.Tests
                 Assert.Equal(11, List(h).TotalItems);
                 Assert.Equal("Filter active", Text(h, "toolStripStatusLBFilter"));
                 h.Click("toolStripButton2");
-                Assert.Equal(15, List(h).TotalItems);
-                Assert.Equal("15", Text(h, "toolStripStatusCount"));
+                Assert.Equal(16, List(h).TotalItems);
+                Assert.Equal("16", Text(h, "toolStripStatusCount"));
                 Assert.Equal("No filter", Text(h, "toolStripStatusLBFilter"));
 
                 // IP exclude by regex and a request type; a bad pattern is refused first.
@@ -73,15 +73,21 @@ namespace HttpLogsViewer.Tests
                 SetText(h, "toolStripTboxIP2", "(");
                 h.Click("toolStripBtnApplyFilter2");
                 Assert.StartsWith("Invalid regular expression:", h.Messages.Last());
-                Assert.Equal(15, List(h).TotalItems);
+                Assert.Equal(16, List(h).TotalItems);
                 SetText(h, "toolStripTboxIP2", "^9\\.|^2\\.");
                 h.Click("toolStripBtnApplyFilter2");
-                Assert.Equal(new[] { "8.8.8.8", "8.8.4.4", "3.3.3.3" }, List(h).CurrentItems.Select(l => l.ipaddr));
+                Assert.Equal(new[] { "8.8.8.8", "8.8.4.4", "3.3.3.3", "3.3.3.3" }, List(h).CurrentItems.Select(l => l.ipaddr));
                 h.Click("resetListToolStripMenuItem");
                 h.Click("toolStripMenuItem30");
                 Assert.Equal("Type 2", Text(h, "toolStripDDBtnRequestType"));
                 h.Click("toolStripBtnApplyFilter2");
                 Assert.Equal("3.3.3.3", List(h).CurrentItems.Single().ipaddr);
+                // Unique IPs: the address's first line, of another type, does not hide its matching one.
+                h.Click("resetListToolStripMenuItem");
+                h.Click("uniqueIPsToolStripMenuItem");
+                h.Click("toolStripBtnApplyFilter2");
+                Assert.Equal("3.3.3.3", List(h).CurrentItems.Single().ipaddr);
+                h.Click("uniqueIPsToolStripMenuItem");
 
                 // Locked: the advanced filter stays off, though its toolbar can be shown and hidden.
                 Assert.False(h.Run(f => h.Field<ToolStripItem>("tsddRequest").Enabled || h.Field<ToolStripItem>("tsddDate").Enabled));
