@@ -124,9 +124,9 @@ namespace ApacheLogsView
 
         private bool Find(int start)
         {
-            // Only negative starts are clamped. Going up from an empty list gives -1, which
-            // becomes 0, so row 0 is read even when TotalItems is 0.
-            if (start < 0)
+            // Only negative starts are clamped, and only going down. Going up from an empty list
+            // gives -1, so the upward loop reads no row.
+            if (start < 0 && srequest.down)
                 start = 0;
             if (srequest.down)
             {

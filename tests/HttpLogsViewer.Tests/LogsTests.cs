@@ -369,6 +369,23 @@ namespace HttpLogsViewer.Tests
                 Assert.Equal(4, laidOut());
                 h.Click("showHideGeneralToolStripMenuItem");
                 Assert.Equal(5, laidOut());
+
+                // Going up in a list that a filter left empty finds nothing.
+                h.Click("includeToolStripMenuItem1");
+                h.Run(f => h.Field<ToolStripItem>("toolStripComboBox2").Text = "500");
+                h.Click("toolStripBtnApplyFilter2");
+                h.Answer = f =>
+                {
+                    if (!(f is Find)) return false;
+                    Field<CheckBox>(f, "cBoxRequest").Checked = true;
+                    Field<DevExpress.XtraEditors.TextEdit>(f, "tBoxRequest").Text = "/x";
+                    Field<RadioButton>(f, "rbuttonUp").Checked = true;
+                    Field<Button>(f, "btnFind").PerformClick();
+                    return true;
+                };
+                h.Click("toolStripBtnFind");
+                Assert.Equal(Resource("MainForm_NothingFound"), h.Messages.Last());
+                h.Click("toolStripButton2");
             }
         }
 
