@@ -634,7 +634,7 @@ namespace ApacheLogsView {
 
         private void fromUserToolStripMenuItem1_Click(object sender, EventArgs e) {
             // hits per minute
-            string Sip = InputForm.ShowInputForm(Properties.Resources.MainForm_EnterIPAddress, Properties.Resources.MainForm_EnterFirstPartIPAddress, string.Empty);
+            string Sip = InputForm.ShowInputForm(Properties.Resources.MainForm_EnterUser, Properties.Resources.MainForm_EnterUser, string.Empty);
             if (string.IsNullOrEmpty(Sip)) {
                 return;
             }
@@ -643,13 +643,12 @@ namespace ApacheLogsView {
                 return;
             }
             RunThread(delegate() {
-                // The dialog, the code 1 and the title all refer to an IP address, even though the
-                // menu item is named for a user.
-                List<ReportCriteria> results = RequestPerMinute(1, Sip, dtuse);
+                // Code 4 matches the user column, as in the per-hour user report.
+                List<ReportCriteria> results = RequestPerMinute(4, Sip, dtuse);
                 if (results == null) {
                     return;
                 }
-                ShowReportForm(results, REP_RCriteria, Properties.Resources.MainForm_R_Hits_per_Minute_from_IP + " [" + Sip + "]", false);
+                ShowReportForm(results, REP_RCriteria, Properties.Resources.MainForm_R_Hits_per_Minute_from_user + " [" + Sip + "]", false);
             });
         }
         #endregion

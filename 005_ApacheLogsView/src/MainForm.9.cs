@@ -442,9 +442,9 @@ namespace ApacheLogsView
                 return;
             }
 
-            // This handler uses the same GetBotIPAddresses call as the plain bot IP report. Only
-            // the title differs.
-            Dictionary<string, int> res = stats.GetBotIPAddresses();
+            // Unlike the plain bot IP report (robots.txt requests), the bots are told by their
+            // user agent.
+            Dictionary<string, int> res = stats.GetBotIPAddressesUserAgent();
 
             StringBuilder sb = new StringBuilder(100);
             sb.AppendLine("Bot IP\tCount");

@@ -82,7 +82,7 @@ namespace ApacheLogsView
                 // A null list means no log is open. Reports need one, so the method stops here.
                 if (logList == null)
                 {
-                    MessageBox.Show(this, Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.Invoke(new ShowMessageBoxDelegate(ShowMessageBox), Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer");
                     return null;
                 }
 
@@ -239,7 +239,7 @@ namespace ApacheLogsView
                 List<LogLine> logList = getActiveLogLineList_Reports();
                 if (logList == null)
                 {
-                    MessageBox.Show(this, Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.Invoke(new ShowMessageBoxDelegate(ShowMessageBox), Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer");
                     return null;
                 }
 
@@ -335,7 +335,7 @@ namespace ApacheLogsView
                 List<LogLine> logList = getActiveLogLineList_Reports();
                 if (logList == null)
                 {
-                    MessageBox.Show(this, Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.Invoke(new ShowMessageBoxDelegate(ShowMessageBox), Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer");
                     return null;
                 }
 

@@ -2202,12 +2202,12 @@ namespace ApacheLogsView
                             if (!hitCount.ContainsKey(referrer))
                             {
                                 hitCount.Add(referrer, 1);
-                                referrerIPTally.Add(referrerIP, 0);
                             }
                             else
                             {
                                 hitCount[referrer]++;
                             }
+                            referrerIPTally.Add(referrerIP, 0);
                         }
                         catch
                         {

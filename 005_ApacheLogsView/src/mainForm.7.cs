@@ -41,11 +41,11 @@ namespace ApacheLogsView
                     Statistics st = new Statistics(ds, 20);
                     Dictionary<string, int> Requests_List = st.GetTopRequest();
                     Dictionary<string, int> AuxiliarList = new Dictionary<string, int>();
-                    // Two top requests differing only in case lower to the same key, and Add then
-                    // throws, so the whole report fails into the catch below.
+                    // Two top requests differing only in case lower to the same key, which then
+                    // holds the count of the last of them; only the keys are read below.
                     foreach (var v in Requests_List.Keys)
                     {
-                        AuxiliarList.Add(v.ToLowerInvariant(), Requests_List[v]);
+                        AuxiliarList[v.ToLowerInvariant()] = Requests_List[v];
                     }
                     Requests_List = AuxiliarList;
 
@@ -64,10 +64,9 @@ namespace ApacheLogsView
                             {
                                 value1 = value1.Substring(0, 100) + "...";
                             }     
-                            // Integer division: Value2 (long) / Value3 (int) truncates before the
-                            // cast to double, so a total of 7 over 2 requests gives 3.0, not 3.5.
-                            // A Value3 of zero throws and lands in the catch.
-                            ReportXCriteria rpc = new ReportXCriteria(value1, (double)(tt.Value2 / tt.Value3));
+                            // Value2 (long) is cast to double before the division by Value3 (int),
+                            // so a total of 7 over 2 requests gives 3.5.
+                            ReportXCriteria rpc = new ReportXCriteria(value1, (double)tt.Value2 / tt.Value3);
                             ds2.Add(rpc);
 
                             // The counter is tested before it is incremented, so the loop stops
