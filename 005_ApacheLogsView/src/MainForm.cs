@@ -293,7 +293,7 @@ namespace ApacheLogsView
                             }
                             catch
                             {
-
+                                MessageBox.Show(Resources.MainForm_SkippedLoadingFiles);
                             }
                         }
                 }
