@@ -170,26 +170,25 @@ namespace ApacheLogsView
         /// <param name="end">End selection</param>
         public static DialogResult ShowDateTimeForm(string title, string label, string label2, ref DateTime start, ref DateTime end)
         {
-            using (DateTimeForm dtf = new DateTimeForm())
-            {
-                dtf.Text = title;
-                dtf.label1.Text = label;
-                dtf.label2.Text = label2;
-                // Start and end are set to the same day because MaxSelectionCount is 1. MonthCalendar
-                // throws ArgumentOutOfRangeException for a date outside its MinDate/MaxDate.
-                dtf.monthCalendar1.SelectionStart = start;
-                dtf.monthCalendar1.SelectionEnd = start;
-                dtf.monthCalendar2.SelectionStart = end;
-                dtf.monthCalendar2.SelectionEnd = end;
-                // This must come after label2.Text is set, because setLayout decides the layout from
-                // it.
-                dtf.setLayout();
-                dtf.ShowDialog(MainForm._MainForm);
-                // The ref arguments are overwritten whatever button closed the form, so callers must
-                // check the returned result before using them.
-                dtf.workDates(out start, out end);
-                return dtf.DialogResult;
-            }
+            // The dialog is released when the method returns.
+            using DateTimeForm dtf = new DateTimeForm();
+            dtf.Text = title;
+            dtf.label1.Text = label;
+            dtf.label2.Text = label2;
+            // Start and end are set to the same day because MaxSelectionCount is 1. MonthCalendar
+            // throws ArgumentOutOfRangeException for a date outside its MinDate/MaxDate.
+            dtf.monthCalendar1.SelectionStart = start;
+            dtf.monthCalendar1.SelectionEnd = start;
+            dtf.monthCalendar2.SelectionStart = end;
+            dtf.monthCalendar2.SelectionEnd = end;
+            // This must come after label2.Text is set, because setLayout decides the layout from
+            // it.
+            dtf.setLayout();
+            dtf.ShowDialog(MainForm._MainForm);
+            // The ref arguments are overwritten whatever button closed the form, so callers must
+            // check the returned result before using them.
+            dtf.workDates(out start, out end);
+            return dtf.DialogResult;
         }
 
         private void button1_Click(object sender, EventArgs e)

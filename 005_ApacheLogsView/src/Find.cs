@@ -146,45 +146,45 @@ namespace ApacheLogsView
         }
         public static SearchRequest ShowFindDialog(bool accesslog, string request, string ip)
         {
-            using (Find form = new Find())
+            // The dialog is released when the method returns.
+            using Find form = new Find();
+
+            // if ip is not null or empty, set and check this property
+            if (!String.IsNullOrEmpty(ip))
             {
-                // if ip is not null or empty, set and check this property
-                if (!String.IsNullOrEmpty(ip))
-                {
-                    // Setting Checked before the form loads selects the criterion. Find_Load then
-                    // enables its editor.
-                    form.tBoxIP.Text = ip;
-                    form.cBoxIP.Checked = true;
-                }
+                // Setting Checked before the form loads selects the criterion. Find_Load then
+                // enables its editor.
+                form.tBoxIP.Text = ip;
+                form.cBoxIP.Checked = true;
+            }
 
-                // if request is not null or empty, set and check this property
-                if (!String.IsNullOrEmpty(request))
-                {
-                    form.tBoxRequest.Text = request;
-                    form.cBoxRequest.Checked = true;
-                }
+            // if request is not null or empty, set and check this property
+            if (!String.IsNullOrEmpty(request))
+            {
+                form.tBoxRequest.Text = request;
+                form.cBoxRequest.Checked = true;
+            }
             
-                // If it is not access log, disable referrer and change label for request
-                if (!accesslog)
-                {
-                    // Only the referrer checkbox is disabled, so it cannot be ticked. The user-agent
-                    // criterion stays available.
-                    form.cBoxRequest.Text = ApacheLogsView.Properties.Resources.Find_Request;
-                    form.cBoxReferrer.Enabled = false;                
-                }
+            // If it is not access log, disable referrer and change label for request
+            if (!accesslog)
+            {
+                // Only the referrer checkbox is disabled, so it cannot be ticked. The user-agent
+                // criterion stays available.
+                form.cBoxRequest.Text = ApacheLogsView.Properties.Resources.Find_Request;
+                form.cBoxReferrer.Enabled = false;                
+            }
 
-                // Show form and return search criteria if chosen
-                form.ShowDialog(MainForm._MainForm);
-                // Cancel, Esc (CancelButton) and closing the window all give a non-OK result and
-                // return null.
-                if (form.DialogResult == DialogResult.OK)
-                {
-                    return form.sr;
-                }
-                else
-                {
-                    return null;
-                }
+            // Show form and return search criteria if chosen
+            form.ShowDialog(MainForm._MainForm);
+            // Cancel, Esc (CancelButton) and closing the window all give a non-OK result and
+            // return null.
+            if (form.DialogResult == DialogResult.OK)
+            {
+                return form.sr;
+            }
+            else
+            {
+                return null;
             }
         }
 

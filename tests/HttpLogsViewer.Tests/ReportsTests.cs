@@ -27,7 +27,7 @@ namespace HttpLogsViewer.Tests
                     "8.8.8.8|bob|2024-03-05T10:15:00|GET /index.html HTTP/1.1|200|1000|\"http://www.google.com/search?q=logs\"|\"Mozilla/5.0 (Windows NT 10.0; ca) Chrome/120\"|0.25",
                     "8.8.8.8|bob|2024-03-05T10:45:00|GET /a.png HTTP/1.1|200|500|\"http://site/index.html\"|\"Mozilla/5.0 (Windows NT 10.0; ca) Chrome/120\"|0.5",
                     "81.2.69.160|-|2024-03-05T11:05:00|GET /robots.txt HTTP/1.1|404|50|\"-\"|\"Mozilla/5.0 (compatible; Googlebot/2.1)\"|1.0",
-                    "81.2.69.160|-|2024-03-06T09:00:00|GET /b.css HTTP/1.1|304|0|\"http://www.bing.com/search?q=viewer\"|\"Mozilla/5.0 (X11; Linux) Firefox/115\"|0.1",
+                    "81.2.69.160|-|2024-03-06T09:00:00|GET /b.html HTTP/1.1|304|0|\"http://www.bing.com/search?q=viewer\"|\"Mozilla/5.0 (X11; Linux) Firefox/115\"|0.1",
                     "2a00:1450::1|alice|2024-04-06T09:30:00|POST /login HTTP/1.1|500|20|\"-\"|\"Mozilla/5.0 (iPhone; ci) Safari\"|2.0",
                     "8.8.4.4|-|2024-04-06T09:40:00|GET /index.html HTTP/1.1|200|1000|\"http://www.google.com/search?q=logs\"|\"Mozilla/5.0 (Windows NT 10.0; ca) Chrome/120\"|0.3");
                 // host, user, time, request, status, size, referrer, user agent, time taken. The
@@ -100,7 +100,6 @@ namespace HttpLogsViewer.Tests
             drawing.Kill();
             int count = BehaviourNode.Load(file).Count;
             System.IO.File.Delete(file);
-            System.IO.File.Delete(file.Substring(0, file.Length - ".bnxml".Length));
             return count;
         }
 
@@ -109,7 +108,7 @@ namespace HttpLogsViewer.Tests
         {
             // The saved choice (filtered data) shows as the item's tick.
             Assert.True(h.Run(f => h.Field<ToolStripMenuItem>("graphSourceFilteredDataToolStripMenuItem").Checked));
-            Assert.Equal(new[] { 1, 2 }, h.FilteredThenAll("graphSourceFilteredDataToolStripMenuItem", GraphVisitors));
+            Assert.Equal(new[] { 2, 3 }, h.FilteredThenAll("graphSourceFilteredDataToolStripMenuItem", GraphVisitors));
         }
 
         [Fact]
