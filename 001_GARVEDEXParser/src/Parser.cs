@@ -1642,7 +1642,7 @@ namespace GARVEDEX.Parser
                 n.request = split[12].Trim();
                 n.request = n.request + DC.S1 + split[13].Trim();
                 var ad = split.Length > 14 ? split[14].Trim() : DC.S2;
-                if (split.Length > 14 && ad != DC.S2)
+                if (ad != DC.S2)
                 {
                     n.request += ad;
                 }
