@@ -70,7 +70,7 @@ namespace HttpLogsViewer.Tests
         {
             Assert.Equal("/a/b", RequestHelper.GetPathFromRequest("GET /a/b/c.html?x=/y HTTP/1.1"));
             Assert.Equal("/", RequestHelper.GetPathFromRequest("GET /?q=/a/b HTTP/1.1"));
-            Assert.Equal("/a/b.html", RequestHelper.RemoveParametersIfAvailable("GET /a/b.html?x=1 HTTP/1.1").Trim());
+            Assert.Equal("/a/b.html", RequestHelper.RemoveParametersIfAvailable("GET /a/b.html?x=1 HTTP/1.1"));
             Assert.Equal("www.example.com", RequestHelper.ExtractDomainNameFromURL("www.example.com/x"));
             Assert.Equal("?", RequestHelper.ExtractDomainNameFromURL("http://"));
             Assert.Equal("a b\"c", RequestHelper.GetSearchTerms("http://s/?x=1&q=a+b%22c"));

@@ -413,45 +413,20 @@ namespace HttpLogsViewer.Tests
                 h.Click("exportToolStripMenuItem");
                 Assert.Contains(",[04/Jan/2015:10:00:00 -0500],", File.ReadAllLines(west)[1]);
 
-                string dir = Path.GetDirectoryName(err);
-                h.Answer = f =>
-                {
-                    if (MainFormHarness.FileDialog(f, err)) return true;
-                    if (!(f is SplitLog)) return false;
-                    Field<RadioButton>(f, "rbDate").Checked = true;
-                    // Started from the window's own loop. Under Mono only the first window thread
-                    // of a process hears back from the split's worker, so the test closes it.
-                    f.BeginInvoke(new Action(() => Field<Button>(f, "btnStart").PerformClick()));
-                    new System.Threading.Thread(() =>
-                    {
-                        for (int i = 0; i < 200 && Directory.GetFiles(dir, "err_*.log").Length < 2; i++) System.Threading.Thread.Sleep(50);
-                        System.Threading.Thread.Sleep(500);
-                        try { f.BeginInvoke(new Action(() => f.Close())); } catch (InvalidOperationException) { }
-                    }).Start();
-                    return true;
-                };
-                h.Click("splitLogFileToolStripMenuItem");
-                // One part a day.
-                Assert.Equal(2, Directory.GetFiles(dir, "err_*.log").Length);
-
-                // Split by size, 1 MB parts. A part that is already there ends the split with its
-                // error, and Cancel stops a running split.
-                string big = TestEnv.WriteFile("big.log", Enumerable.Repeat(Line("8.8.8.8", 1, "GET /" + new string('x', 200), 200, 1), 32000).ToArray());
-                string taken = TestEnv.WriteFile("taken.log", Line("8.8.8.8", 1, "GET /", 200, 1));
-                File.WriteAllText(taken.Replace("taken.log", "taken_1.log"), "");
+                // A split is started from the window's own loop. Under Mono a worker reports its end
+                // to the first window thread of the process (the program's own window): here, the
+                // split hands it to this window.
                 BackgroundWorker worker = null;
-                Action<string, bool> split = (log, cancel) =>
+                Action<string, Action<Form>, bool> split = (log, options, cancel) =>
                 {
                     h.Answer = f =>
                     {
                         if (MainFormHarness.FileDialog(f, log)) return true;
                         if (!(f is SplitLog)) return false;
-                        Field<NumericUpDown>(f, "numericUpDown1").Value = 1;
+                        options(f);
                         worker = Field<BackgroundWorker>(f, "backgroundWorker1");
                         f.BeginInvoke(new Action(() =>
                         {
-                            // Under Mono a worker reports its end to the first window thread of
-                            // the process (the program's own window): here, to this window.
                             SynchronizationContext before = SynchronizationContext.Current;
                             SynchronizationContext.SetSynchronizationContext(new WindowContext(h.Form));
                             Field<Button>(f, "btnStart").PerformClick();
@@ -463,9 +438,19 @@ namespace HttpLogsViewer.Tests
                     h.Click("splitLogFileToolStripMenuItem");
                     h.WaitFor(() => !worker.IsBusy, "the split to end");
                 };
-                split(taken, false);
+                split(err, f => Field<RadioButton>(f, "rbDate").Checked = true, false);
+                // One part a day.
+                Assert.Equal(2, Directory.GetFiles(Path.GetDirectoryName(err), "err_*.log").Length);
+
+                // Split by size, 1 MB parts. A part that is already there ends the split with its
+                // error, and Cancel stops a running split.
+                string big = TestEnv.WriteFile("big.log", Enumerable.Repeat(Line("8.8.8.8", 1, "GET /" + new string('x', 200), 200, 1), 32000).ToArray());
+                string taken = TestEnv.WriteFile("taken.log", Line("8.8.8.8", 1, "GET /", 200, 1));
+                File.WriteAllText(taken.Replace("taken.log", "taken_1.log"), "");
+                Action<Form> oneMB = f => Field<NumericUpDown>(f, "numericUpDown1").Value = 1;
+                split(taken, oneMB, false);
                 Assert.Contains("taken_1.log", h.Messages.Last());
-                split(big, true);
+                split(big, oneMB, true);
                 long parts = Directory.GetFiles(Path.GetDirectoryName(big), "big_*.log").Sum(p => new FileInfo(p).Length);
                 Assert.True(parts < new FileInfo(big).Length);
             }
