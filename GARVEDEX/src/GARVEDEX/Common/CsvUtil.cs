@@ -22,7 +22,7 @@ namespace GARVEDEX.Common
             this.dateTimeFormat = dateTimeFormat;
         }
 
-        private string _S(object o)
+        private string FormatValue(object o)
         {
             if (o is DateTime)
                 return ((DateTime)o).ToString(dateTimeFormat);
@@ -45,11 +45,11 @@ namespace GARVEDEX.Common
                 
                 if ( val is IDictionary)
                 {
-                    sb.AppendFormat("{0},", _S(key));
-                    IDictionary tmpVal = (IDictionary)val;
-                    foreach (object _tkey in tmpVal.Keys)
+                    sb.AppendFormat("{0},", FormatValue(key));
+                    IDictionary nested = (IDictionary)val;
+                    foreach (object nestedKey in nested.Keys)
                     {
-                        sb.AppendFormat("{0},", _S(tmpVal[_tkey]));
+                        sb.AppendFormat("{0},", FormatValue(nested[nestedKey]));
                     }
                     // Drops the trailing comma; if the nested collection is empty it drops the
                     // comma after the key instead.
@@ -59,14 +59,14 @@ namespace GARVEDEX.Common
                 else                    
                 if (val is System.Collections.IEnumerable && !(val is string))
                 {
-                    sb.AppendFormat("{0},", _S(key));
+                    sb.AppendFormat("{0},", FormatValue(key));
                     foreach (object obj in (System.Collections.IEnumerable)val)
                     {
                         // Items that are neither strings nor primitives, e.g. DateTime or decimal,
                         // are skipped.
                         if (obj is string || obj.GetType().IsPrimitive)
                         {
-                            sb.AppendFormat("{0},", _S(obj));
+                            sb.AppendFormat("{0},", FormatValue(obj));
                         }
                     }
                     sb.Remove(sb.Length - 1, 1);
@@ -74,7 +74,7 @@ namespace GARVEDEX.Common
                 }
                 else
                 {
-                    sb.AppendFormat("{0},{1}\r\n", _S(key), _S(val));
+                    sb.AppendFormat("{0},{1}\r\n", FormatValue(key), FormatValue(val));
                 }
 
                
@@ -99,11 +99,11 @@ namespace GARVEDEX.Common
                 if (val is IDictionary)
                 {
                     sb.AppendFormat("{0},",firstColumn);
-                    foreach (object _tkey in ((IDictionary) val).Keys)
+                    foreach (object nestedKey in ((IDictionary) val).Keys)
                     {
                         // Nested dictionary keys become column names, so every nested dictionary
                         // is expected to share the first one's key order.
-                        sb.AppendFormat("{0},",_S(_tkey));
+                        sb.AppendFormat("{0},",FormatValue(nestedKey));
                     }
                     sb.Remove(sb.Length - 1, 1);
                     sb.AppendLine();
@@ -153,7 +153,7 @@ namespace GARVEDEX.Common
                     IDictionary dict = (IDictionary) t;
                     foreach (object key in dict.Keys)
                     {
-                        sb.AppendFormat("{0},", _S(dict[key]));
+                        sb.AppendFormat("{0},", FormatValue(dict[key]));
                     }
                     if (sb.Length > 0 && sb[sb.Length - 1] == ',')
                         sb.Remove(sb.Length - 1, 1);
@@ -166,7 +166,7 @@ namespace GARVEDEX.Common
                         {
                             if (obj is string || obj.GetType().IsPrimitive)
                             {
-                                sb.AppendFormat("{0},", _S(obj));
+                                sb.AppendFormat("{0},", FormatValue(obj));
                             }
                         }
                         if (sb.Length > 0 && sb[sb.Length - 1] == ',')
@@ -176,13 +176,13 @@ namespace GARVEDEX.Common
                     else
                         if (t is ITuple)
                         {
-                            ITuple _t = (ITuple) t;
-                            sb.AppendLine(_t.CSV(dateTimeFormat));
+                            ITuple tuple = (ITuple) t;
+                            sb.AppendLine(tuple.CSV(dateTimeFormat));
 
                         }
                         else
                         {
-                            sb.AppendFormat("{0}\r\n", _S(t));
+                            sb.AppendFormat("{0}\r\n", FormatValue(t));
                         }
             }
 

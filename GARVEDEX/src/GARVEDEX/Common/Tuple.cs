@@ -36,14 +36,14 @@ namespace GARVEDEX.Common
 
         public string CSV(string dateFormat)
         {
-            return string.Format("{0},{1},{2}", _S( Value1,  dateFormat),
-                 _S(Value2, dateFormat), _S(Value3, dateFormat));
+            return string.Format("{0},{1},{2}", FormatValue( Value1,  dateFormat),
+                 FormatValue(Value2, dateFormat), FormatValue(Value3, dateFormat));
         }
 
         /// <summary>
         /// Throws NullReferenceException for a null value, unlike CSV() without a format.
         /// </summary>
-        private string _S(object o, string dateTimeFormat)
+        private string FormatValue(object o, string dateTimeFormat)
         {
             if (o is DateTime)
                 return ((DateTime) o).ToString(dateTimeFormat);
@@ -87,13 +87,13 @@ namespace GARVEDEX.Common
         public string CSV(string dateFormat)
         {
             return string.Format("{0},{1},{2},{3}",
-                _S(Value1, dateFormat),
-                 _S(Value2, dateFormat),
-                 _S(Value3, dateFormat),
-                 _S(Value4, dateFormat));
+                FormatValue(Value1, dateFormat),
+                 FormatValue(Value2, dateFormat),
+                 FormatValue(Value3, dateFormat),
+                 FormatValue(Value4, dateFormat));
         }
 
-        private string _S(object o, string dateTimeFormat)
+        private string FormatValue(object o, string dateTimeFormat)
         {
             if (o is DateTime)
                 return ((DateTime)o).ToString(dateTimeFormat);
