@@ -19,12 +19,12 @@ namespace ApacheLogsView
             switch (filenameEXT)
             {
                 case ".gz":
-                    return (byte)1;
+                    return 1;
 
                 case ".zip":
-                    return (byte)2;
+                    return 2;
             }
-            return (byte)0;
+            return 0;
         }
 
         /// <summary>
