@@ -70,7 +70,7 @@ namespace ApacheLogsView
         public static string GetDataFolder()
         {
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-                "apachelogsview");
+                GARVEDEX.Common.Info.apachelogsviewFolder);
         }
 
         /// <summary>

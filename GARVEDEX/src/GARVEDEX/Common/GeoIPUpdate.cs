@@ -6,7 +6,7 @@ namespace GARVEDEX.Common
 {
    public static class GeoIPUpdate
     {
-        private const string apachelogsviewFolder = "apachelogsview";
+        private const string apachelogsviewFolder = Info.apachelogsviewFolder;
 
 
         /// <summary>
@@ -57,11 +57,11 @@ namespace GARVEDEX.Common
         /// Returns the WebClient so the caller can cancel or dispose it; the handler receives the
         /// result.
         /// </summary>
-        public static WebClient GetWebVersion(DownloadStringCompletedEventHandler Wc_DownloadStringCompleted)
+        public static WebClient GetWebVersion(DownloadStringCompletedEventHandler completed)
         {
             
             WebClient wc = new WebClient();
-            wc.DownloadStringCompleted += Wc_DownloadStringCompleted;
+            wc.DownloadStringCompleted += completed;
             wc.DownloadStringAsync(new Uri("http://www.product.example/doc/db7/db.txt"));
             return wc;
         }
@@ -75,9 +75,9 @@ namespace GARVEDEX.Common
             string fileDB = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), apachelogsviewFolder), "GeoLite2-City.mmdb");
             if (!File.Exists(fileDB))
             {
-                string tmpPath = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
-                fileDB = Path.Combine(tmpPath, "GeoLite2-City.mmdb");
-                string fileDBCountry = Path.Combine(tmpPath, "GeoLite2-Country.mmdb");
+                string exeFolder = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+                fileDB = Path.Combine(exeFolder, "GeoLite2-City.mmdb");
+                string fileDBCountry = Path.Combine(exeFolder, "GeoLite2-Country.mmdb");
                 if (!File.Exists(fileDB))
                     return false;
                 if (!File.Exists(fileDBCountry))

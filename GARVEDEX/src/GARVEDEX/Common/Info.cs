@@ -17,7 +17,7 @@ namespace GARVEDEX.Common
         public const string HomepageURL = "http://www.product.example";
 
         /// <summary>
-        /// Must match the folder name used by GeoIPUpdate and Utilities.GetDataFolder.
+        /// The data folder's name, used by GeoIPUpdate and Utilities.GetDataFolder.
         /// </summary>
         public const string apachelogsviewFolder = "apachelogsview";
 
