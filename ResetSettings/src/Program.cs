@@ -5,9 +5,9 @@ namespace ResetSettings
 {
     class Program
     {
-        static void deleteFiles(string[] dir)
+        static void deleteFiles(string[] files)
         {
-            foreach (string d in dir)
+            foreach (string file in files)
             {
                 for (int retryCount = 0; retryCount < 5;)
                 {
@@ -16,7 +16,7 @@ namespace ResetSettings
                         // Counted before the delete so a failing attempt still uses up a try.
                         // The fifth failure is passed on to the caller.
                         retryCount++;
-                        File.Delete(d);
+                        File.Delete(file);
                     }
                     catch
                     {
@@ -47,8 +47,8 @@ namespace ResetSettings
             string configDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "apachelogsview");
             // A missing folder is treated as empty so GetFiles is not called on it. Only top-level
             // files are listed, so subfolders are left in place.
-            string[] configLocalDir = Directory.Exists(configDir) ? Directory.GetFiles(configDir) : new string[0];
-            if (configLocalDir.Length > 0)
+            string[] configFiles = Directory.Exists(configDir) ? Directory.GetFiles(configDir) : new string[0];
+            if (configFiles.Length > 0)
             {
                 Console.WriteLine("Sure to delete all configuration including backup? [Y/n]");
                 ConsoleKeyInfo key = Console.ReadKey();
@@ -57,7 +57,7 @@ namespace ResetSettings
                 {
                     try
                     {
-                        deleteFiles(configLocalDir);
+                        deleteFiles(configFiles);
                         Console.WriteLine("Configuration Deleted");
                     }
                     catch
