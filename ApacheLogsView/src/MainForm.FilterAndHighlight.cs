@@ -184,36 +184,36 @@ namespace ApacheLogsView
         }
 
         // determine if display or non-display
-        private IncludeExcludeIgnore _getFilterIncludeExclude(object f)
+        private IncludeExcludeIgnore _getFilterIncludeExclude(object tag)
         {
             // A null or non-string tag falls through to Ignore, so a criterion with no tag set
             // never filters anything.
-            string g = f as string;
-            if (g == null)
+            string text = tag as string;
+            if (text == null)
             {
                 return IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore;
             }
-            if (g == Properties.Resources.MainForm_Include)
+            if (text == Properties.Resources.MainForm_Include)
             {
                 return IncludeExcludeIgnore.IncludeExcludeIgnore_Include;
             }
-            if (g == Properties.Resources.MainForm_Exclude)
+            if (text == Properties.Resources.MainForm_Exclude)
             {
                 return IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude;
             }
-            if (g == Properties.Resources.MainForm_ExcludeRegex)
+            if (text == Properties.Resources.MainForm_ExcludeRegex)
             {
                 return IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex;
             }
-            if (g == Properties.Resources.MainForm_IncludeRegex)
+            if (text == Properties.Resources.MainForm_IncludeRegex)
             {
                 return IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex;
             }
             // The fixed invariant names are accepted alongside the localized resource strings. A
             // tag written as "IncludeRegex" or "ExcludeRegex" therefore still maps to a regex mode
             // whatever the UI language.
-            if (g == "IncludeRegex") { return IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex; }
-            if (g == "ExcludeRegex") { return IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex; }
+            if (text == "IncludeRegex") { return IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex; }
+            if (text == "ExcludeRegex") { return IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex; }
             return IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore;
         }
 
