@@ -822,7 +822,6 @@ namespace ApacheLogsView
                 return;
             }
             DummyListView lv = getCurrentListView();
-            getCurrentLoggerInfo();
             if (lv == null)
             {
                 MessageBox.Show(this, Properties.Resources.MainForm_NoLogOpenReport,
