@@ -2262,7 +2262,7 @@ namespace ApacheLogsView
 
                         try
                         {
-                            string request = line.referrer;
+                            string referrer = line.referrer;
 
                             // Extensions are matched anywhere in the request line, including its
                             // query string, and a match at position 0 is not counted.
@@ -2276,13 +2276,13 @@ namespace ApacheLogsView
                                 (line.request.IndexOf(".bmp", StringComparison.CurrentCultureIgnoreCase) > 0)
                                 )
                             {
-                                if (!hitCount.ContainsKey(request))
+                                if (!hitCount.ContainsKey(referrer))
                                 {
-                                    hitCount.Add(request, 1);
+                                    hitCount.Add(referrer, 1);
                                 }
                                 else
                                 {
-                                    hitCount[request]++;
+                                    hitCount[referrer]++;
                                 }
                             }
                         }
@@ -2336,14 +2336,14 @@ namespace ApacheLogsView
                     {
                         try
                         {
-                            string request = line.referrer;
-                            if (!hitCount.ContainsKey(request))
+                            string referrer = line.referrer;
+                            if (!hitCount.ContainsKey(referrer))
                             {
-                                hitCount.Add(request, 1);
+                                hitCount.Add(referrer, 1);
                             }
                             else
                             {
-                                hitCount[request]++;
+                                hitCount[referrer]++;
                             }
                         }
                         catch
