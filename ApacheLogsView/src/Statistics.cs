@@ -2137,17 +2137,17 @@ namespace ApacheLogsView
                                 && (line.referrer.IndexOf("ask.com", StringComparison.InvariantCultureIgnoreCase) < 0)))
                         continue;
 
-                    string referrer = RequestHelper.GetSearchTerms(line.referrer);
+                    string terms = RequestHelper.GetSearchTerms(line.referrer);
                     // A null result means no search terms were found, and the line is skipped.
-                    if (referrer != null)
+                    if (terms != null)
                     {
-                        if (!hitCount.ContainsKey(referrer))
+                        if (!hitCount.ContainsKey(terms))
                         {
-                            hitCount.Add(referrer, 1);
+                            hitCount.Add(terms, 1);
                         }
                         else
                         {
-                            hitCount[referrer]++;
+                            hitCount[terms]++;
                         }
                     }
                 }
