@@ -1232,8 +1232,7 @@ namespace ApacheLogsView
                 }
                 else
                 {
-                    Tuple<string, long, int> Value = new Tuple<string, long, int>(line.User, line.timetaken, 1);
-                    hitCount.Add(line.User, Value);
+                    hitCount.Add(line.User, new Tuple<string, long, int>(line.User, line.timetaken, 1));
                 }
             }
 
@@ -1276,8 +1275,7 @@ namespace ApacheLogsView
                 }
                 else
                 {
-                    Tuple<string, long, int> Value = new Tuple<string, long, int>(line.User, line.size, 1);
-                    hitCount.Add(line.User, Value);
+                    hitCount.Add(line.User, new Tuple<string, long, int>(line.User, line.size, 1));
                 }
             }
 
@@ -1319,8 +1317,7 @@ namespace ApacheLogsView
                 }
                 else
                 {
-                    Tuple<string, long, int> Value = new Tuple<string, long, int>(line.Request, line.timetaken, 1);
-                    hitCount.Add(line.Request, Value);
+                    hitCount.Add(line.Request, new Tuple<string, long, int>(line.Request, line.timetaken, 1));
                 }
             }
 
@@ -1361,8 +1358,7 @@ namespace ApacheLogsView
                 }
                 else
                 {
-                    Tuple<string, long, int> Value = new Tuple<string, long, int>(line.Request, line.size, 1);
-                    hitCount.Add(line.Request, Value);
+                    hitCount.Add(line.Request, new Tuple<string, long, int>(line.Request, line.size, 1));
                 }
             }
 
