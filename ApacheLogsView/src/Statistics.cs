@@ -1246,14 +1246,14 @@ namespace ApacheLogsView
                 return Comparer<long>.Default.Compare(kvp1.Value2, kvp2.Value2) * -1;
             });
 
-            List<Tuple<string, long, int>> returnDictionary = new List<Tuple<string, long, int>>();
+            List<Tuple<string, long, int>> returnList = new List<Tuple<string, long, int>>();
 
             for (int j = 0; j < topHitCounts.Count; j++)
             {
-                returnDictionary.Add(topHitCounts[j]);
+                returnList.Add(topHitCounts[j]);
             }
 
-            return returnDictionary.ToArray();
+            return returnList.ToArray();
         }
 
         /// <summary>
@@ -1287,14 +1287,14 @@ namespace ApacheLogsView
                 return Comparer<long>.Default.Compare(kvp1.Value2, kvp2.Value2) * -1;
             });
 
-            List<Tuple<string, long, int>> returnDictionary = new List<Tuple<string, long, int>>();
+            List<Tuple<string, long, int>> returnList = new List<Tuple<string, long, int>>();
 
             for (int j = 0; j < topHitCounts.Count; j++)
             {
-                returnDictionary.Add(topHitCounts[j]);
+                returnList.Add(topHitCounts[j]);
             }
 
-            return returnDictionary.ToArray();
+            return returnList.ToArray();
         }
 
 
@@ -1329,14 +1329,14 @@ namespace ApacheLogsView
                 return Comparer<long>.Default.Compare(kvp1.Value2, kvp2.Value2) * -1;
             });
 
-            List<Tuple<string, long, int>> returnDictionary = new List<Tuple<string, long, int>>();
+            List<Tuple<string, long, int>> returnList = new List<Tuple<string, long, int>>();
 
             for (int j = 0; j < topHitCounts.Count; j++)
             {
-                returnDictionary.Add(topHitCounts[j]);
+                returnList.Add(topHitCounts[j]);
             }
 
-            return returnDictionary.ToArray();
+            return returnList.ToArray();
         }
 
         /// <summary>
@@ -1370,14 +1370,14 @@ namespace ApacheLogsView
                 return Comparer<long>.Default.Compare(kvp1.Value2, kvp2.Value2) * -1;
             });
 
-            List<Tuple<string, long, int>> returnDictionary = new List<Tuple<string, long, int>>();
+            List<Tuple<string, long, int>> returnList = new List<Tuple<string, long, int>>();
 
             for (int j = 0; j < topHitCounts.Count; j++)
             {
-                returnDictionary.Add(topHitCounts[j]);
+                returnList.Add(topHitCounts[j]);
             }
 
-            return returnDictionary.ToArray();
+            return returnList.ToArray();
         }
 
 
