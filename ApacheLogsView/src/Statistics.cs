@@ -1232,8 +1232,7 @@ namespace ApacheLogsView
                 }
                 else
                 {
-                    Tuple<string, long, int> Value = new Tuple<string, long, int>(line.User, line.timetaken, 1);
-                    hitCount.Add(line.User, Value);
+                    hitCount.Add(line.User, new Tuple<string, long, int>(line.User, line.timetaken, 1));
                 }
             }
 
@@ -1247,14 +1246,14 @@ namespace ApacheLogsView
                 return Comparer<long>.Default.Compare(kvp1.Value2, kvp2.Value2) * -1;
             });
 
-            List<Tuple<string, long, int>> returnDictionary = new List<Tuple<string, long, int>>();
+            List<Tuple<string, long, int>> returnList = new List<Tuple<string, long, int>>();
 
             for (int j = 0; j < topHitCounts.Count; j++)
             {
-                returnDictionary.Add(topHitCounts[j]);
+                returnList.Add(topHitCounts[j]);
             }
 
-            return returnDictionary.ToArray();
+            return returnList.ToArray();
         }
 
         /// <summary>
@@ -1276,8 +1275,7 @@ namespace ApacheLogsView
                 }
                 else
                 {
-                    Tuple<string, long, int> Value = new Tuple<string, long, int>(line.User, line.size, 1);
-                    hitCount.Add(line.User, Value);
+                    hitCount.Add(line.User, new Tuple<string, long, int>(line.User, line.size, 1));
                 }
             }
 
@@ -1289,14 +1287,14 @@ namespace ApacheLogsView
                 return Comparer<long>.Default.Compare(kvp1.Value2, kvp2.Value2) * -1;
             });
 
-            List<Tuple<string, long, int>> returnDictionary = new List<Tuple<string, long, int>>();
+            List<Tuple<string, long, int>> returnList = new List<Tuple<string, long, int>>();
 
             for (int j = 0; j < topHitCounts.Count; j++)
             {
-                returnDictionary.Add(topHitCounts[j]);
+                returnList.Add(topHitCounts[j]);
             }
 
-            return returnDictionary.ToArray();
+            return returnList.ToArray();
         }
 
 
@@ -1319,8 +1317,7 @@ namespace ApacheLogsView
                 }
                 else
                 {
-                    Tuple<string, long, int> Value = new Tuple<string, long, int>(line.Request, line.timetaken, 1);
-                    hitCount.Add(line.Request, Value);
+                    hitCount.Add(line.Request, new Tuple<string, long, int>(line.Request, line.timetaken, 1));
                 }
             }
 
@@ -1332,14 +1329,14 @@ namespace ApacheLogsView
                 return Comparer<long>.Default.Compare(kvp1.Value2, kvp2.Value2) * -1;
             });
 
-            List<Tuple<string, long, int>> returnDictionary = new List<Tuple<string, long, int>>();
+            List<Tuple<string, long, int>> returnList = new List<Tuple<string, long, int>>();
 
             for (int j = 0; j < topHitCounts.Count; j++)
             {
-                returnDictionary.Add(topHitCounts[j]);
+                returnList.Add(topHitCounts[j]);
             }
 
-            return returnDictionary.ToArray();
+            return returnList.ToArray();
         }
 
         /// <summary>
@@ -1361,8 +1358,7 @@ namespace ApacheLogsView
                 }
                 else
                 {
-                    Tuple<string, long, int> Value = new Tuple<string, long, int>(line.Request, line.size, 1);
-                    hitCount.Add(line.Request, Value);
+                    hitCount.Add(line.Request, new Tuple<string, long, int>(line.Request, line.size, 1));
                 }
             }
 
@@ -1374,14 +1370,14 @@ namespace ApacheLogsView
                 return Comparer<long>.Default.Compare(kvp1.Value2, kvp2.Value2) * -1;
             });
 
-            List<Tuple<string, long, int>> returnDictionary = new List<Tuple<string, long, int>>();
+            List<Tuple<string, long, int>> returnList = new List<Tuple<string, long, int>>();
 
             for (int j = 0; j < topHitCounts.Count; j++)
             {
-                returnDictionary.Add(topHitCounts[j]);
+                returnList.Add(topHitCounts[j]);
             }
 
-            return returnDictionary.ToArray();
+            return returnList.ToArray();
         }
 
 
@@ -2137,17 +2133,17 @@ namespace ApacheLogsView
                                 && (line.referrer.IndexOf("ask.com", StringComparison.InvariantCultureIgnoreCase) < 0)))
                         continue;
 
-                    string referrer = RequestHelper.GetSearchTerms(line.referrer);
+                    string terms = RequestHelper.GetSearchTerms(line.referrer);
                     // A null result means no search terms were found, and the line is skipped.
-                    if (referrer != null)
+                    if (terms != null)
                     {
-                        if (!hitCount.ContainsKey(referrer))
+                        if (!hitCount.ContainsKey(terms))
                         {
-                            hitCount.Add(referrer, 1);
+                            hitCount.Add(terms, 1);
                         }
                         else
                         {
-                            hitCount[referrer]++;
+                            hitCount[terms]++;
                         }
                     }
                 }
@@ -2262,7 +2258,7 @@ namespace ApacheLogsView
 
                         try
                         {
-                            string request = line.referrer;
+                            string referrer = line.referrer;
 
                             // Extensions are matched anywhere in the request line, including its
                             // query string, and a match at position 0 is not counted.
@@ -2276,13 +2272,13 @@ namespace ApacheLogsView
                                 (line.request.IndexOf(".bmp", StringComparison.CurrentCultureIgnoreCase) > 0)
                                 )
                             {
-                                if (!hitCount.ContainsKey(request))
+                                if (!hitCount.ContainsKey(referrer))
                                 {
-                                    hitCount.Add(request, 1);
+                                    hitCount.Add(referrer, 1);
                                 }
                                 else
                                 {
-                                    hitCount[request]++;
+                                    hitCount[referrer]++;
                                 }
                             }
                         }
@@ -2336,14 +2332,14 @@ namespace ApacheLogsView
                     {
                         try
                         {
-                            string request = line.referrer;
-                            if (!hitCount.ContainsKey(request))
+                            string referrer = line.referrer;
+                            if (!hitCount.ContainsKey(referrer))
                             {
-                                hitCount.Add(request, 1);
+                                hitCount.Add(referrer, 1);
                             }
                             else
                             {
-                                hitCount[request]++;
+                                hitCount[referrer]++;
                             }
                         }
                         catch
