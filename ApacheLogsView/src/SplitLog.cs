@@ -256,7 +256,7 @@ namespace ApacheLogsView
 			// The log type is detected once, and every line is parsed with that one format.
 			ErrorLogType errorLogType = this.parser.IsErrorLogT(fname);
 			LoggerInfo info = new LoggerInfo();
-			using (FileStream fileStream = new FileStream(fname, FileMode.Open, FileAccess.Read, FileShare.None, 20480, FileOptions.SequentialScan))
+			using (FileStream fileStream = new FileStream(fname, FileMode.Open, FileAccess.Read, FileShare.None, BUFFER_SIZE, FileOptions.SequentialScan))
 			{
 				StreamReader streamReader = new StreamReader(fileStream);
 				StreamWriter streamWriter = null;
