@@ -7,7 +7,7 @@ using GARVEDEX.Parser;
 /// <summary>
 /// The report preview: a report viewer filling the form. The callers set the data source, the
 /// report definition (ReportFile) and the title, then run the form; the report is loaded when
-/// the form loads (button_Click). The window's size is kept in prefs for the next report.
+/// the form loads (ReportForm_Load). The window's size is kept in prefs for the next report.
 /// </summary>
 public sealed partial class ReportForm
 {
@@ -35,7 +35,7 @@ public sealed partial class ReportForm
         Controls.Add(reportViewer);
         Name = "ReportForm";
         StartPosition = FormStartPosition.CenterScreen;
-        Load += button_Click;
+        Load += ReportForm_Load;
         FormClosing += ReportForm_FormClosing;
         ResumeLayout(false);
     }

@@ -9,7 +9,7 @@ using GARVEDEX.Parser;
 
 public sealed partial class ReportForm : System.Windows.Forms.Form
 {
-    private void button_Click(object sender, System.EventArgs e)
+    private void ReportForm_Load(object sender, System.EventArgs e)
     {
         // The report definition is loaded before any data source is added or the report is
         // refreshed.
@@ -47,7 +47,7 @@ public sealed partial class ReportForm : System.Windows.Forms.Form
             }
             catch
             {
-                System.Diagnostics.Trace.WriteLine("report.button_Click: exception");
+                System.Diagnostics.Trace.WriteLine("report.ReportForm_Load: exception");
             }
         }
 
