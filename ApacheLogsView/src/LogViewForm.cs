@@ -145,71 +145,71 @@ public partial class MainForm
                 // counts because of the break.
                 if (lInfo.logtype == 1 || lInfo.logtype == 4) //apache error log
                 {
-                    DLVColumnHeader dush7 = new DLVColumnHeader("Host", 150, HorizontalAlignment.Left);
-                    dush7.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.HOST);
-                    dlv.Columns.Add(dush7);
+                    DLVColumnHeader hostHeader = new DLVColumnHeader("Host", 150, HorizontalAlignment.Left);
+                    hostHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.HOST);
+                    dlv.Columns.Add(hostHeader);
 
-                    DLVColumnHeader dush6 = null;
+                    DLVColumnHeader dateHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.DATE)
                         {
-                            dush6 = new DLVColumnHeader("Date", 150, HorizontalAlignment.Left);
-                            dush6.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DATE);
-                            dlv.Columns.Add(dush6);
+                            dateHeader = new DLVColumnHeader("Date", 150, HorizontalAlignment.Left);
+                            dateHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DATE);
+                            dlv.Columns.Add(dateHeader);
                             break;
                         }
                     }
 
-                    DLVColumnHeader dush5 = null;
+                    DLVColumnHeader messageHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.REQUEST)
                         {
-                            dush5 = new DLVColumnHeader("Message", 250, HorizontalAlignment.Left);
-                            dush5.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.REQUEST);
-                            dlv.Columns.Add(dush5);
+                            messageHeader = new DLVColumnHeader("Message", 250, HorizontalAlignment.Left);
+                            messageHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.REQUEST);
+                            dlv.Columns.Add(messageHeader);
                             break;
                         }
                     }
 
-                    DLVColumnHeader dush1 = null;
+                    DLVColumnHeader levelHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.STATUS)
                         {
-                            dush1 = new DLVColumnHeader("Level", 40, HorizontalAlignment.Right);
-                            dush1.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STATUS);
-                            dlv.Columns.Add(dush1);
+                            levelHeader = new DLVColumnHeader("Level", 40, HorizontalAlignment.Right);
+                            levelHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STATUS);
+                            dlv.Columns.Add(levelHeader);
                             break;
                         }
                     }
 
-                    DLVColumnHeader dush2 = null;
+                    DLVColumnHeader countryHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.COUNTRY)
                         {
-                            dush2 = new DLVColumnHeader("Country", 70, HorizontalAlignment.Right);
-                            dush2.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.COUNTRY);
-                            dlv.Columns.Add(dush2);
+                            countryHeader = new DLVColumnHeader("Country", 70, HorizontalAlignment.Right);
+                            countryHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.COUNTRY);
+                            dlv.Columns.Add(countryHeader);
                             break;
                         }
                     }
 
-                    DLVColumnHeader dush3 = null;
+                    DLVColumnHeader cityHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.CITY)
                         {
-                            dush3 = new DLVColumnHeader("City", 70, HorizontalAlignment.Right);
-                            dush3.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CITY);
-                            dlv.Columns.Add(dush3);
+                            cityHeader = new DLVColumnHeader("City", 70, HorizontalAlignment.Right);
+                            cityHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CITY);
+                            dlv.Columns.Add(cityHeader);
                             break;
                         }
                     }
@@ -218,34 +218,34 @@ public partial class MainForm
                     // was not added. In either case the default width stays. W1 to W6 follow the
                     // fixed order of the columns above.
                     if (prefs.columnE_W1 != -1 &&
-                        dush7 != null)
+                        hostHeader != null)
                     {
-                        dush7.Width = prefs.columnE_W1;
+                        hostHeader.Width = prefs.columnE_W1;
                     }
                     if (prefs.columnE_W2 != -1 &&
-                        dush6 != null)
+                        dateHeader != null)
                     {
-                        dush6.Width = prefs.columnE_W2;
+                        dateHeader.Width = prefs.columnE_W2;
                     }
                     if (prefs.columnE_W3 != -1 &&
-                        dush5 != null)
+                        messageHeader != null)
                     {
-                        dush5.Width = prefs.columnE_W3;
+                        messageHeader.Width = prefs.columnE_W3;
                     }
                     if (prefs.columnE_W4 != -1 &&
-                        dush1 != null)
+                        levelHeader != null)
                     {
-                        dush1.Width = prefs.columnE_W4;
+                        levelHeader.Width = prefs.columnE_W4;
                     }
                     if (prefs.columnE_W5 != -1 &&
-                        dush2 != null)
+                        countryHeader != null)
                     {
-                        dush2.Width = prefs.columnE_W5;
+                        countryHeader.Width = prefs.columnE_W5;
                     }
                     if (prefs.columnE_W6 != -1 &&                    
-                        dush3 != null)
+                        cityHeader != null)
                     {
-                        dush3.Width = prefs.columnE_W6;
+                        cityHeader.Width = prefs.columnE_W6;
                     }
 
                     // The false argument leaves out the referer. The nginx branch passes true.
@@ -256,84 +256,84 @@ public partial class MainForm
                 {
                     // The nginx layout adds Referer after City, which is why a seventh saved
                     // width, W7, is used here.
-                    DLVColumnHeader dush7 = new DLVColumnHeader("Host", 150, HorizontalAlignment.Left);
-                    dush7.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.HOST);
-                    dlv.Columns.Add(dush7);
+                    DLVColumnHeader hostHeader = new DLVColumnHeader("Host", 150, HorizontalAlignment.Left);
+                    hostHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.HOST);
+                    dlv.Columns.Add(hostHeader);
 
-                    DLVColumnHeader dush6 = null;
+                    DLVColumnHeader dateHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.DATE)
                         {
-                            dush6 = new DLVColumnHeader("Date", 150, HorizontalAlignment.Left);
-                            dush6.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DATE);
-                            dlv.Columns.Add(dush6);
+                            dateHeader = new DLVColumnHeader("Date", 150, HorizontalAlignment.Left);
+                            dateHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.DATE);
+                            dlv.Columns.Add(dateHeader);
                             break;
                         }
                     }
 
-                    DLVColumnHeader dush5 = null;
+                    DLVColumnHeader messageHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.REQUEST)
                         {
-                            dush5 = new DLVColumnHeader("Message", 200, HorizontalAlignment.Left);
-                            dush5.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.REQUEST);
-                            dlv.Columns.Add(dush5);
+                            messageHeader = new DLVColumnHeader("Message", 200, HorizontalAlignment.Left);
+                            messageHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.REQUEST);
+                            dlv.Columns.Add(messageHeader);
                             break;
                         }
                     }
 
-                    DLVColumnHeader dush3 = null;
+                    DLVColumnHeader levelHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.STATUS)
                         {
-                            dush3 = new DLVColumnHeader("Level", 200, HorizontalAlignment.Left);
-                            dush3.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STATUS);
-                            dlv.Columns.Add(dush3);
+                            levelHeader = new DLVColumnHeader("Level", 200, HorizontalAlignment.Left);
+                            levelHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.STATUS);
+                            dlv.Columns.Add(levelHeader);
                             break;
                         }
                     }
 
-                    DLVColumnHeader dush2 = null;
+                    DLVColumnHeader countryHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.COUNTRY)
                         {
-                            dush2 = new DLVColumnHeader("Country", 70, HorizontalAlignment.Right);
-                            dush2.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.COUNTRY);
-                            dlv.Columns.Add(dush2);
+                            countryHeader = new DLVColumnHeader("Country", 70, HorizontalAlignment.Right);
+                            countryHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.COUNTRY);
+                            dlv.Columns.Add(countryHeader);
                             break;
                         }
                     }
 
-                    DLVColumnHeader dush3G = null;
+                    DLVColumnHeader cityHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.CITY)
                         {
-                            dush3G = new DLVColumnHeader("City", 70, HorizontalAlignment.Right);
-                            dush3G.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CITY);
-                            dlv.Columns.Add(dush3G);
+                            cityHeader = new DLVColumnHeader("City", 70, HorizontalAlignment.Right);
+                            cityHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.CITY);
+                            dlv.Columns.Add(cityHeader);
                             break;
                         }
                     }
 
-                    DLVColumnHeader dush4 = null;
+                    DLVColumnHeader refererHeader = null;
                     foreach (LogColumn logCol in prefs.logColumns)
                     {
                         if (logCol.Show >= 0 &&
                             logCol.Column == LogColumnDef.REFERER)
                         {
-                            dush4 = new DLVColumnHeader("Referer", 200, HorizontalAlignment.Left);
-                            dush4.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.REFERER);
-                            dlv.Columns.Add(dush4);
+                            refererHeader = new DLVColumnHeader("Referer", 200, HorizontalAlignment.Left);
+                            refererHeader.SortOrder = LogColumn.GetColumnSortOrder(LogColumnDef.REFERER);
+                            dlv.Columns.Add(refererHeader);
                             break;
                         }
                     }
@@ -341,39 +341,39 @@ public partial class MainForm
                     // The saved widths are matched by position: W1 is Host, W2 is Date, W3 is
                     // Message, W4 is Level, W5 is Country, W6 is City and W7 is Referer.
                     if (prefs.columnE_W1 != -1 &&
-                        dush7 != null)
+                        hostHeader != null)
                     {
-                        dush7.Width = prefs.columnE_W1;
+                        hostHeader.Width = prefs.columnE_W1;
                     }
                     if (prefs.columnE_W2 != -1 &&
-                        dush6 != null)
+                        dateHeader != null)
                     {
-                        dush6.Width = prefs.columnE_W2;
+                        dateHeader.Width = prefs.columnE_W2;
                     }
                     if (prefs.columnE_W3 != -1 &&
-                        dush5 != null)
+                        messageHeader != null)
                     {
-                        dush5.Width = prefs.columnE_W3;
+                        messageHeader.Width = prefs.columnE_W3;
                     }
                     if (prefs.columnE_W4 != -1 &&
-                        dush3 != null)
+                        levelHeader != null)
                     {
-                        dush3.Width = prefs.columnE_W4;
+                        levelHeader.Width = prefs.columnE_W4;
                     }
                     if (prefs.columnE_W5 != -1 &&
-                        dush2 != null)
+                        countryHeader != null)
                     {
-                        dush2.Width = prefs.columnE_W5;
+                        countryHeader.Width = prefs.columnE_W5;
                     }
                     if (prefs.columnE_W6 != -1 &&
-                        dush3G != null)
+                        cityHeader != null)
                     {
-                        dush3G.Width = prefs.columnE_W6;
+                        cityHeader.Width = prefs.columnE_W6;
                     }
                     if (prefs.columnE_W7 != -1 &&
-                        dush4 != null)
+                        refererHeader != null)
                     {
-                        dush4.Width = prefs.columnE_W7;
+                        refererHeader.Width = prefs.columnE_W7;
                     }
 
                     dlv.ColumnsVisible =
