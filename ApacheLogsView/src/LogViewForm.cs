@@ -443,14 +443,14 @@ public partial class MainForm
             // The file is opened a second time for the line read. Sequential scan suits reading
             // from the start or from the truncation point straight to the end.
             // The using closes the file also when reading the lines throws.
-            using FileStream logDict = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 20 * 1024, FileOptions.SequentialScan);
-            StreamReader logFile = new StreamReader(logDict);
+            using FileStream logStream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 20 * 1024, FileOptions.SequentialScan);
+            StreamReader logFile = new StreamReader(logStream);
 
             if (partialLoad)
             {
                 // Reads only the last truncateSize bytes. For example, with the 1 MB limit and a
                 // 5,242,880 byte file, reading starts at byte 4,194,304 (5,242,880 - 1,048,576).
-                logDict.Seek(prefs.truncateSize * -1, SeekOrigin.End);
+                logStream.Seek(prefs.truncateSize * -1, SeekOrigin.End);
                 // The seek usually lands in the middle of a line, so the first line read here is
                 // discarded.
                 logFile.ReadLine(); //Burn the partial/invalid line
@@ -464,9 +464,9 @@ public partial class MainForm
                 logOpen(logFile, lInfo);
                 // The stored position marks where this read stopped, so a later read can continue
                 // from there.
-                lInfo.log_position = logDict.Position;
+                lInfo.log_position = logStream.Position;
                 logFile.Close();
-                logDict.Dispose();
+                logStream.Dispose();
             }
 
             // The view gets the shared loglines list from lInfo.
