@@ -92,10 +92,10 @@ namespace ApacheLogsView
 		{
 			// A throwaway file probes write access in the target folder before any work starts.
 			// The parts are written to that same folder.
-			string text = Path.GetDirectoryName(this.lbFileName.Text) + "\\" + Guid.NewGuid().ToString() + ".tmp";
+			string probeFile = Path.GetDirectoryName(this.lbFileName.Text) + "\\" + Guid.NewGuid().ToString() + ".tmp";
 			try
 			{
-				using (StreamWriter streamWriter = File.CreateText(text))
+				using (StreamWriter streamWriter = File.CreateText(probeFile))
 				{
 					streamWriter.WriteLine("testing rw");
 				}
@@ -108,7 +108,7 @@ namespace ApacheLogsView
 			try
 			{
 				// Failing to remove the probe file does not stop the split.
-				File.Delete(text);
+				File.Delete(probeFile);
 			}
 			catch
 			{
@@ -169,12 +169,12 @@ namespace ApacheLogsView
 			{
 				byte[] buffer = new byte[BUFFER_SIZE];
 				int fnum = 1;
-				long offset = 1;
+				long bytesRead = 1;
 				// Cancel stops the split before the next buffer is read.
-				while (offset > 0 && !worker.CancellationPending)
+				while (bytesRead > 0 && !worker.CancellationPending)
 				{
-					offset = srcStream.Read(buffer, 0, BUFFER_SIZE);
-					if (offset > 0)
+					bytesRead = srcStream.Read(buffer, 0, BUFFER_SIZE);
+					if (bytesRead > 0)
 					{
 						if (destStream == null)
 						{
@@ -193,14 +193,14 @@ namespace ApacheLogsView
 							try
 							{
 								int s = -1;
-								for (int i = (int)(offset - 1); i >= 0; i--)
+								for (int i = (int)(bytesRead - 1); i >= 0; i--)
 								{
 									if (buffer[i] == 10)
 									{
 										// The position lands just after the newline. For example, with
 										// 20480 bytes read and a newline at index 20000, this seeks by
 										// -479, so the next read starts at byte 20001 of this buffer.
-										srcStream.Seek((offset - i) * -1 + 1, SeekOrigin.Current);
+										srcStream.Seek((bytesRead - i) * -1 + 1, SeekOrigin.Current);
 										s = i;
 										break;
 									}
@@ -213,7 +213,7 @@ namespace ApacheLogsView
 								}
 								else
 								{
-									destStream.Write(buffer, 0, (int)offset);
+									destStream.Write(buffer, 0, (int)bytesRead);
 								}
 							}
 							catch
@@ -228,7 +228,7 @@ namespace ApacheLogsView
 						}
 						else
 						{
-							destStream.Write(buffer, 0, (int)offset);
+							destStream.Write(buffer, 0, (int)bytesRead);
 						}
 					}
 				}
@@ -301,12 +301,12 @@ namespace ApacheLogsView
 								}
 								if (streamWriter == null)
 								{
-									string path = Path.GetFileNameWithoutExtension(fname);
+									string filename = Path.GetFileNameWithoutExtension(fname);
 									string extension = Path.GetExtension(fname);
 									string dir = Path.GetDirectoryName(fname) + "\\";
 									// The name carries the first entry's date plus a running counter,
 									// so two parts with the same date get different names.
-									streamWriter = new StreamWriter($"{dir}{path}_[{logLine.dt.Day}-{logLine.dt.Month}-{logLine.dt.Year}]_{num}{extension}");
+									streamWriter = new StreamWriter($"{dir}{filename}_[{logLine.dt.Day}-{logLine.dt.Month}-{logLine.dt.Year}]_{num}{extension}");
 									num++;
 								}
 								dateTime = logLine.dt;
