@@ -366,14 +366,14 @@ namespace ApacheLogsView
 
                 // The range is built even when reading everything, so callers should check readall
                 // before using it.
-                var dtx1 = form1.dtStart.DateTime;
-                var dtx2 = form1.dtEnd.DateTime;
-                var ttx1 = form1.timeEditStart.Time;
-                var ttx2 = form1.timeEditEnd.Time;
+                var startDate = form1.dtStart.DateTime;
+                var endDate = form1.dtEnd.DateTime;
+                var startTime = form1.timeEditStart.Time;
+                var endTime = form1.timeEditEnd.Time;
                 // Date comes from the DateEdit and time of day from the TimeEdit. Any time held in
                 // the DateEdit and any milliseconds are dropped.
-                dtstart = new DateTime(dtx1.Year, dtx1.Month, dtx1.Day, ttx1.Hour, ttx1.Minute, ttx1.Second);
-                dtend = new DateTime(dtx2.Year, dtx2.Month, dtx2.Day, ttx2.Hour, ttx2.Minute, ttx2.Second);
+                dtstart = new DateTime(startDate.Year, startDate.Month, startDate.Day, startTime.Hour, startTime.Minute, startTime.Second);
+                dtend = new DateTime(endDate.Year, endDate.Month, endDate.Day, endTime.Hour, endTime.Minute, endTime.Second);
                 if (form1.cboxAdjustDate.Checked)
                 {
                     // Hours, with up to two decimals. For example, 1.50 becomes 1.5 hours, that is
