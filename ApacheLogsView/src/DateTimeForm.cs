@@ -70,7 +70,7 @@ namespace ApacheLogsView
                 // The width is the start calendar's right edge plus a 70 px margin. The button is
                 // then centred: with a width of 300 and a button of 80, Left = 150 - 40 = 110.
                 this.Width = this.monthCalendar1.Left + this.monthCalendar1.Width + 70;
-                this.button1.Left = Convert.ToInt32((this.Width / 2) - (this.button1.Width / 2));
+                this.button1.Left = (this.Width / 2) - (this.button1.Width / 2);
                 this.cBoxAllDates.Text = "Do not use start date";
             }
         }
