@@ -245,7 +245,7 @@ namespace ApacheLogsView
 
             // NumericUpDown.Value throws if the stored adjustment is outside the control's
             // Minimum/Maximum. This happens before the dialog is shown.
-            form1.numUpDownTimeAdjust.Value = Convert.ToDecimal(p.addLogTimeAdjust);
+            form1.numUpDownTimeAdjust.Value = p.addLogTimeAdjust;
             // A saved adjustment opens ticked, so OK applies it again.
             form1.cboxAdjustDate.Checked = p.addLogTimeAdjust != 0;
 
