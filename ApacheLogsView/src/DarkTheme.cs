@@ -36,13 +36,13 @@ namespace ApacheLogsView
         }
 
         /// <summary>Back colour of the tab control and its pages.</summary>
-        public static Color GetFila1()
+        public static Color GetTabBackColor()
         {
             return BGColor;
         }
 
         /// <summary>Text colour of the tab control and its pages.</summary>
-        public static Color GetForeColorFila1()
+        public static Color GetTabForeColor()
         {
             return FGColor;
         }

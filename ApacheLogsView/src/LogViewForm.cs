@@ -506,12 +506,12 @@ public partial class MainForm
                 // The dark theme colours are applied before the tab is added and selected.
                 if (DarkMode)
                 {
-                    this.tabControl1.BackColor = ApacheLogsView.DarkTheme.GetFila1();
-                    this.tabControl1.ForeColor = ApacheLogsView.DarkTheme.GetForeColorFila1();
+                    this.tabControl1.BackColor = ApacheLogsView.DarkTheme.GetTabBackColor();
+                    this.tabControl1.ForeColor = ApacheLogsView.DarkTheme.GetTabForeColor();
 
                     xtraTabPage.ResetBackColor();
-                    xtraTabPage.BackColor = ApacheLogsView.DarkTheme.GetFila1();
-                    xtraTabPage.ForeColor = ApacheLogsView.DarkTheme.GetForeColorFila1();
+                    xtraTabPage.BackColor = ApacheLogsView.DarkTheme.GetTabBackColor();
+                    xtraTabPage.ForeColor = ApacheLogsView.DarkTheme.GetTabForeColor();
 
                     ApacheLogsView.DarkTheme.DarkListView(dlv);
                 }
