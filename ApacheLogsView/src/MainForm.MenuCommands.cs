@@ -33,7 +33,7 @@ namespace ApacheLogsView
 
             // The page is taken before removal because SelectedTabPage changes once the page is
             // gone.
-            DevExpress.XtraTab.XtraTabPage curPage = (DevExpress.XtraTab.XtraTabPage)tabControl1.SelectedTabPage;
+            DevExpress.XtraTab.XtraTabPage curPage = tabControl1.SelectedTabPage;
             // The list view must be read while its page is still selected, since it is used below
             // to find the matching LoggerInfo.
             DummyListView curListView = getCurrentListView();
