@@ -24,7 +24,7 @@ namespace ApacheLogsView
         bool unlockedVersion = false;
         bool storeVersion = false;
         public static bool DarkMode = false;
-        Thread tlf;
+        Thread loadFormThread;
         private readonly List<LoggerInfo> loggers = new List<LoggerInfo>();
         private IP2Country ip2country;
         private Parser parser;
@@ -53,8 +53,8 @@ namespace ApacheLogsView
             // The splash form runs on its own thread from the start of construction. The finally
             // block at the end of the Load handler closes it, so it goes away even when loading
             // fails.
-            tlf = new Thread(LoadForm.LoadFormShow);
-            tlf.Start();
+            loadFormThread = new Thread(LoadForm.LoadFormShow);
+            loadFormThread.Start();
             InitializeComponent();
             DevExpress.UserSkins.BonusSkins.Register();
             Text = "http Logs Viewer";
@@ -62,8 +62,8 @@ namespace ApacheLogsView
             // bracket the docking setup so the control lays itself out once, not on every property
             // change.
             tabControl1 = new XtraTabControl();
-            var obj = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
-            obj.ApplyResources(tabControl1, "tabControl1");
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+            resources.ApplyResources(tabControl1, "tabControl1");
             tabControl1.Name = "tabControl1";
             tabControl1.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.tabControl1_SelectedPageChanged);
             tabControl1.CloseButtonClick += new System.EventHandler(this.tabControl1_CloseButtonClick);
