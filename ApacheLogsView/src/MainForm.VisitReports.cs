@@ -634,8 +634,8 @@ namespace ApacheLogsView {
 
         private void fromUserToolStripMenuItem1_Click(object sender, EventArgs e) {
             // hits per minute
-            string Sip = InputForm.ShowInputForm(Properties.Resources.MainForm_EnterUser, Properties.Resources.MainForm_EnterUser, string.Empty);
-            if (string.IsNullOrEmpty(Sip)) {
+            string Suser = InputForm.ShowInputForm(Properties.Resources.MainForm_EnterUser, Properties.Resources.MainForm_EnterUser, string.Empty);
+            if (string.IsNullOrEmpty(Suser)) {
                 return;
             }
             DateTime dtuse;
@@ -644,11 +644,11 @@ namespace ApacheLogsView {
             }
             RunThread(delegate() {
                 // Code 4 matches the user column, as in the per-hour user report.
-                List<ReportCriteria> results = RequestPerMinute(4, Sip, dtuse);
+                List<ReportCriteria> results = RequestPerMinute(4, Suser, dtuse);
                 if (results == null) {
                     return;
                 }
-                ShowReportForm(results, REP_RCriteria, Properties.Resources.MainForm_R_Hits_per_Minute_from_user + " [" + Sip + "]", false);
+                ShowReportForm(results, REP_RCriteria, Properties.Resources.MainForm_R_Hits_per_Minute_from_user + " [" + Suser + "]", false);
             });
         }
         #endregion
