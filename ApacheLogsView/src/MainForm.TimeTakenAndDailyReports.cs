@@ -502,8 +502,8 @@ namespace ApacheLogsView
                 MessageBox.Show(this, ApacheLogsView.Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            string S_Requess = InputForm.ShowInputForm(ApacheLogsView.Properties.Resources.MainForm_Enter_Requests, ApacheLogsView.Properties.Resources.MainForm_Please_Enter_Requests_divided_by_colon, string.Empty);
-            if (string.IsNullOrEmpty(S_Requess))
+            string S_Requests = InputForm.ShowInputForm(ApacheLogsView.Properties.Resources.MainForm_Enter_Requests, ApacheLogsView.Properties.Resources.MainForm_Please_Enter_Requests_divided_by_colon, string.Empty);
+            if (string.IsNullOrEmpty(S_Requests))
             {
                 return;
             }
@@ -516,11 +516,11 @@ namespace ApacheLogsView
                         Dictionary<string, int> Requests_List = new Dictionary<string, int>();
                         // Requests must match the log's request field exactly, including case and
                         // spacing.
-                        foreach (string IPA in S_Requess.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string request in S_Requests.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
                         {
-                            if (!Requests_List.ContainsKey(IPA))
+                            if (!Requests_List.ContainsKey(request))
                             {
-                                Requests_List.Add(IPA, 1);
+                                Requests_List.Add(request, 1);
                             }
                         }
                         RequestChart(ds, ds2, Requests_List);
