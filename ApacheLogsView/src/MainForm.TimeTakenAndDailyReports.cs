@@ -252,27 +252,27 @@ namespace ApacheLogsView
         {
             // Maps each address in IP_List to its fixed slot number; addresses not in IP_List are
             // skipped entirely.
-            Dictionary<string, int> nlines = new Dictionary<string, int>();
+            Dictionary<string, int> slots = new Dictionary<string, int>();
             foreach (LogLine ll in ds)
             {
                 if (IP_List.ContainsKey(ll.ipaddr))
                 {
-                    int extradays = 0;
-                    if (nlines.ContainsKey(ll.ipaddr))
+                    int slot = 0;
+                    if (slots.ContainsKey(ll.ipaddr))
                     {
-                        extradays = nlines[ll.ipaddr];
+                        slot = slots[ll.ipaddr];
                     }
                     else
                     {
                         // Numbers start at 1 and follow the order in which addresses first appear
                         // in the log, giving each address the same slot every day.
-                        extradays = nlines.Count + 1; //start in 1
-                        nlines.Add(ll.ipaddr, extradays);
+                        slot = slots.Count + 1; //start in 1
+                        slots.Add(ll.ipaddr, slot);
                     }
                     // The day's key carries a per-item millisecond (1, 2, 3, ...) so each address
                     // gets its own entry on the same day. Millisecond must stay between 0 and 999,
                     // so a 1000th distinct address would throw.
-                    DateTime dt = new DateTime(ll.dt.Year, ll.dt.Month, ll.dt.Day, 0, 0, 0, extradays);
+                    DateTime dt = new DateTime(ll.dt.Year, ll.dt.Month, ll.dt.Day, 0, 0, 0, slot);
                     ReportCount dataCount = null;
                     ds2.TryGetValue(dt, out dataCount);
                     StatusCodesCount data = dataCount as StatusCodesCount;
@@ -295,24 +295,24 @@ namespace ApacheLogsView
         {
             // Same slot scheme as IPAddressChart but keyed on the request string; matching is
             // exact and case-sensitive here.
-            Dictionary<string, int> nlines = new Dictionary<string, int>();
+            Dictionary<string, int> slots = new Dictionary<string, int>();
             foreach (LogLine ll in ds)
             {
                 if (Requests_List.ContainsKey(ll.request))
                 {
-                    int extradays = 0;
-                    if (nlines.ContainsKey(ll.request))
+                    int slot = 0;
+                    if (slots.ContainsKey(ll.request))
                     {
-                        extradays = nlines[ll.request];
+                        slot = slots[ll.request];
                     }
                     else
                     {
-                        extradays = nlines.Count + 1; //start in 1
-                        nlines.Add(ll.request, extradays);
+                        slot = slots.Count + 1; //start in 1
+                        slots.Add(ll.request, slot);
                     }
                     // The millisecond slot keeps each request separate within a day; over 999
                     // distinct requests would throw.
-                    DateTime dt = new DateTime(ll.dt.Year, ll.dt.Month, ll.dt.Day, 0, 0, 0, extradays);
+                    DateTime dt = new DateTime(ll.dt.Year, ll.dt.Month, ll.dt.Day, 0, 0, 0, slot);
                     ReportCount dataCount = null;
                     ds2.TryGetValue(dt, out dataCount);
                     StatusCodesCount data = dataCount as StatusCodesCount;
