@@ -795,18 +795,18 @@ namespace ApacheLogsView
             // The header row is built from the first day's keys. Each later row writes its values
             // in its own key order, so the columns only line up when every day has the same keys
             // in the same order.
-            bool first = false;
+            bool headerWritten = false;
             foreach (DateTime x in sc.Keys)
             {
                 Dictionary<string, int> val = sc[x];
-                if (!first)
+                if (!headerWritten)
                 {
                     sb.Append(" DateTime \t");
                     foreach (string y in val.Keys)
                     {
                         sb.AppendFormat("\t{0}", y);
                     }
-                    first = true;
+                    headerWritten = true;
                     sb.AppendLine("\t");
                 }
                 sb.AppendFormat("{0}  \t", x.ToString("dd-MM-yyyy"));
