@@ -679,15 +679,15 @@ namespace ApacheLogsView
                 return;
             }
 
-            Dictionary<string, int> top10IP = s.GetTopRequest();
+            Dictionary<string, int> topRequests = s.GetTopRequest();
 
             StringBuilder sb = new StringBuilder(500);
             sb.AppendLine("Request\t\tCount");
-            foreach (string x in top10IP.Keys)
+            foreach (string x in topRequests.Keys)
             {
-                sb.AppendFormat("{0}\t\t{1}\r\n", x, top10IP[x]);
+                sb.AppendFormat("{0}\t\t{1}\r\n", x, topRequests[x]);
             }
-            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Request", sb.ToString(), new int[] { 70, 15 }, top10IP, false);
+            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Request", sb.ToString(), new int[] { 70, 15 }, topRequests, false);
         }
 
         private void topErrorRequestsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -700,15 +700,15 @@ namespace ApacheLogsView
                 return;
             }
 
-            Dictionary<string, int> top10IP = s.GetTopErrorRequest();
+            Dictionary<string, int> topErrorRequests = s.GetTopErrorRequest();
 
             StringBuilder sb = new StringBuilder(500);
             sb.AppendLine("Request\t\tCount");
-            foreach (string x in top10IP.Keys)
+            foreach (string x in topErrorRequests.Keys)
             {
-                sb.AppendFormat("{0}\t\t{1}\r\n", x, top10IP[x]);
+                sb.AppendFormat("{0}\t\t{1}\r\n", x, topErrorRequests[x]);
             }
-            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Error Request", sb.ToString(), new int[] { 80, 15 }, top10IP, false);
+            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Error Request", sb.ToString(), new int[] { 80, 15 }, topErrorRequests, false);
         }
 
         private void top10CountriesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -721,14 +721,14 @@ namespace ApacheLogsView
                 return;
             }
 
-            Dictionary<string, int> top10IP = s.GetTopCountry();
+            Dictionary<string, int> topCountries = s.GetTopCountry();
             StringBuilder sb = new StringBuilder(100);
             sb.AppendLine("Country\t\tCount");
-            foreach (string x in top10IP.Keys)
+            foreach (string x in topCountries.Keys)
             {
-                sb.AppendFormat("{0}\t\t{1}\r\n", x, top10IP[x]);
+                sb.AppendFormat("{0}\t\t{1}\r\n", x, topCountries[x]);
             }
-            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Countries", sb.ToString(), new int[] { 70, 15 }, top10IP, false);
+            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Countries", sb.ToString(), new int[] { 70, 15 }, topCountries, false);
         }
 
         private void hitsToolStripMenuItem_Click(object sender, EventArgs e)
