@@ -663,18 +663,18 @@ namespace ApacheLogsView
 				                          					ReportCount counter = null;
 				                          					report.TryGetValue(key, out counter);
 				                          					
-				                          					var statusCodeCounter =  counter as StatusCodesCount;
+				                          					var referrerCounter =  counter as StatusCodesCount;
 				                          					
-				                          					if (statusCodeCounter == null)
+				                          					if (referrerCounter == null)
 				                          					{
-				                          						statusCodeCounter = new StatusCodesCount(new DateTime(log.dt.Year, log.dt.Month, log.dt.Day));
+				                          						referrerCounter = new StatusCodesCount(new DateTime(log.dt.Year, log.dt.Month, log.dt.Day));
 				                          						// The label is the domain itself. The rank only
 				                          						// keeps keys apart.
-				                          						statusCodeCounter.Name = domain;
-				                          						report.Add(key, statusCodeCounter);
+				                          						referrerCounter.Name = domain;
+				                          						report.Add(key, referrerCounter);
 				                          					}
 				                          					
-				                          					statusCodeCounter.Count++;
+				                          					referrerCounter.Count++;
 				                          				}
 				                          			}
 				                          		}
@@ -756,16 +756,16 @@ namespace ApacheLogsView
 				                          				ReportCount counter = null;
 				                          				report.TryGetValue(key, out counter);
 				                          				
-				                          				var statusCodeCounter =  counter as StatusCodesCount;
+				                          				var userCounter =  counter as StatusCodesCount;
 				                          				
-				                          				if (statusCodeCounter == null)
+				                          				if (userCounter == null)
 				                          				{
-				                          					statusCodeCounter = new StatusCodesCount(new DateTime(log.dt.Year, log.dt.Month, log.dt.Day));
-				                          					statusCodeCounter.Name = log.User;
-				                          					report.Add(key, statusCodeCounter);
+				                          					userCounter = new StatusCodesCount(new DateTime(log.dt.Year, log.dt.Month, log.dt.Day));
+				                          					userCounter.Name = log.User;
+				                          					report.Add(key, userCounter);
 				                          				}
 				                          				
-				                          				statusCodeCounter.Count++;
+				                          				userCounter.Count++;
 			                          				}
 			                          			}
 			                          		}
