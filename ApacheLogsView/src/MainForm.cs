@@ -701,10 +701,10 @@ namespace ApacheLogsView
             if (ftp.ShowDialog(_MainForm) == DialogResult.OK)
             {
 
-                string strippedProto = "ftp://";
+                string ftpUrl = "ftp://";
 
-                strippedProto = string.Concat(
-                    strippedProto,
+                ftpUrl = string.Concat(
+                    ftpUrl,
                     ftp.User,
                     ":",
                     ftp.Pass,
@@ -727,7 +727,7 @@ namespace ApacheLogsView
                 try
                 {
                     Cursor = Cursors.WaitCursor;
-                    addLog(strippedProto, true,
+                    addLog(ftpUrl, true,
                         false, ri);
                 }
                 finally
@@ -758,9 +758,9 @@ namespace ApacheLogsView
             if (ftp.ShowDialog(_MainForm) == DialogResult.OK)
             {
 
-                string strippedProto = "ftp://";
-                strippedProto = string.Concat(
-                    strippedProto,
+                string ftpUrl = "ftp://";
+                ftpUrl = string.Concat(
+                    ftpUrl,
                     ftp.User,
                     ":",
                     ftp.Pass,
@@ -782,7 +782,7 @@ namespace ApacheLogsView
                 try
                 {
                     Cursor = Cursors.WaitCursor;                   
-                    addLog(strippedProto, false,
+                    addLog(ftpUrl, false,
                         false, ri);
 
                 }
