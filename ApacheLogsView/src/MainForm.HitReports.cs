@@ -369,11 +369,11 @@ namespace ApacheLogsView {
                 try {
                     this.Invoke(new UpdateCursorDelegate(this.UpdateCursor), Cursors.AppStarting);
 
-                    foreach (var dataset in ds) {
+                    foreach (var log in ds) {
                         // Only IPv6 text contains a colon. An IPv4 address with a port would also
                         // pass. A null ipaddr throws here and is reported as a failed report.
-                        if (dataset.ipaddr.IndexOf(':') >= 0) {
-                            reportList.Add(dataset);
+                        if (log.ipaddr.IndexOf(':') >= 0) {
+                            reportList.Add(log);
                         }
                     }
 
@@ -403,9 +403,9 @@ namespace ApacheLogsView {
             RunThread(new ThreadStart(delegate() {
                 try {
                     this.Invoke(new UpdateCursorDelegate(this.UpdateCursor), Cursors.AppStarting);
-                    foreach (var dataset in ds) {
-                        if (dataset.ipaddr.IndexOf(':') >= 0) {
-                            reportList.Add(dataset);
+                    foreach (var log in ds) {
+                        if (log.ipaddr.IndexOf(':') >= 0) {
+                            reportList.Add(log);
                         }
                     }
 
@@ -425,9 +425,9 @@ namespace ApacheLogsView {
         }
         // Search Engine Visits
         private void searchVisitsToolStripMenuItem1_Click(object sender, EventArgs e) {
-            var List = getActiveLogLineList_Reports();
+            var ds = getActiveLogLineList_Reports();
 
-            if (List == null) {
+            if (ds == null) {
                 MessageBox.Show(this, Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -438,39 +438,39 @@ namespace ApacheLogsView {
                 try {
                     this.Invoke(new UpdateCursorDelegate(this.UpdateCursor), Cursors.AppStarting);
 
-                    foreach (var dataset in List) {
+                    foreach (var log in ds) {
                         // Lines without a referrer, or with "-", have no referring page and are
                         // skipped.
-                        if (dataset.referrer == null || dataset.referrer == "-" )
+                        if (log.referrer == null || log.referrer == "-" )
                             continue;
                         // Google
-                        if (dataset.referrer.IndexOf("google", StringComparison.InvariantCultureIgnoreCase) > 0) {
-                            datasets.Add(new ReportCriteria(dataset.request, "Google", dataset.dt));
+                        if (log.referrer.IndexOf("google", StringComparison.InvariantCultureIgnoreCase) > 0) {
+                            datasets.Add(new ReportCriteria(log.request, "Google", log.dt));
                             continue;
                         }
                         // Yahoo
-                        if (dataset.referrer.IndexOf("yahoo", StringComparison.InvariantCultureIgnoreCase) > 0) {
-                            datasets.Add(new ReportCriteria(dataset.request, "Yahoo", dataset.dt));
+                        if (log.referrer.IndexOf("yahoo", StringComparison.InvariantCultureIgnoreCase) > 0) {
+                            datasets.Add(new ReportCriteria(log.request, "Yahoo", log.dt));
                             continue;
                         }
                         // Bing
-                        if (dataset.referrer.IndexOf("bing", StringComparison.InvariantCultureIgnoreCase) > 0) {
-                            datasets.Add(new ReportCriteria(dataset.request, "Bing", dataset.dt));
+                        if (log.referrer.IndexOf("bing", StringComparison.InvariantCultureIgnoreCase) > 0) {
+                            datasets.Add(new ReportCriteria(log.request, "Bing", log.dt));
                             continue;
                         }
                         //            Alta
-                        if (dataset.referrer.IndexOf("altavista", StringComparison.InvariantCultureIgnoreCase) > 0) {
-                            datasets.Add(new ReportCriteria(dataset.request, "Altavista", dataset.dt));
+                        if (log.referrer.IndexOf("altavista", StringComparison.InvariantCultureIgnoreCase) > 0) {
+                            datasets.Add(new ReportCriteria(log.request, "Altavista", log.dt));
                             continue;
                         }
                        //            ask
-                        if (dataset.referrer.IndexOf("ask.com", StringComparison.InvariantCultureIgnoreCase) > 0) {
-                            datasets.Add(new ReportCriteria(dataset.request, "Ask", dataset.dt));
+                        if (log.referrer.IndexOf("ask.com", StringComparison.InvariantCultureIgnoreCase) > 0) {
+                            datasets.Add(new ReportCriteria(log.request, "Ask", log.dt));
                             continue;
                         }
                         // AOL
-                        if (dataset.referrer.IndexOf("search.aol.com", StringComparison.InvariantCultureIgnoreCase) > 0) {
-                            datasets.Add(new ReportCriteria(dataset.request, "Aol Search", dataset.dt));
+                        if (log.referrer.IndexOf("search.aol.com", StringComparison.InvariantCultureIgnoreCase) > 0) {
+                            datasets.Add(new ReportCriteria(log.request, "Aol Search", log.dt));
                             continue;
                         }
                     }
@@ -497,8 +497,8 @@ namespace ApacheLogsView {
 
         // process searchVisitsPerDayToolStripMenuItem report, use on the fly stats
         private void searchVisitsPerDayToolStripMenuItem_Click(object sender, EventArgs e) {
-            var List = getActiveLogLineList_Reports();
-            if (List == null) {
+            var ds = getActiveLogLineList_Reports();
+            if (ds == null) {
                 MessageBox.Show(this, Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -511,23 +511,23 @@ namespace ApacheLogsView {
                     var cachedTerms = new Dictionary<String, Int32>();
                     // The statistics are built from the whole log, not a date range, so the term
                     // filter matches every day shown.
-                    var stats = new Statistics(List, 110);
+                    var stats = new Statistics(ds, 110);
 
                     var searchterms = stats.GetSearchTerms();
 
-                    foreach (var dataset in List) {
-                        if (dataset.referrer == null || dataset.referrer == "-")
+                    foreach (var log in ds) {
+                        if (log.referrer == null || log.referrer == "-")
                             continue;
                         // Search Engines
-                        if (dataset.referrer.IndexOf("google", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
-                            dataset.referrer.IndexOf("bing", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
-                            dataset.referrer.IndexOf("yahoo", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
-                            dataset.referrer.IndexOf("altavista", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
-                            dataset.referrer.IndexOf("ask.com", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
-                            dataset.referrer.IndexOf("search.aol.com", StringComparison.InvariantCultureIgnoreCase) >= 0
+                        if (log.referrer.IndexOf("google", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
+                            log.referrer.IndexOf("bing", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
+                            log.referrer.IndexOf("yahoo", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
+                            log.referrer.IndexOf("altavista", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
+                            log.referrer.IndexOf("ask.com", StringComparison.InvariantCultureIgnoreCase) >= 0 ||
+                            log.referrer.IndexOf("search.aol.com", StringComparison.InvariantCultureIgnoreCase) >= 0
                             ) {
 
-                            var searchterm = RequestHelper.GetSearchTerms(dataset.referrer);
+                            var searchterm = RequestHelper.GetSearchTerms(log.referrer);
 
                             // A term is counted only if Statistics returned it. That lookup
                             // happens before lowercasing, so its casing must match the casing
@@ -556,10 +556,10 @@ namespace ApacheLogsView {
 
                                 // generate date
                                 if (cache < 58)
-                                    dtKey = new DateTime(dataset.dt.Year, dataset.dt.Month, dataset.dt.Day, 1, cache, 0);
+                                    dtKey = new DateTime(log.dt.Year, log.dt.Month, log.dt.Day, 1, cache, 0);
                                 else {
                                     cache -= 58;
-                                    dtKey = new DateTime(dataset.dt.Year, dataset.dt.Month, dataset.dt.Day, 1, 59, cache);
+                                    dtKey = new DateTime(log.dt.Year, log.dt.Month, log.dt.Day, 1, 59, cache);
                                 }
 
                                 ReportCount dc = null;
@@ -570,7 +570,7 @@ namespace ApacheLogsView {
                                     // The stored date drops the packed time, so the report groups
                                     // by calendar day. The key still separates the terms within
                                     // that day.
-                                    statuscode = new StatusCodesCount(new DateTime(dataset.dt.Year, dataset.dt.Month, dataset.dt.Day));
+                                    statuscode = new StatusCodesCount(new DateTime(log.dt.Year, log.dt.Month, log.dt.Day));
                                     statuscode.Name = searchterm;
                                     datasets.Add(dtKey, statuscode);
                                 }
@@ -603,9 +603,9 @@ namespace ApacheLogsView {
 
         // Spider Visits
         private void spiderVisitsToolStripMenuItem_Click(object sender, EventArgs e) {
-            var List = getActiveLogLineList_Reports();
+            var ds = getActiveLogLineList_Reports();
 
-            if (List == null) {
+            if (ds == null) {
                 MessageBox.Show(this, Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -615,42 +615,42 @@ namespace ApacheLogsView {
                 try {
                     this.Invoke(new UpdateCursorDelegate(this.UpdateCursor), Cursors.AppStarting);
 
-                    foreach (var dataset in List) {
+                    foreach (var log in ds) {
                         String bot = null;
                         // The checks run in order and only the first match is recorded. A user
                         // agent that contains both "msnbot" and "bingbot" is reported as MSNbot.
-                        if (dataset.useragent != null) {
-                            if (dataset.useragent.ExistsInString("Googlebot"))
+                        if (log.useragent != null) {
+                            if (log.useragent.ExistsInString("Googlebot"))
                                 bot = "Googlebot";
-                            else if (dataset.useragent.ExistsInString("msnbot"))
+                            else if (log.useragent.ExistsInString("msnbot"))
                                 bot = "MSNbot";
-                            else if (dataset.useragent.ExistsInString("bingbot"))
+                            else if (log.useragent.ExistsInString("bingbot"))
                                 bot = "Bingbot";
-                            else if (dataset.useragent.ExistsInString("baidu.com"))
+                            else if (log.useragent.ExistsInString("baidu.com"))
                                 bot = "Baidu";
-                            else if (dataset.useragent.ExistsInString("yandex.com"))
+                            else if (log.useragent.ExistsInString("yandex.com"))
                                 bot = "Yandex";
-                            else if (dataset.useragent.ExistsInString("Slurp"))
+                            else if (log.useragent.ExistsInString("Slurp"))
                                 bot = "Slurp Yahoo";
-                            else if (dataset.useragent.ExistsInString("Gigabot"))
+                            else if (log.useragent.ExistsInString("Gigabot"))
                                 bot = "Gigabot";
-                            else if (dataset.useragent.ExistsInString("Exabot"))
+                            else if (log.useragent.ExistsInString("Exabot"))
                                 bot = "Exabot";
-                            else if (dataset.useragent.ExistsInString("soso.com"))
+                            else if (log.useragent.ExistsInString("soso.com"))
                                 bot = "Soso";
-                            else if (dataset.useragent.ExistsInString("Speedy Spider"))
+                            else if (log.useragent.ExistsInString("Speedy Spider"))
                                 bot = "Speedy Spider";
-                            else if (dataset.useragent.ExistsInString("Ask Jeeves"))
+                            else if (log.useragent.ExistsInString("Ask Jeeves"))
                                 bot = "Ask Jeeves";
-                            else if (dataset.useragent.ExistsInString("WebAlta"))
+                            else if (log.useragent.ExistsInString("WebAlta"))
                                 bot = "WebAlta";
-                            else if (dataset.useragent.ExistsInString("NaverBot"))
+                            else if (log.useragent.ExistsInString("NaverBot"))
                                 bot = "NaverBot";
-                            else if (dataset.useragent.ExistsInString("facebook.com"))
+                            else if (log.useragent.ExistsInString("facebook.com"))
                                 bot = "Facebook External Hit";
 
                             if (bot != null) {
-                                datasets.Add(new ReportCriteria(dataset.request, bot, dataset.dt));
+                                datasets.Add(new ReportCriteria(log.request, bot, log.dt));
                             }
                         }
                     }
