@@ -66,10 +66,10 @@ namespace ApacheLogsView
                                     string page = req.Substring(ind);
                                     // The query string is cut off so that "/x.php?y=.jpg" counts
                                     // as PHP and not JPG.
-                                    int temp = page.IndexOf('?');
-                                    if (temp > 0)
+                                    int queryStart = page.IndexOf('?');
+                                    if (queryStart > 0)
                                     {
-                                        page = page.Substring(0, temp);
+                                        page = page.Substring(0, queryStart);
                                     }
                                     string ft = null;
                                     int ind2 = 0;
@@ -225,7 +225,7 @@ namespace ApacheLogsView
                     try 
                     {
                         Invoke(new UpdateCursorDelegate(UpdateCursor), new object[] { Cursors.AppStarting });
-                        Dictionary<string, int> d1 = new Dictionary<string, int>();
+                        Dictionary<string, int> vhostIndexes = new Dictionary<string, int>();
 
                         foreach (LogLine l in ds)
                         {
@@ -238,15 +238,15 @@ namespace ApacheLogsView
                             }
 
                             int ind = 0;
-                            if (!d1.ContainsKey(vname))
+                            if (!vhostIndexes.ContainsKey(vname))
                             {
                                 // The index is the order of first appearance, so the same vhost
                                 // keeps the same index on every day.
-                                d1.Add(vname, d1.Count);
+                                vhostIndexes.Add(vname, vhostIndexes.Count);
                             }
 
-                            ind = d1[vname];
-                            // Vhosts past the first 1000 are still numbered in d1 but never reach
+                            ind = vhostIndexes[vname];
+                            // Vhosts past the first 1000 are still numbered in vhostIndexes but never reach
                             // the report, because the key could not hold their index.
                             if (ind < 1000)
                             {
