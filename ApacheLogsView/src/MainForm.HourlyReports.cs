@@ -445,17 +445,17 @@ namespace ApacheLogsView
                     // background thread.
                     if (sender == this.uniqueHitsstartDateToolStripMenuItem)
                     {
-                        List<LogLine> newtmp = new List<LogLine>();
+                        List<LogLine> inRange = new List<LogLine>();
                         foreach (LogLine ll in logList)
                         {
                             // The range is inclusive at both ends, unlike the exclusive window in
                             // RequestPerHour.
                             if (ll.dt >= dtStart && ll.dt <= dtEnd)
-                                newtmp.Add(ll);
+                                inRange.Add(ll);
                         }
                         // The local logList is reassigned to the filtered copy; the active log
                         // list itself is left unchanged by this step.
-                        logList = newtmp;
+                        logList = inRange;
                         dtStr = " (from: " + dtStart.ToString("dd/MMM/yyyy") + " to " + dtEnd.ToString("dd/MMM/yyyy") + ") ";
                         // With an explicit range the report is not split by month, so the title
                         // carries the range instead.
@@ -627,13 +627,13 @@ namespace ApacheLogsView
                 {
                     this.Invoke(new UpdateCursorDelegate(UpdateCursor), Cursors.AppStarting);
                     Statistics stat = new Statistics(logList);
-                    Dictionary<string, int> list = stat.GetBotIPAddresses();
+                    Dictionary<string, int> botIPs = stat.GetBotIPAddresses();
 
                     foreach (LogLine ll in logList)
                     {
                         // Every line from a bot IP is kept, not one per visitor, so this report
                         // counts all bot hits.
-                        if (list.ContainsKey(ll.ipaddr))
+                        if (botIPs.ContainsKey(ll.ipaddr))
                         {
                             logFiltered.Add(ll);
                         }
@@ -683,13 +683,13 @@ namespace ApacheLogsView
                     Statistics stat = new Statistics(logList);
                     // This uses the user-agent based bot IP set; the filtering below is still by
                     // IP address.
-                    Dictionary<string, int> list = stat.GetBotIPAddressesUserAgent();
+                    Dictionary<string, int> botIPs = stat.GetBotIPAddressesUserAgent();
 
                     foreach (LogLine ll in logList)
                     {
                         // A line is kept when its IP appears in the user-agent bot set, even if
                         // that line's own user agent differs.
-                        if (list.ContainsKey(ll.ipaddr))
+                        if (botIPs.ContainsKey(ll.ipaddr))
                         {
                             logFiltered.Add(ll);
                         }
