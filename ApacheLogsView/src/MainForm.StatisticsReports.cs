@@ -127,11 +127,9 @@ namespace ApacheLogsView
                     // an address with its host and its count taken from res.
                     List<GARVEDEX.Common.Tuple<string, string, int>> tuples = new List<GARVEDEX.Common.Tuple<string, string, int>>();
                     IEnumerator<string> keys = rIPs.Keys.GetEnumerator();
-                    GARVEDEX.Common.Tuple<string, string, int> res2;
                     while (keys.MoveNext())
                     {
-                        res2 = new GARVEDEX.Common.Tuple<string, string, int>(keys.Current, rIPs[keys.Current], res[keys.Current]);
-                        tuples.Add(res2);
+                        tuples.Add(new GARVEDEX.Common.Tuple<string, string, int>(keys.Current, rIPs[keys.Current], res[keys.Current]));
                     }
 
                     // The last argument is true here, while every other report passes false. The

@@ -824,8 +824,7 @@ namespace ApacheLogsView
 			                          			// The quotient is computed with the operand types of
 			                          			// Value2 and Value3. With integer operands, 250 / 3
 			                          			// gives 83 and the remainder is dropped.
-			                          			ReportXCriteria x = new ReportXCriteria(tkn.Value1, (tkn.Value2/tkn.Value3));
-			                          			report.Add(x);
+			                          			report.Add(new ReportXCriteria(tkn.Value1, (tkn.Value2/tkn.Value3)));
 			                          			
 			                          			// The check is a post-increment against 20, so the
 			                          			// loop stops after adding the entry for counter 21.

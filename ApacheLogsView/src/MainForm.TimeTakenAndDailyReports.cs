@@ -66,8 +66,7 @@ namespace ApacheLogsView
                             }     
                             // Value2 (long) is cast to double before the division by Value3 (int),
                             // so a total of 7 over 2 requests gives 3.5.
-                            ReportXCriteria rpc = new ReportXCriteria(value1, (double)tt.Value2 / tt.Value3);
-                            ds2.Add(rpc);
+                            ds2.Add(new ReportXCriteria(value1, (double)tt.Value2 / tt.Value3));
 
                             // The counter is tested before it is incremented, so the loop stops
                             // after 22 matched requests, not 20; only requests present in the top

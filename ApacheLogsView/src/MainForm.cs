@@ -646,8 +646,7 @@ namespace ApacheLogsView
             {
                 Cursor = Cursors.WaitCursor;
 
-                string filename = ofd.FileName;
-                addLog(filename, false, false);
+                addLog(ofd.FileName, false, false);
             }
             finally
             {
