@@ -72,98 +72,98 @@ namespace ApacheLogsView
                                         page = page.Substring(0, queryStart);
                                     }
                                     string ft = null;
-                                    int ind2 = 0;
+                                    int typeIndex = 0;
                                     if (page == "/")
                                     {
                                         ft = "ROOT";
-                                        ind2 = 1;
+                                        typeIndex = 1;
                                     }
                                     else if (page.IndexOf(".php", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "PHP";
-                                        ind2 = 2;
+                                        typeIndex = 2;
                                     }
                                     else if (page.IndexOf(".htm", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "HTML";
-                                        ind2 = 3;
+                                        typeIndex = 3;
                                     }
                                     else if (page.IndexOf(".aspx", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "ASPX";
-                                        ind2 = 4;
+                                        typeIndex = 4;
                                     }
                                     else if (page.IndexOf(".asp", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "ASP";
-                                        ind2 = 5;
+                                        typeIndex = 5;
                                     }
                                     else if (page.IndexOf(".js", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "JS";
-                                        ind2 = 6;
+                                        typeIndex = 6;
                                     }
                                     else if (page.IndexOf(".pdf", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "PDF";
-                                        ind2 = 7;
+                                        typeIndex = 7;
                                     }
                                     else if (page.IndexOf(".jpg", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "JPG";
-                                        ind2 = 8;
+                                        typeIndex = 8;
                                     }
                                     else if (page.IndexOf(".gif", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "GIF";
-                                        ind2 = 9;
+                                        typeIndex = 9;
                                     }
                                     else if (page.IndexOf(".png", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "PNG";
-                                        ind2 = 10;
+                                        typeIndex = 10;
                                     }
                                     else if (page.IndexOf(".css", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "CSS";
-                                        ind2 = 11;
+                                        typeIndex = 11;
                                     }
                                     else if (page.IndexOf(".swf", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "SWF";
-                                        ind2 = 12;
+                                        typeIndex = 12;
                                     }
                                     else if (page.IndexOf(".mp3", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "MP3";
-                                        ind2 = 13;
+                                        typeIndex = 13;
                                     }
                                     else if (page.IndexOf(".zip", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "ZIP";
-                                        ind2 = 14;
+                                        typeIndex = 14;
                                     }
                                     else if (page.IndexOf(".rar", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "RAR";
-                                        ind2 = 15;
+                                        typeIndex = 15;
                                     }
                                     else if (page.IndexOf(".txt", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "TXT";
-                                        ind2 = 16;
+                                        typeIndex = 16;
                                     }
                                     else
                                     {
                                         ft = "OTHER";
-                                        ind2 = 17;
+                                        typeIndex = 17;
                                     }
                                     // The hour field of the key holds the file-type index (1 to
                                     // 17), not a time, so each day gets one entry per type.
                                     // "/report.pdf" requested on 5 March, for example, is keyed 5
                                     // March 07:00. Every index must stay within 0 to 23 or the
                                     // DateTime constructor throws.
-                                    DateTime dt = new DateTime(l.dt.Year, l.dt.Month, l.dt.Day, ind2, 0, 0);
+                                    DateTime dt = new DateTime(l.dt.Year, l.dt.Month, l.dt.Day, typeIndex, 0, 0);
                                     ReportCount x = null;
                                     // TryGetValue leaves x null when the key is missing. The "as"
                                     // cast then also gives null, and a new entry is made.
