@@ -66,104 +66,104 @@ namespace ApacheLogsView
                                     string page = req.Substring(ind);
                                     // The query string is cut off so that "/x.php?y=.jpg" counts
                                     // as PHP and not JPG.
-                                    int temp = page.IndexOf('?');
-                                    if (temp > 0)
+                                    int queryStart = page.IndexOf('?');
+                                    if (queryStart > 0)
                                     {
-                                        page = page.Substring(0, temp);
+                                        page = page.Substring(0, queryStart);
                                     }
                                     string ft = null;
-                                    int ind2 = 0;
+                                    int typeIndex = 0;
                                     if (page == "/")
                                     {
                                         ft = "ROOT";
-                                        ind2 = 1;
+                                        typeIndex = 1;
                                     }
                                     else if (page.IndexOf(".php", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "PHP";
-                                        ind2 = 2;
+                                        typeIndex = 2;
                                     }
                                     else if (page.IndexOf(".htm", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "HTML";
-                                        ind2 = 3;
+                                        typeIndex = 3;
                                     }
                                     else if (page.IndexOf(".aspx", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "ASPX";
-                                        ind2 = 4;
+                                        typeIndex = 4;
                                     }
                                     else if (page.IndexOf(".asp", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "ASP";
-                                        ind2 = 5;
+                                        typeIndex = 5;
                                     }
                                     else if (page.IndexOf(".js", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "JS";
-                                        ind2 = 6;
+                                        typeIndex = 6;
                                     }
                                     else if (page.IndexOf(".pdf", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "PDF";
-                                        ind2 = 7;
+                                        typeIndex = 7;
                                     }
                                     else if (page.IndexOf(".jpg", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "JPG";
-                                        ind2 = 8;
+                                        typeIndex = 8;
                                     }
                                     else if (page.IndexOf(".gif", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "GIF";
-                                        ind2 = 9;
+                                        typeIndex = 9;
                                     }
                                     else if (page.IndexOf(".png", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "PNG";
-                                        ind2 = 10;
+                                        typeIndex = 10;
                                     }
                                     else if (page.IndexOf(".css", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "CSS";
-                                        ind2 = 11;
+                                        typeIndex = 11;
                                     }
                                     else if (page.IndexOf(".swf", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "SWF";
-                                        ind2 = 12;
+                                        typeIndex = 12;
                                     }
                                     else if (page.IndexOf(".mp3", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "MP3";
-                                        ind2 = 13;
+                                        typeIndex = 13;
                                     }
                                     else if (page.IndexOf(".zip", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "ZIP";
-                                        ind2 = 14;
+                                        typeIndex = 14;
                                     }
                                     else if (page.IndexOf(".rar", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "RAR";
-                                        ind2 = 15;
+                                        typeIndex = 15;
                                     }
                                     else if (page.IndexOf(".txt", StringComparison.InvariantCultureIgnoreCase) > 0)
                                     {
                                         ft = "TXT";
-                                        ind2 = 16;
+                                        typeIndex = 16;
                                     }
                                     else
                                     {
                                         ft = "OTHER";
-                                        ind2 = 17;
+                                        typeIndex = 17;
                                     }
                                     // The hour field of the key holds the file-type index (1 to
                                     // 17), not a time, so each day gets one entry per type.
                                     // "/report.pdf" requested on 5 March, for example, is keyed 5
                                     // March 07:00. Every index must stay within 0 to 23 or the
                                     // DateTime constructor throws.
-                                    DateTime dt = new DateTime(l.dt.Year, l.dt.Month, l.dt.Day, ind2, 0, 0);
+                                    DateTime dt = new DateTime(l.dt.Year, l.dt.Month, l.dt.Day, typeIndex, 0, 0);
                                     ReportCount x = null;
                                     // TryGetValue leaves x null when the key is missing. The "as"
                                     // cast then also gives null, and a new entry is made.
@@ -225,7 +225,7 @@ namespace ApacheLogsView
                     try 
                     {
                         Invoke(new UpdateCursorDelegate(UpdateCursor), new object[] { Cursors.AppStarting });
-                        Dictionary<string, int> d1 = new Dictionary<string, int>();
+                        Dictionary<string, int> vhostIndexes = new Dictionary<string, int>();
 
                         foreach (LogLine l in ds)
                         {
@@ -238,15 +238,15 @@ namespace ApacheLogsView
                             }
 
                             int ind = 0;
-                            if (!d1.ContainsKey(vname))
+                            if (!vhostIndexes.ContainsKey(vname))
                             {
                                 // The index is the order of first appearance, so the same vhost
                                 // keeps the same index on every day.
-                                d1.Add(vname, d1.Count);
+                                vhostIndexes.Add(vname, vhostIndexes.Count);
                             }
 
-                            ind = d1[vname];
-                            // Vhosts past the first 1000 are still numbered in d1 but never reach
+                            ind = vhostIndexes[vname];
+                            // Vhosts past the first 1000 are still numbered in vhostIndexes but never reach
                             // the report, because the key could not hold their index.
                             if (ind < 1000)
                             {
@@ -679,15 +679,15 @@ namespace ApacheLogsView
                 return;
             }
 
-            Dictionary<string, int> top10IP = s.GetTopRequest();
+            Dictionary<string, int> topRequests = s.GetTopRequest();
 
             StringBuilder sb = new StringBuilder(500);
             sb.AppendLine("Request\t\tCount");
-            foreach (string x in top10IP.Keys)
+            foreach (string x in topRequests.Keys)
             {
-                sb.AppendFormat("{0}\t\t{1}\r\n", x, top10IP[x]);
+                sb.AppendFormat("{0}\t\t{1}\r\n", x, topRequests[x]);
             }
-            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Request", sb.ToString(), new int[] { 70, 15 }, top10IP, false);
+            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Request", sb.ToString(), new int[] { 70, 15 }, topRequests, false);
         }
 
         private void topErrorRequestsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -700,15 +700,15 @@ namespace ApacheLogsView
                 return;
             }
 
-            Dictionary<string, int> top10IP = s.GetTopErrorRequest();
+            Dictionary<string, int> topErrorRequests = s.GetTopErrorRequest();
 
             StringBuilder sb = new StringBuilder(500);
             sb.AppendLine("Request\t\tCount");
-            foreach (string x in top10IP.Keys)
+            foreach (string x in topErrorRequests.Keys)
             {
-                sb.AppendFormat("{0}\t\t{1}\r\n", x, top10IP[x]);
+                sb.AppendFormat("{0}\t\t{1}\r\n", x, topErrorRequests[x]);
             }
-            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Error Request", sb.ToString(), new int[] { 80, 15 }, top10IP, false);
+            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Error Request", sb.ToString(), new int[] { 80, 15 }, topErrorRequests, false);
         }
 
         private void top10CountriesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -721,14 +721,14 @@ namespace ApacheLogsView
                 return;
             }
 
-            Dictionary<string, int> top10IP = s.GetTopCountry();
+            Dictionary<string, int> topCountries = s.GetTopCountry();
             StringBuilder sb = new StringBuilder(100);
             sb.AppendLine("Country\t\tCount");
-            foreach (string x in top10IP.Keys)
+            foreach (string x in topCountries.Keys)
             {
-                sb.AppendFormat("{0}\t\t{1}\r\n", x, top10IP[x]);
+                sb.AppendFormat("{0}\t\t{1}\r\n", x, topCountries[x]);
             }
-            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Countries", sb.ToString(), new int[] { 70, 15 }, top10IP, false);
+            StatisticsForm.ShowStatistics(Properties.Resources.MainForm_Statistics + " - Top Countries", sb.ToString(), new int[] { 70, 15 }, topCountries, false);
         }
 
         private void hitsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -795,18 +795,18 @@ namespace ApacheLogsView
             // The header row is built from the first day's keys. Each later row writes its values
             // in its own key order, so the columns only line up when every day has the same keys
             // in the same order.
-            bool first = false;
+            bool headerWritten = false;
             foreach (DateTime x in sc.Keys)
             {
                 Dictionary<string, int> val = sc[x];
-                if (!first)
+                if (!headerWritten)
                 {
                     sb.Append(" DateTime \t");
                     foreach (string y in val.Keys)
                     {
                         sb.AppendFormat("\t{0}", y);
                     }
-                    first = true;
+                    headerWritten = true;
                     sb.AppendLine("\t");
                 }
                 sb.AppendFormat("{0}  \t", x.ToString("dd-MM-yyyy"));

@@ -663,18 +663,18 @@ namespace ApacheLogsView
 				                          					ReportCount counter = null;
 				                          					report.TryGetValue(key, out counter);
 				                          					
-				                          					var statusCodeCounter =  counter as StatusCodesCount;
+				                          					var referrerCounter =  counter as StatusCodesCount;
 				                          					
-				                          					if (statusCodeCounter == null)
+				                          					if (referrerCounter == null)
 				                          					{
-				                          						statusCodeCounter = new StatusCodesCount(new DateTime(log.dt.Year, log.dt.Month, log.dt.Day));
+				                          						referrerCounter = new StatusCodesCount(new DateTime(log.dt.Year, log.dt.Month, log.dt.Day));
 				                          						// The label is the domain itself. The rank only
 				                          						// keeps keys apart.
-				                          						statusCodeCounter.Name = domain;
-				                          						report.Add(key, statusCodeCounter);
+				                          						referrerCounter.Name = domain;
+				                          						report.Add(key, referrerCounter);
 				                          					}
 				                          					
-				                          					statusCodeCounter.Count++;
+				                          					referrerCounter.Count++;
 				                          				}
 				                          			}
 				                          		}
@@ -756,16 +756,16 @@ namespace ApacheLogsView
 				                          				ReportCount counter = null;
 				                          				report.TryGetValue(key, out counter);
 				                          				
-				                          				var statusCodeCounter =  counter as StatusCodesCount;
+				                          				var userCounter =  counter as StatusCodesCount;
 				                          				
-				                          				if (statusCodeCounter == null)
+				                          				if (userCounter == null)
 				                          				{
-				                          					statusCodeCounter = new StatusCodesCount(new DateTime(log.dt.Year, log.dt.Month, log.dt.Day));
-				                          					statusCodeCounter.Name = log.User;
-				                          					report.Add(key, statusCodeCounter);
+				                          					userCounter = new StatusCodesCount(new DateTime(log.dt.Year, log.dt.Month, log.dt.Day));
+				                          					userCounter.Name = log.User;
+				                          					report.Add(key, userCounter);
 				                          				}
 				                          				
-				                          				statusCodeCounter.Count++;
+				                          				userCounter.Count++;
 			                          				}
 			                          			}
 			                          		}
@@ -824,8 +824,7 @@ namespace ApacheLogsView
 			                          			// The quotient is computed with the operand types of
 			                          			// Value2 and Value3. With integer operands, 250 / 3
 			                          			// gives 83 and the remainder is dropped.
-			                          			ReportXCriteria x = new ReportXCriteria(tkn.Value1, (tkn.Value2/tkn.Value3));
-			                          			report.Add(x);
+			                          			report.Add(new ReportXCriteria(tkn.Value1, (tkn.Value2/tkn.Value3)));
 			                          			
 			                          			// The check is a post-increment against 20, so the
 			                          			// loop stops after adding the entry for counter 21.

@@ -66,8 +66,7 @@ namespace ApacheLogsView
                             }     
                             // Value2 (long) is cast to double before the division by Value3 (int),
                             // so a total of 7 over 2 requests gives 3.5.
-                            ReportXCriteria rpc = new ReportXCriteria(value1, (double)tt.Value2 / tt.Value3);
-                            ds2.Add(rpc);
+                            ds2.Add(new ReportXCriteria(value1, (double)tt.Value2 / tt.Value3));
 
                             // The counter is tested before it is incremented, so the loop stops
                             // after 22 matched requests, not 20; only requests present in the top
@@ -252,27 +251,27 @@ namespace ApacheLogsView
         {
             // Maps each address in IP_List to its fixed slot number; addresses not in IP_List are
             // skipped entirely.
-            Dictionary<string, int> nlines = new Dictionary<string, int>();
+            Dictionary<string, int> slots = new Dictionary<string, int>();
             foreach (LogLine ll in ds)
             {
                 if (IP_List.ContainsKey(ll.ipaddr))
                 {
-                    int extradays = 0;
-                    if (nlines.ContainsKey(ll.ipaddr))
+                    int slot = 0;
+                    if (slots.ContainsKey(ll.ipaddr))
                     {
-                        extradays = nlines[ll.ipaddr];
+                        slot = slots[ll.ipaddr];
                     }
                     else
                     {
                         // Numbers start at 1 and follow the order in which addresses first appear
                         // in the log, giving each address the same slot every day.
-                        extradays = nlines.Count + 1; //start in 1
-                        nlines.Add(ll.ipaddr, extradays);
+                        slot = slots.Count + 1; //start in 1
+                        slots.Add(ll.ipaddr, slot);
                     }
                     // The day's key carries a per-item millisecond (1, 2, 3, ...) so each address
                     // gets its own entry on the same day. Millisecond must stay between 0 and 999,
                     // so a 1000th distinct address would throw.
-                    DateTime dt = new DateTime(ll.dt.Year, ll.dt.Month, ll.dt.Day, 0, 0, 0, extradays);
+                    DateTime dt = new DateTime(ll.dt.Year, ll.dt.Month, ll.dt.Day, 0, 0, 0, slot);
                     ReportCount dataCount = null;
                     ds2.TryGetValue(dt, out dataCount);
                     StatusCodesCount data = dataCount as StatusCodesCount;
@@ -295,24 +294,24 @@ namespace ApacheLogsView
         {
             // Same slot scheme as IPAddressChart but keyed on the request string; matching is
             // exact and case-sensitive here.
-            Dictionary<string, int> nlines = new Dictionary<string, int>();
+            Dictionary<string, int> slots = new Dictionary<string, int>();
             foreach (LogLine ll in ds)
             {
                 if (Requests_List.ContainsKey(ll.request))
                 {
-                    int extradays = 0;
-                    if (nlines.ContainsKey(ll.request))
+                    int slot = 0;
+                    if (slots.ContainsKey(ll.request))
                     {
-                        extradays = nlines[ll.request];
+                        slot = slots[ll.request];
                     }
                     else
                     {
-                        extradays = nlines.Count + 1; //start in 1
-                        nlines.Add(ll.request, extradays);
+                        slot = slots.Count + 1; //start in 1
+                        slots.Add(ll.request, slot);
                     }
                     // The millisecond slot keeps each request separate within a day; over 999
                     // distinct requests would throw.
-                    DateTime dt = new DateTime(ll.dt.Year, ll.dt.Month, ll.dt.Day, 0, 0, 0, extradays);
+                    DateTime dt = new DateTime(ll.dt.Year, ll.dt.Month, ll.dt.Day, 0, 0, 0, slot);
                     ReportCount dataCount = null;
                     ds2.TryGetValue(dt, out dataCount);
                     StatusCodesCount data = dataCount as StatusCodesCount;
@@ -502,8 +501,8 @@ namespace ApacheLogsView
                 MessageBox.Show(this, ApacheLogsView.Properties.Resources.MainForm_NoLogOpenReport, "http Logs Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            string S_Requess = InputForm.ShowInputForm(ApacheLogsView.Properties.Resources.MainForm_Enter_Requests, ApacheLogsView.Properties.Resources.MainForm_Please_Enter_Requests_divided_by_colon, string.Empty);
-            if (string.IsNullOrEmpty(S_Requess))
+            string S_Requests = InputForm.ShowInputForm(ApacheLogsView.Properties.Resources.MainForm_Enter_Requests, ApacheLogsView.Properties.Resources.MainForm_Please_Enter_Requests_divided_by_colon, string.Empty);
+            if (string.IsNullOrEmpty(S_Requests))
             {
                 return;
             }
@@ -516,11 +515,11 @@ namespace ApacheLogsView
                         Dictionary<string, int> Requests_List = new Dictionary<string, int>();
                         // Requests must match the log's request field exactly, including case and
                         // spacing.
-                        foreach (string IPA in S_Requess.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string request in S_Requests.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
                         {
-                            if (!Requests_List.ContainsKey(IPA))
+                            if (!Requests_List.ContainsKey(request))
                             {
-                                Requests_List.Add(IPA, 1);
+                                Requests_List.Add(request, 1);
                             }
                         }
                         RequestChart(ds, ds2, Requests_List);
