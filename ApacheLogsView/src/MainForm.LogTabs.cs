@@ -115,7 +115,7 @@ namespace ApacheLogsView
             byte compressed = ri == null ? UnCompress.IsCompressed(filename) : (byte)0;
             if (compressed != 0)
             {
-                file = Path.Combine(Utilities.GetDataFolder(), GetLastDir(filename) + Path.GetFileNameWithoutExtension(filename));
+                file = Path.Combine(Utilities.GetDataFolder(), GetDirectoryPrefix(filename) + Path.GetFileNameWithoutExtension(filename));
                 if (!(compressed == 1 ? UnCompress.UnGZip(filename, file) : UnCompress.UnZip(filename, file)))
                 {
                     return false;
@@ -453,7 +453,7 @@ namespace ApacheLogsView
             prefs.refreshAuto = toolStripBtnRefresh.Checked;
             try
             {
-                ToolStripManager.SaveSettings(this, _alvtsm);
+                ToolStripManager.SaveSettings(this, toolStripSettingsKey);
             }
             catch (Exception ex)
             {

@@ -12,7 +12,7 @@ namespace ApacheLogsView
         private string remoteLocalFile(RemoteInfo ri)
         {
             return Path.Combine(Utilities.GetDataFolder(),
-                ri.Host.Replace(':', '_') + "_" + ri.Port + "_" + GetLastDir(ri.Path) + Path.GetFileName(ri.Path));
+                ri.Host.Replace(':', '_') + "_" + ri.Port + "_" + GetDirectoryPrefix(ri.Path) + Path.GetFileName(ri.Path));
         }
 
         /// <summary>

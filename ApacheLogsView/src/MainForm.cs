@@ -20,7 +20,7 @@ namespace ApacheLogsView
 {
     public partial class MainForm : Form
     {
-        const string _alvtsm = "GARVEDEXToolStrip503";
+        const string toolStripSettingsKey = "GARVEDEXToolStrip503";
         bool unlockedVersion = false;
         bool storeVersion = false;
         public static bool DarkMode = false;
@@ -93,9 +93,9 @@ namespace ApacheLogsView
                 this.GARVEDEXToolStripContainer500.TopToolStripPanel.Controls.Add(this.toolStripSort);
                 this.GARVEDEXToolStripContainer500.TopToolStripPanel.Controls.Add(this.toolStripAFilter);
 
-                // Saved toolbar positions stored under the _alvtsm key override the defaults set
+                // Saved toolbar positions stored under toolStripSettingsKey override the defaults set
                 // above. A failure here is only logged, so the defaults stay in place.
-                ToolStripManager.LoadSettings(this, _alvtsm);
+                ToolStripManager.LoadSettings(this, toolStripSettingsKey);
             }
             catch (Exception ex)
             {
@@ -139,7 +139,7 @@ namespace ApacheLogsView
             {
                 // With the default-configuration switch, stored preferences are deleted before
                 // loading, so Load then starts from fresh values.
-                if (Program.DefaltConf)
+                if (Program.DefaultConf)
                 {
                     Prefs.DeletePrefs();
                 }
@@ -837,7 +837,7 @@ namespace ApacheLogsView
         /// "C:\logs\web\access.log" gives "C:_logs_web_". A path with no directory part, or one
         /// that throws, gives an empty string.
         /// </summary>
-        private static string GetLastDir(string path)
+        private static string GetDirectoryPrefix(string path)
         {
             try
             {

@@ -11,7 +11,7 @@ namespace ApacheLogsView {
 
         public static List<String> filesToOpen;
 
-        public static volatile bool DefaltConf = false;
+        public static volatile bool DefaultConf = false;
         [DllImport("Kernel32.dll")]
         static extern bool AttachConsole(uint dwProcessId);
         [DllImport("Kernel32.dll")]
@@ -25,7 +25,7 @@ namespace ApacheLogsView {
         /// </summary>
         [STAThread]
         private static void Main(string[] args) {
-            Win32Util.SetAppUserID("welrarex.ApacheLogsViewer.GARVEDEX.52");
+            Win32Util.SetAppUserID(Info.AppUserModelID);
             //used for http/https timestamps when download mapping configuration.
             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls;
             System.Net.ServicePointManager.SecurityProtocol |= System.Net.SecurityProtocolType.Tls;
@@ -44,7 +44,7 @@ namespace ApacheLogsView {
                     return;
                 }
                 else if (string.Equals(arg, "/default", StringComparison.InvariantCultureIgnoreCase)){
-					DefaltConf=true;
+					DefaultConf=true;
 				}else if (string.Equals(arg, "/?", StringComparison.InvariantCultureIgnoreCase) || string.Equals(arg, "/h", StringComparison.InvariantCultureIgnoreCase)||string.Equals(arg, "/help", StringComparison.InvariantCultureIgnoreCase)){
                     try
                     {

@@ -145,7 +145,7 @@ namespace HttpLogsViewer.Tests
         public void NoLogAndNoMatches()
         {
             // Fresh settings: no log of an earlier window is opened again.
-            MainFormHarness.SetProgramField("DefaltConf", true);
+            MainFormHarness.SetProgramField("DefaultConf", true);
             try
             {
             using (var h = new MainFormHarness())
@@ -165,7 +165,7 @@ namespace HttpLogsViewer.Tests
             }
             finally
             {
-                MainFormHarness.SetProgramField("DefaltConf", false);
+                MainFormHarness.SetProgramField("DefaultConf", false);
             }
         }
     }

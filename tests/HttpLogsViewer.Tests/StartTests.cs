@@ -44,7 +44,7 @@ namespace HttpLogsViewer.Tests
             Prefs.CreateDataFolder();
             var saved = new Prefs { sizex = 777, topNumber = 3 };
             Prefs.Save(Prefs.Filename, saved);
-            MainFormHarness.SetProgramField("DefaltConf", true);
+            MainFormHarness.SetProgramField("DefaultConf", true);
             try
             {
                 using (var h = new MainFormHarness())
@@ -55,7 +55,7 @@ namespace HttpLogsViewer.Tests
             }
             finally
             {
-                MainFormHarness.SetProgramField("DefaltConf", false);
+                MainFormHarness.SetProgramField("DefaultConf", false);
             }
         }
     }

@@ -5,7 +5,7 @@ namespace GARVEDEX.Common
         /// <summary>
         /// Changing this ID makes the taskbar treat the app as a different application.
         /// </summary>
-        public  const string AppUserModeID = "welrarex.ApacheLogsViewer.GARVEDEX.52";
+        public  const string AppUserModelID = "welrarex.ApacheLogsViewer.GARVEDEX.52";
 
         public const string CopyrightNoticeC = "Copyright © welrarex 2026";
 
