@@ -52,7 +52,7 @@ namespace ApacheLogsView
                 }
             }
             f.IPAddressInclude = _getFilterIncludeExclude(tsddIPAddress.Tag);
-            if (f.IPAddressInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+            if (f.IPAddressInclude != IncludeExcludeIgnore.Ignore)
             {
                 f.IPAddress = toolStripTboxIP2.Text.Trim();
 
@@ -75,7 +75,7 @@ namespace ApacheLogsView
 
             f.UniqueIPs = uniqueIPsToolStripMenuItem.Checked;
             f.StatusInclude = _getFilterIncludeExclude(tsddStatus.Tag);
-            if (f.StatusInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+            if (f.StatusInclude != IncludeExcludeIgnore.Ignore)
             {
                 f.Status = toolStripComboBox2.Text;
             }
@@ -83,7 +83,7 @@ namespace ApacheLogsView
             f.RequestType = toolStripDDBtnRequestType.Text;
             if (f.RequestType == Properties.Resources.MainForm_All)
             {
-                f.RequestTypeInclude = IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore;
+                f.RequestTypeInclude = IncludeExcludeIgnore.Ignore;
             }
             else
             {
@@ -91,35 +91,35 @@ namespace ApacheLogsView
                 // text that Byte.Parse accepts. Any other text throws here before filtering
                 // starts.
                 f.RequestTypeB = Byte.Parse((string)toolStripDDBtnRequestType.Tag);
-                f.RequestTypeInclude = IncludeExcludeIgnore.IncludeExcludeIgnore_Include;
+                f.RequestTypeInclude = IncludeExcludeIgnore.Include;
             }
 
             f.RequestInclude = _getFilterIncludeExclude(tsddRequest.Tag);
-            if (f.RequestInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+            if (f.RequestInclude != IncludeExcludeIgnore.Ignore)
             {
                 f.Request = toolStripTBoxRequest2.Text;
             }
 
             f.RefererInclude = _getFilterIncludeExclude(tsddReferer.Tag);
-            if (f.RefererInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+            if (f.RefererInclude != IncludeExcludeIgnore.Ignore)
             {
                 f.Referer = toolStripTBoxReferer2.Text;
             }
 
             f.UserAgentInclude = _getFilterIncludeExclude(tsddUserAgent.Tag);
-            if (f.UserAgentInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+            if (f.UserAgentInclude != IncludeExcludeIgnore.Ignore)
             {
                 f.UserAgent = toolStripTBoxUserAgent2.Text;
             }
 
             f.UserInclude = _getFilterIncludeExclude(tsddUser.Tag);
-            if (f.UserInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+            if (f.UserInclude != IncludeExcludeIgnore.Ignore)
             {
                 f.User = toolStripTBoxUser2.Text;
             }
 
             f.VHostInclude = _getFilterIncludeExclude(tsddVHost.Tag);
-            if (f.VHostInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+            if (f.VHostInclude != IncludeExcludeIgnore.Ignore)
             {
                 f.VHost = toolStripTBoxVHost2.Text;
             }
@@ -191,30 +191,30 @@ namespace ApacheLogsView
             string text = tag as string;
             if (text == null)
             {
-                return IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore;
+                return IncludeExcludeIgnore.Ignore;
             }
             if (text == Properties.Resources.MainForm_Include)
             {
-                return IncludeExcludeIgnore.IncludeExcludeIgnore_Include;
+                return IncludeExcludeIgnore.Include;
             }
             if (text == Properties.Resources.MainForm_Exclude)
             {
-                return IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude;
+                return IncludeExcludeIgnore.Exclude;
             }
             if (text == Properties.Resources.MainForm_ExcludeRegex)
             {
-                return IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex;
+                return IncludeExcludeIgnore.ExcludeRegex;
             }
             if (text == Properties.Resources.MainForm_IncludeRegex)
             {
-                return IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex;
+                return IncludeExcludeIgnore.IncludeRegex;
             }
             // The fixed invariant names are accepted alongside the localized resource strings. A
             // tag written as "IncludeRegex" or "ExcludeRegex" therefore still maps to a regex mode
             // whatever the UI language.
-            if (text == "IncludeRegex") { return IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex; }
-            if (text == "ExcludeRegex") { return IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex; }
-            return IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore;
+            if (text == "IncludeRegex") { return IncludeExcludeIgnore.IncludeRegex; }
+            if (text == "ExcludeRegex") { return IncludeExcludeIgnore.ExcludeRegex; }
+            return IncludeExcludeIgnore.Ignore;
         }
 
 
@@ -226,7 +226,7 @@ namespace ApacheLogsView
             // itself, so the stored filter records it as ignored too.
             if (string.IsNullOrEmpty(f.IPAddress))
             {
-                f.IPAddressInclude = IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore;
+                f.IPAddressInclude = IncludeExcludeIgnore.Ignore;
             }
             else
             {
@@ -279,7 +279,7 @@ namespace ApacheLogsView
                 // The source list is taken before SetMode switches to filter mode, so the loop
                 // walks the items that were current before this run.
                 List<LogLine> lvItems = lv.CurrentItems;
-                lv.SetMode(DummyListViewMode.DummyListViewMode_Filter);
+                lv.SetMode(DummyListViewMode.None);
                 lv.FilterItems = new List<LogLine>();
                 // The filter is assigned under the lock on li, so other code that locks li sees
                 // either the old filter or the new one as a whole.
@@ -290,26 +290,26 @@ namespace ApacheLogsView
                 foreach (LogLine llv in lvItems)
                 {
                     // date
-                    if (f.DtRangeInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore && !(
-                            (f.DtRangeInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && llv.DateT >= f.DtStart && llv.DateT <= f.DtEnd) ||
-                            (f.DtRangeInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude && (llv.DateT < f.DtStart || llv.DateT > f.DtEnd))))
+                    if (f.DtRangeInclude != IncludeExcludeIgnore.Ignore && !(
+                            (f.DtRangeInclude == IncludeExcludeIgnore.Include && llv.DateT >= f.DtStart && llv.DateT <= f.DtEnd) ||
+                            (f.DtRangeInclude == IncludeExcludeIgnore.Exclude && (llv.DateT < f.DtStart || llv.DateT > f.DtEnd))))
                     {
                         continue;
                     }
                     // status
-                    if (f.StatusInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore && !(
-                        (f.StatusInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && statusHigh >= llv.code && statusLow <= llv.code) ||
-                        (f.StatusInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude && (llv.code > statusHigh || llv.code < statusLow))))
+                    if (f.StatusInclude != IncludeExcludeIgnore.Ignore && !(
+                        (f.StatusInclude == IncludeExcludeIgnore.Include && statusHigh >= llv.code && statusLow <= llv.code) ||
+                        (f.StatusInclude == IncludeExcludeIgnore.Exclude && (llv.code > statusHigh || llv.code < statusLow))))
                     {
                         continue;
                     }
                     // ip
-                    if (f.IPAddressInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore &&
+                    if (f.IPAddressInclude != IncludeExcludeIgnore.Ignore &&
                         !(
-                            (f.IPAddressInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Include &&
+                            (f.IPAddressInclude == IncludeExcludeIgnore.Include &&
                                 ((ipAddresses.Count > 1 && ipAddresses.ContainsKey(llv.ipaddr)) || (ipAddresses.Count == 1 && llv.ipaddr.IndexOf(f.IPAddress) == 0))
                             ) ||
-                            (f.IPAddressInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude &&
+                            (f.IPAddressInclude == IncludeExcludeIgnore.Exclude &&
                                 ((ipAddresses.Count > 1 && !ipAddresses.ContainsKey(llv.ipaddr)) || (ipAddresses.Count == 1 && !llv.ipaddr.StartsWith(f.IPAddress)))
                             )
                         )
@@ -319,7 +319,7 @@ namespace ApacheLogsView
                         // accept the line. The regex modes are neither Include nor Exclude, so for
                         // them the plain test is always false and the decision falls to
                         // Regex.IsMatch here.
-                        if (f.IPAddressInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && f.IPAddressInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex)
+                        if (f.IPAddressInclude != IncludeExcludeIgnore.IncludeRegex && f.IPAddressInclude != IncludeExcludeIgnore.ExcludeRegex)
                         {
                             continue;
                         }
@@ -328,8 +328,8 @@ namespace ApacheLogsView
                         // FilterList2 is called.
                         bool regMatch = Regex.IsMatch(llv.ipaddr, f.IPAddress, RegexOptions.IgnoreCase);
                         if (!(
-                            (f.IPAddressInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch) ||
-                            (f.IPAddressInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex && !regMatch)
+                            (f.IPAddressInclude == IncludeExcludeIgnore.IncludeRegex && regMatch) ||
+                            (f.IPAddressInclude == IncludeExcludeIgnore.ExcludeRegex && !regMatch)
                         ))
                         {
                             continue;
@@ -346,31 +346,31 @@ namespace ApacheLogsView
                         }
                     }
                     // request type
-                    if (f.RequestTypeInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore && !((
-                        f.RequestTypeInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && f.RequestTypeB == llv.RType) ||
-                        (f.RequestTypeInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude && f.RequestTypeB != llv.RType)))
+                    if (f.RequestTypeInclude != IncludeExcludeIgnore.Ignore && !((
+                        f.RequestTypeInclude == IncludeExcludeIgnore.Include && f.RequestTypeB == llv.RType) ||
+                        (f.RequestTypeInclude == IncludeExcludeIgnore.Exclude && f.RequestTypeB != llv.RType)))
                     {
                         continue;
                     }
                     //
-                    if (f.RefererInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+                    if (f.RefererInclude != IncludeExcludeIgnore.Ignore)
                     {
                         // For both the plain and the regex modes, a line with no referrer is
                         // rejected whenever a referrer criterion is active. The same rule holds
                         // for request, user agent, user and virtual host below.
                         if (!(
-                            (f.RefererInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && llv.referrer != null && llv.referrer.IndexOf(f.Referer) >= 0) ||
-                            (f.RefererInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude && llv.referrer != null && llv.referrer.IndexOf(f.Referer) < 0)
+                            (f.RefererInclude == IncludeExcludeIgnore.Include && llv.referrer != null && llv.referrer.IndexOf(f.Referer) >= 0) ||
+                            (f.RefererInclude == IncludeExcludeIgnore.Exclude && llv.referrer != null && llv.referrer.IndexOf(f.Referer) < 0)
                         ))
                         {
-                            if ((f.RefererInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && f.RefererInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex) || llv.referrer == null)
+                            if ((f.RefererInclude != IncludeExcludeIgnore.IncludeRegex && f.RefererInclude != IncludeExcludeIgnore.ExcludeRegex) || llv.referrer == null)
                             {
                                 continue;
                             }
                             bool regMatch = Regex.IsMatch(llv.referrer, f.Referer, RegexOptions.IgnoreCase);
                             if (!(
-                                (f.RefererInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch) ||
-                                (f.RefererInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex && !regMatch)
+                                (f.RefererInclude == IncludeExcludeIgnore.IncludeRegex && regMatch) ||
+                                (f.RefererInclude == IncludeExcludeIgnore.ExcludeRegex && !regMatch)
                             ))
                             {
                                 continue;
@@ -378,21 +378,21 @@ namespace ApacheLogsView
                         }
                     }
                     //
-                    if (f.RequestInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+                    if (f.RequestInclude != IncludeExcludeIgnore.Ignore)
                     {
                         if (!(
-                        (f.RequestInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && llv.request != null && llv.request.IndexOf(f.Request) >= 0) ||
-                        (f.RequestInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude && llv.request != null && llv.request.IndexOf(f.Request) < 0)
+                        (f.RequestInclude == IncludeExcludeIgnore.Include && llv.request != null && llv.request.IndexOf(f.Request) >= 0) ||
+                        (f.RequestInclude == IncludeExcludeIgnore.Exclude && llv.request != null && llv.request.IndexOf(f.Request) < 0)
                     ))
                         {
-                            if ((f.RequestInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && f.RequestInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex) || llv.request == null)
+                            if ((f.RequestInclude != IncludeExcludeIgnore.IncludeRegex && f.RequestInclude != IncludeExcludeIgnore.ExcludeRegex) || llv.request == null)
                             {
                                 continue;
                             }
                             bool regMatch = Regex.IsMatch(llv.request, f.Request, RegexOptions.IgnoreCase);
                             if (!(
-                                (f.RequestInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch) ||
-                                (f.RequestInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex && !regMatch)
+                                (f.RequestInclude == IncludeExcludeIgnore.IncludeRegex && regMatch) ||
+                                (f.RequestInclude == IncludeExcludeIgnore.ExcludeRegex && !regMatch)
                             ))
                             {
                                 continue;
@@ -400,21 +400,21 @@ namespace ApacheLogsView
                         }
                     }
                     //
-                    if (f.UserAgentInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+                    if (f.UserAgentInclude != IncludeExcludeIgnore.Ignore)
                     {
                         if (!(
-                        (f.UserAgentInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && llv.useragent != null && llv.useragent.IndexOf(f.UserAgent) >= 0) ||
-                        (f.UserAgentInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude && llv.useragent != null && llv.useragent.IndexOf(f.UserAgent) < 0)
+                        (f.UserAgentInclude == IncludeExcludeIgnore.Include && llv.useragent != null && llv.useragent.IndexOf(f.UserAgent) >= 0) ||
+                        (f.UserAgentInclude == IncludeExcludeIgnore.Exclude && llv.useragent != null && llv.useragent.IndexOf(f.UserAgent) < 0)
                     ))
                         {
-                            if ((f.UserAgentInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && f.UserAgentInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex) || llv.useragent == null)
+                            if ((f.UserAgentInclude != IncludeExcludeIgnore.IncludeRegex && f.UserAgentInclude != IncludeExcludeIgnore.ExcludeRegex) || llv.useragent == null)
                             {
                                 continue;
                             }
                             bool regMatch = Regex.IsMatch(llv.useragent, f.UserAgent, RegexOptions.IgnoreCase);
                             if (!(
-                                (f.UserAgentInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch) ||
-                                (f.UserAgentInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex && !regMatch)
+                                (f.UserAgentInclude == IncludeExcludeIgnore.IncludeRegex && regMatch) ||
+                                (f.UserAgentInclude == IncludeExcludeIgnore.ExcludeRegex && !regMatch)
                             ))
                             {
                                 continue;
@@ -422,21 +422,21 @@ namespace ApacheLogsView
                         }
                     }
                     //
-                    if (f.UserInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+                    if (f.UserInclude != IncludeExcludeIgnore.Ignore)
                     {
                         if (!(
-                        (f.UserInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && llv.User != null && llv.User.IndexOf(f.User) >= 0) ||
-                        (f.UserInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude && llv.User != null && llv.User.IndexOf(f.User) < 0)
+                        (f.UserInclude == IncludeExcludeIgnore.Include && llv.User != null && llv.User.IndexOf(f.User) >= 0) ||
+                        (f.UserInclude == IncludeExcludeIgnore.Exclude && llv.User != null && llv.User.IndexOf(f.User) < 0)
                     ))
                         {
-                            if ((f.UserInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && f.UserInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex) || llv.User == null)
+                            if ((f.UserInclude != IncludeExcludeIgnore.IncludeRegex && f.UserInclude != IncludeExcludeIgnore.ExcludeRegex) || llv.User == null)
                             {
                                 continue;
                             }
                             bool regMatch = Regex.IsMatch(llv.User, f.User, RegexOptions.IgnoreCase);
                             if (!(
-                                (f.UserInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch) ||
-                                (f.UserInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex && !regMatch)
+                                (f.UserInclude == IncludeExcludeIgnore.IncludeRegex && regMatch) ||
+                                (f.UserInclude == IncludeExcludeIgnore.ExcludeRegex && !regMatch)
                             ))
                             {
                                 continue;
@@ -444,20 +444,20 @@ namespace ApacheLogsView
                         }
                     }
                     //
-                    if (f.VHostInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+                    if (f.VHostInclude != IncludeExcludeIgnore.Ignore)
                     {
                         if (!(
-                        (f.VHostInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && llv.VHost != null && llv.VHost.IndexOf(f.VHost) >= 0) ||
-                        (f.VHostInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude && llv.VHost != null && llv.VHost.IndexOf(f.VHost) < 0)))
+                        (f.VHostInclude == IncludeExcludeIgnore.Include && llv.VHost != null && llv.VHost.IndexOf(f.VHost) >= 0) ||
+                        (f.VHostInclude == IncludeExcludeIgnore.Exclude && llv.VHost != null && llv.VHost.IndexOf(f.VHost) < 0)))
                         {
-                            if ((f.VHostInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && f.VHostInclude != IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex) || llv.VHost == null)
+                            if ((f.VHostInclude != IncludeExcludeIgnore.IncludeRegex && f.VHostInclude != IncludeExcludeIgnore.ExcludeRegex) || llv.VHost == null)
                             {
                                 continue;
                             }
                             bool regMatch = Regex.IsMatch(llv.VHost, f.VHost, RegexOptions.IgnoreCase);
                             if (!(
-                                (f.VHostInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch) ||
-                                (f.VHostInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex && !regMatch)
+                                (f.VHostInclude == IncludeExcludeIgnore.IncludeRegex && regMatch) ||
+                                (f.VHostInclude == IncludeExcludeIgnore.ExcludeRegex && !regMatch)
                             ))
                             {
                                 continue;
@@ -481,7 +481,7 @@ namespace ApacheLogsView
                 lbStatusStripNotify.Text = Properties.Resources.MainForm_FilterDone;
             }
             // The list returns to normal mode only after a pass completes without throwing.
-            lv.SetMode(DummyListViewMode.DummyListViewMode_Normal);
+            lv.SetMode(DummyListViewMode.Filter);
         }
 
         private void saveFilterToolStripMenuItem_Click(object sender, EventArgs e)
@@ -560,7 +560,7 @@ namespace ApacheLogsView
             li.filter = null;
             // The filter is cleared on li before the list is reset, so the reset view is rebuilt
             // with no filter attached.
-            getCurrentListView().SetMode(DummyListViewMode.DummyListViewMode_Reset);
+            getCurrentListView().SetMode(DummyListViewMode.All);
             _updateListViewItemsCount(getCurrentListView().TotalItems, 0);
             _applyFilterButton(false);
             lbStatusStripNotify.Text = Properties.Resources.MainForm_FilterCleared;
@@ -679,14 +679,14 @@ namespace ApacheLogsView
                 switch (hcc.Column)
                 {
                     // ip address
-                    case LogLineCriteria.LogLineCriteria_ipaddr:
+                    case LogLineCriteria.IP:
                         {
-                            if (hcc.IncludeType != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+                            if (hcc.IncludeType != IncludeExcludeIgnore.Ignore)
                             {
                                 // The address test relies on HighlightList having filled
                                 // ipAddresses first. With one address or none it is a prefix test
                                 // against the whole Criteria string.
-                                if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && (
+                                if (hcc.IncludeType == IncludeExcludeIgnore.Include && (
                                     (hcc.ipAddresses.Count > 1 && hcc.ipAddresses.ContainsKey(ll.ipaddr)) ||
                                     (hcc.ipAddresses.Count <= 1 && ll.ipaddr.IndexOf(hcc.Criteria) == 0)))
                                 {
@@ -699,10 +699,10 @@ namespace ApacheLogsView
 
                                 // ExcludeRegex is accepted here but never sets a colour. Only
                                 // IncludeRegex with a match colours the cell.
-                                if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex || hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex)
+                                if (hcc.IncludeType == IncludeExcludeIgnore.IncludeRegex || hcc.IncludeType == IncludeExcludeIgnore.ExcludeRegex)
                                 {
                                     bool regMatch = Regex.IsMatch(ll.ipaddr, hcc.Criteria, RegexOptions.IgnoreCase);
-                                    if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch)
+                                    if (hcc.IncludeType == IncludeExcludeIgnore.IncludeRegex && regMatch)
                                     {
                                         ll.IPAddressColor = hcc.ColorCode;
                                     }
@@ -711,21 +711,21 @@ namespace ApacheLogsView
                             break;
                         }
                     // referer
-                    case LogLineCriteria.LogLineCriteria_referrer:
+                    case LogLineCriteria.Referer:
                         {
-                            if (hcc.IncludeType != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+                            if (hcc.IncludeType != IncludeExcludeIgnore.Ignore)
                             {
                                 // Highlight has no plain Exclude branch. Plain Include needs a
                                 // non-null field containing the criterion text with case-sensitive
                                 // matching, while the regex modes ignore case.
-                                if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && ll.referrer != null && ll.referrer.IndexOf(hcc.Criteria) >= 0)
+                                if (hcc.IncludeType == IncludeExcludeIgnore.Include && ll.referrer != null && ll.referrer.IndexOf(hcc.Criteria) >= 0)
                                 {
                                     ll.ReferrerColor = hcc.ColorCode;
                                 }
-                                else if ((hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex || hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex) && ll.referrer != null)
+                                else if ((hcc.IncludeType == IncludeExcludeIgnore.IncludeRegex || hcc.IncludeType == IncludeExcludeIgnore.ExcludeRegex) && ll.referrer != null)
                                 {
                                     bool regMatch = Regex.IsMatch(ll.referrer, hcc.Criteria, RegexOptions.IgnoreCase);
-                                    if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch)
+                                    if (hcc.IncludeType == IncludeExcludeIgnore.IncludeRegex && regMatch)
                                     {
                                         ll.ReferrerColor = hcc.ColorCode;
                                     }
@@ -734,18 +734,18 @@ namespace ApacheLogsView
                             break;
                         }
                     // request
-                    case LogLineCriteria.LogLineCriteria_request:
+                    case LogLineCriteria.Request:
                         {
-                            if (hcc.IncludeType != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+                            if (hcc.IncludeType != IncludeExcludeIgnore.Ignore)
                             {
-                                if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && ll.request != null && ll.request.IndexOf(hcc.Criteria) >= 0)
+                                if (hcc.IncludeType == IncludeExcludeIgnore.Include && ll.request != null && ll.request.IndexOf(hcc.Criteria) >= 0)
                                 {
                                     ll.RequestColor = hcc.ColorCode;
                                 }
-                                else if ((hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex || hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex) && ll.request != null)
+                                else if ((hcc.IncludeType == IncludeExcludeIgnore.IncludeRegex || hcc.IncludeType == IncludeExcludeIgnore.ExcludeRegex) && ll.request != null)
                                 {
                                     bool regMatch = Regex.IsMatch(ll.request, hcc.Criteria, RegexOptions.IgnoreCase);
-                                    if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch)
+                                    if (hcc.IncludeType == IncludeExcludeIgnore.IncludeRegex && regMatch)
                                     {
                                         ll.RequestColor = hcc.ColorCode;
                                     }
@@ -754,20 +754,20 @@ namespace ApacheLogsView
                             break;
                         }
                     // user agent
-                    case LogLineCriteria.LogLineCriteria_useragent:
+                    case LogLineCriteria.UserAgent:
                         {
-                            if (hcc.IncludeType != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
+                            if (hcc.IncludeType != IncludeExcludeIgnore.Ignore)
                             {
-                                if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_Include && ll.useragent != null && ll.useragent.IndexOf(hcc.Criteria) >= 0)
+                                if (hcc.IncludeType == IncludeExcludeIgnore.Include && ll.useragent != null && ll.useragent.IndexOf(hcc.Criteria) >= 0)
                                 {
                                     ll.UserAgentColor = hcc.ColorCode;
                                 }
-                                else if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex || hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex)
+                                else if (hcc.IncludeType == IncludeExcludeIgnore.IncludeRegex || hcc.IncludeType == IncludeExcludeIgnore.ExcludeRegex)
                                 {
                                     if (ll.useragent != null)
                                     {
                                         bool regMatch = Regex.IsMatch(ll.useragent, hcc.Criteria, RegexOptions.IgnoreCase);
-                                        if (hcc.IncludeType == IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex && regMatch)
+                                        if (hcc.IncludeType == IncludeExcludeIgnore.IncludeRegex && regMatch)
                                         {
                                             ll.UserAgentColor = hcc.ColorCode;
                                         }
@@ -788,13 +788,13 @@ namespace ApacheLogsView
             // single address leaves the set empty so that the prefix test is used.
             foreach (HighlightColorCriteria hcc in hccList.HighlightCriteria)
             {
-                if (hcc.Column != LogLineCriteria.LogLineCriteria_ipaddr)
+                if (hcc.Column != LogLineCriteria.IP)
                 {
                     continue;
                 }
                 if (string.IsNullOrEmpty(hcc.Criteria))
                 {
-                    hcc.IncludeType = IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore;
+                    hcc.IncludeType = IncludeExcludeIgnore.Ignore;
                     continue;
                 }
                 Dictionary<string, int> ipAddresses = new Dictionary<string, int>();

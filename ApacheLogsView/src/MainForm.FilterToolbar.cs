@@ -9,9 +9,9 @@ namespace ApacheLogsView
     {
         // The items of each field's include/exclude dropdown, in their designer order.
         private static readonly IncludeExcludeIgnore[] _filterIEIItems = {
-            IncludeExcludeIgnore.IncludeExcludeIgnore_Include, IncludeExcludeIgnore.IncludeExcludeIgnore_Exclude,
-            IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore, IncludeExcludeIgnore.IncludeExcludeIgnore_IncludeRegex,
-            IncludeExcludeIgnore.IncludeExcludeIgnore_ExcludeRegex };
+            IncludeExcludeIgnore.Include, IncludeExcludeIgnore.Exclude,
+            IncludeExcludeIgnore.Ignore, IncludeExcludeIgnore.IncludeRegex,
+            IncludeExcludeIgnore.ExcludeRegex };
 
         // set a field's dropdown to the state that _getFilterIncludeExclude reads back from its Tag
         private void _setFilterIncludeExclude(ToolStripDropDownButton dd, IncludeExcludeIgnore iei)
@@ -39,7 +39,7 @@ namespace ApacheLogsView
             uniqueIPsToolStripMenuItem.Checked = f.UniqueIPs;
             _setFilterIncludeExclude(tsddStatus, f.StatusInclude);
             toolStripComboBox2.Text = f.Status;
-            string rt = f.RequestTypeInclude == IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore ? "0" : f.RequestTypeB.ToString();
+            string rt = f.RequestTypeInclude == IncludeExcludeIgnore.Ignore ? "0" : f.RequestTypeB.ToString();
             foreach (ToolStripItem i in toolStripDDBtnRequestType.DropDownItems)
             {
                 if ((string)i.Tag == rt)
@@ -63,7 +63,7 @@ namespace ApacheLogsView
         {
             IncludeExcludeIgnore iei = _filterIEIItems[tsddDate.DropDownItems.IndexOf((ToolStripItem)sender)];
             DateTime dtStart = DateTime.Now, dtEnd = DateTime.Now;
-            if (iei != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore && !ShowDateTimeForm2(7, out dtStart, out dtEnd))
+            if (iei != IncludeExcludeIgnore.Ignore && !ShowDateTimeForm2(7, out dtStart, out dtEnd))
             {
                 return;
             }
