@@ -123,7 +123,7 @@ namespace GARVEDEX.Parser
         public IP2Country(bool winform, bool cityInformation)
         {
             var nCachedIP =
-            ConfigurationManager.AppSettings[ConfigKey.NCachedIP.ToString()];
+            ConfigurationManager.AppSettings[ConfigKey.NCachedIP];
 
             if (!string.IsNullOrWhiteSpace(nCachedIP))
             {
@@ -137,7 +137,7 @@ namespace GARVEDEX.Parser
                 }
 
                 Trace.Write(
-                    ConfigKey.NCachedIP.ToString() + nCachedIPMax.ToString());
+                    ConfigKey.NCachedIP + nCachedIPMax.ToString());
             }
             else
             {
@@ -169,15 +169,15 @@ namespace GARVEDEX.Parser
             var path = Path.Combine(
                 System.Environment.GetFolderPath(
                     System.Environment.SpecialFolder.ApplicationData),
-                    ConfigKey.FolderName.ToString());
+                    ConfigKey.FolderName);
 
             if (cityInformation)
             {
-                db = Path.Combine(path, ConfigKey.MmdbName.ToString());
+                db = Path.Combine(path, ConfigKey.MmdbName);
             }
             else
             {
-                db = Path.Combine(path, ConfigKey.MmdbNameLite.ToString());
+                db = Path.Combine(path, ConfigKey.MmdbNameLite);
             }
 
             // Looks in the per-user application data folder first, then next to the executable.
@@ -188,21 +188,21 @@ namespace GARVEDEX.Parser
 
                 if (cityInformation)
                 {
-                    db = Path.Combine(path, ConfigKey.MmdbName.ToString());
+                    db = Path.Combine(path, ConfigKey.MmdbName);
                     // If no city database is found, it falls back to the country database and
                     // clears CityData. Callers should check CityData rather than trust the flag
                     // they passed in.
                     if (!File.Exists(db))
                     {
                         // swap
-                        db = Path.Combine(path, ConfigKey.MmdbNameLite.ToString());
+                        db = Path.Combine(path, ConfigKey.MmdbNameLite);
                         this.CityData = false;
                         cityInformation = false;
                     }
                 }
                 else
                 {
-                    db = Path.Combine(path, ConfigKey.MmdbNameLite.ToString());
+                    db = Path.Combine(path, ConfigKey.MmdbNameLite);
                 }
             }
 
@@ -239,7 +239,7 @@ namespace GARVEDEX.Parser
             }
             catch (FileNotFoundException)
             {
-                Trace.Write(ConfigKey.MmdbNotFound.ToString());
+                Trace.Write(ConfigKey.MmdbNotFound);
 
                 if (winform)
                 {
@@ -247,12 +247,12 @@ namespace GARVEDEX.Parser
                         Path.Combine(
                             Path.GetDirectoryName(
                                 Process.GetCurrentProcess().MainModule.FileName),
-                                    ConfigKey.GeoLiteUrl.ToString()));
+                                    ConfigKey.GeoLiteUrl));
                 }
                 else
                 {
-                    Console.WriteLine(ConfigKey.MmdbNotFound.ToString());
-                    Console.WriteLine(ConfigKey.GeoLiteUrl.ToString());
+                    Console.WriteLine(ConfigKey.MmdbNotFound);
+                    Console.WriteLine(ConfigKey.GeoLiteUrl);
                 }
 
                 // A null reader is allowed. Every later lookup then throws inside its try block
@@ -261,7 +261,7 @@ namespace GARVEDEX.Parser
             }
             catch (Exception)
             {
-                Trace.Write(ConfigKey.UnexpectedLoading.ToString());
+                Trace.Write(ConfigKey.UnexpectedLoading);
                 reader = null;
             }
 
