@@ -449,7 +449,7 @@ namespace GARVEDEX.Parser
         /// </summary>
         /// <param name="s">Two character code of country</param>
         /// <returns>Full length name of the Country</returns>
-        public string LongNameToShort(string s)
+        public string ShortNameToLong(string s)
         {
             // Looks up S2L, so it maps a short code to its long name. It returns an empty string
             // when the code is unknown.
