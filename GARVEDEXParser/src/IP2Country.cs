@@ -321,9 +321,9 @@ namespace GARVEDEX.Parser
                     }
                     else
                     {
-                        // Gen returns either a code found in L2S, the continent name, UNK, or the
+                        // GetCountryCode returns either a code found in L2S, the continent name, UNK, or the
                         // database's own country name.
-                        country = Gen(response.Country, response.Continent);
+                        country = GetCountryCode(response.Country, response.Continent);
 
                         if (response.City != null && response.City.Name != null)
                         {
@@ -397,7 +397,7 @@ namespace GARVEDEX.Parser
                     return Locale.UNK;
                 }
 
-                var c = Gen(response.Country, response.Continent);
+                var c = GetCountryCode(response.Country, response.Continent);
 
                 IPCache.Add(ip, c);
                 return c;
@@ -409,7 +409,7 @@ namespace GARVEDEX.Parser
             }
         }
 
-        private string Gen(Country c, Continent t)
+        private string GetCountryCode(Country c, Continent t)
         {
             string country;
             // With no ISO code, the continent name is used, or UNK if there is no continent. An
