@@ -1627,12 +1627,12 @@ namespace GARVEDEX.Parser
                 }
 
                 int.TryParse(split[7].Trim(), out n.timetaken);
-                int hings;
-                int st;
-                int.TryParse(split[8].Trim(), out hings);
-                int.TryParse(split[9].Trim(), out st);
-                n.Bytes_Rec = hings;
-                n.Bytes_Sent = st;
+                int bytesRec;
+                int bytesSent;
+                int.TryParse(split[8].Trim(), out bytesRec);
+                int.TryParse(split[9].Trim(), out bytesSent);
+                n.Bytes_Rec = bytesRec;
+                n.Bytes_Sent = bytesSent;
                 int.TryParse(split[10], out n.code);
                 if (ParseCustomColumns)
                 {
