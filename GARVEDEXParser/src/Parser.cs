@@ -309,9 +309,9 @@ namespace GARVEDEX.Parser
                 var l = line.IndexOf(']', k + 2);
                 if (l > 0)
                 {
-                    var SSS = line.Substring(k, l - k).Trim(new[] { '[', ']', ' ' });
+                    var client = line.Substring(k, l - k).Trim(new[] { '[', ']', ' ' });
                     var desc = line.Substring(l + 2);
-                    var cl = SSS.Substring((SSS.IndexOf(' ') + 1));
+                    var cl = client.Substring((client.IndexOf(' ') + 1));
                     ll.request = desc;
                     ll.ipaddr = cl;
 
@@ -323,7 +323,7 @@ namespace GARVEDEX.Parser
                     {
                         ll.SetCountry(ip2c.getCountryName(ll.ipaddr));
                     }
-                    ll.referrer = SSS;
+                    ll.referrer = client;
                 }
                 else
                 {
@@ -420,14 +420,14 @@ namespace GARVEDEX.Parser
                 if (m > 0)
                 {
                     var n = line.IndexOf('[', l + 2);
-                    var SSS = line.Substring(n, m - n).Trim(new[] { '[', ']', ' ' });
-                    var dots2 = SSS.IndexOf(':');
+                    var client = line.Substring(n, m - n).Trim(new[] { '[', ']', ' ' });
+                    var dots2 = client.IndexOf(':');
                     if (dots2 > 0)
                     {
-                        SSS = SSS.Substring(0, dots2);
+                        client = client.Substring(0, dots2);
                     }
                     var desc = line.Substring(m + 2);
-                    var cl = SSS.Substring((SSS.IndexOf(' ') + 1));
+                    var cl = client.Substring((client.IndexOf(' ') + 1));
                     ll.request = desc;
                     ll.ipaddr = cl;
 
@@ -439,7 +439,7 @@ namespace GARVEDEX.Parser
                     {
                         ll.SetCountry(ip2c.getCountryName(ll.ipaddr));
                     }
-                    ll.referrer = SSS;
+                    ll.referrer = client;
                 }
                 else
                 {
