@@ -97,8 +97,7 @@ namespace GARVEDEX.Parser
         /// <returns>returns true if error log</returns>
         public bool IsErrorLog(string filename)
         {
-            var ba = IsErrorLogT(filename);
-            return ba == ErrorLogType.NA ? false : true;
+            return IsErrorLogT(filename) != ErrorLogType.NA;
         }
 
         /// <summary>
@@ -573,7 +572,6 @@ namespace GARVEDEX.Parser
         public LogLine parseAccessLogEntry(ref string s, LoggerInfo li)
         {
             string req_status = null;
-            string ss = null;
             string st = null;
             var ll = new LogLine();
 
