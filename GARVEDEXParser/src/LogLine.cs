@@ -144,14 +144,14 @@ namespace GARVEDEX.Parser
 				byte[] addressBytes = iPAddress.GetAddressBytes();
 				return (ulong)addressBytes[0] << 24 | (ulong)((uint)(addressBytes[1] << 16)) | (ulong)((uint)(addressBytes[2] << 8)) | (ulong)addressBytes[3];
 			}
-			return (ulong)0;
+			return 0;
 		}
 
 		public ulong IPAddressL
 		{
 			get
 			{
-				if (ipAddressNumber == (ulong)0)
+				if (ipAddressNumber == 0)
 				{
 					ipAddressNumber = LogLine.IPToNumber(ipaddr);
 				}
@@ -416,7 +416,7 @@ namespace GARVEDEX.Parser
 				{
 					if (this.request == null)
 					{
-						return (byte)9;
+						return 9;
 					}
 					if (this.request.StartsWith(Strings.RequestPrefix1()))
 					{
@@ -436,7 +436,7 @@ namespace GARVEDEX.Parser
 					}
 					else
 					{
-						this.requestType = (byte)9;
+						this.requestType = 9;
 					}
 					return requestType;
 				}
