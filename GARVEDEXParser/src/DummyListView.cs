@@ -181,26 +181,26 @@ namespace GARVEDEX.Parser
         /// </summary>
         public LogLine GetLogLine(int i)
         {
-            LogLine linecolor = null;
+            LogLine ll = null;
             switch (this._DummyListViewMode)
             {
                 case DummyListViewMode.All:
-                    linecolor = this.AllItems[i];
+                    ll = this.AllItems[i];
                     break;
 
                 case DummyListViewMode.Filter:
-                    linecolor = this.FilterItems[i];
+                    ll = this.FilterItems[i];
                     break;
 
                 case DummyListViewMode.Sort:
-                    linecolor = this._SortItems[i];
+                    ll = this._SortItems[i];
                     break;
 
                 case DummyListViewMode.None:
-                    linecolor = new LogLine();
+                    ll = new LogLine();
                     break;
             }
-            return linecolor;
+            return ll;
         }
 
         /// <summary>
@@ -261,36 +261,36 @@ namespace GARVEDEX.Parser
         {
 
             int index = e.ItemIndex;
-            LogLine linecolor = null;
+            LogLine ll = null;
             switch (this._DummyListViewMode)
             {
                 case DummyListViewMode.All:
-                    linecolor = this.AllItems[index];
+                    ll = this.AllItems[index];
                     break;
 
                 case DummyListViewMode.Filter:
-                    linecolor = this.FilterItems[index];
+                    ll = this.FilterItems[index];
                     break;
 
                 case DummyListViewMode.Sort:
-                    linecolor = this._SortItems[index];
+                    ll = this._SortItems[index];
                     break;
 
                 case DummyListViewMode.None:
-                    linecolor = new LogLine();
+                    ll = new LogLine();
                     break;
             }
             // The IP address always fills the first column, whatever ColumnsVisible holds.
-            ListViewItem item = new ListViewItem(linecolor.ipaddr, 0);
+            ListViewItem item = new ListViewItem(ll.ipaddr, 0);
             // Needed so that each subitem keeps its own back colour and fore colour.
             item.UseItemStyleForSubItems = false;
-            item.Tag = linecolor;
+            item.Tag = ll;
 
             ListView lv;
 
             try
             {
-                item.SubItems[0].BackColor = linecolor.IPAddressColor;
+                item.SubItems[0].BackColor = ll.IPAddressColor;
                 if (ErrorLogFMode == false)
                 {
                     Color c = Color.Black;
@@ -301,7 +301,7 @@ namespace GARVEDEX.Parser
 
                     // Access-log codes are grouped by hundreds, e.g. 404 / 100 = 4 gives the 4xx
                     // colour; codes outside 100-599 keep the default colour.
-                    switch (linecolor.code / 100)
+                    switch (ll.code / 100)
                     {
                         case 1: c = prefs.C1xx; break;
                         case 2: c = prefs.C2xx; break;
@@ -310,76 +310,76 @@ namespace GARVEDEX.Parser
                         case 5: c = prefs.C5xx; break;
                     }
                     if ((ColumnsVisible & 8) == 8)
-                        item.SubItems.Add(linecolor.User);
+                        item.SubItems.Add(ll.User);
 
                     if ((ColumnsVisible & 4) == 4)
-                        item.SubItems.Add(linecolor.Logname);
+                        item.SubItems.Add(ll.Logname);
 
                     if ((ColumnsVisible & 16) == 16)
-                        item.SubItems.Add(linecolor.dt.ToString());
+                        item.SubItems.Add(ll.dt.ToString());
 
                     if ((ColumnsVisible & 2048) == 2048)
-                        item.SubItems.Add(linecolor.timetaken.ToString());
+                        item.SubItems.Add(ll.timetaken.ToString());
 
                     if ((ColumnsVisible & 32) == 32)
                     {
-                        if (linecolor.request != null && linecolor.request.Length == TruncatedLength)
+                        if (ll.request != null && ll.request.Length == TruncatedLength)
                         {
-                            item.SubItems.Add(linecolor.request + kh.kl.ED()).BackColor = linecolor.RequestColor;
+                            item.SubItems.Add(ll.request + kh.kl.ED()).BackColor = ll.RequestColor;
                         }
                         else
-                            item.SubItems.Add(linecolor.request).BackColor = linecolor.RequestColor;
+                            item.SubItems.Add(ll.request).BackColor = ll.RequestColor;
                     }
 
                     if ((ColumnsVisible & 64) == 64)
-                        item.SubItems.Add(linecolor.code.ToString());
+                        item.SubItems.Add(ll.code.ToString());
 
                     if ((ColumnsVisible & 128) == 128)
-                        item.SubItems.Add(linecolor.size.ToString());
+                        item.SubItems.Add(ll.size.ToString());
 
                     if ((ColumnsVisible & 4096) == 4096)
-                        item.SubItems.Add(linecolor.Country);
+                        item.SubItems.Add(ll.Country);
 
                     if ((ColumnsVisible & 65536) == 65536)
-                        item.SubItems.Add(linecolor.City);
+                        item.SubItems.Add(ll.City);
 
                     if ((ColumnsVisible & 256) == 256)
                     {
-                        if (linecolor.referrer != null && linecolor.referrer.Length == TruncatedLength)
+                        if (ll.referrer != null && ll.referrer.Length == TruncatedLength)
                         {
-                            item.SubItems.Add(linecolor.referrer + kh.kl.ED()).BackColor = linecolor.ReferrerColor;
+                            item.SubItems.Add(ll.referrer + kh.kl.ED()).BackColor = ll.ReferrerColor;
                         }
                         else
-                            item.SubItems.Add(linecolor.referrer).BackColor = linecolor.ReferrerColor;
+                            item.SubItems.Add(ll.referrer).BackColor = ll.ReferrerColor;
                     }
 
                     if ((ColumnsVisible & 512) == 512)
                     {
-                        if (linecolor.useragent != null && linecolor.useragent.Length == TruncatedLength)
+                        if (ll.useragent != null && ll.useragent.Length == TruncatedLength)
                         {
-                            item.SubItems.Add(linecolor.useragent + kh.kl.ED()).BackColor = linecolor.UserAgentColor;
+                            item.SubItems.Add(ll.useragent + kh.kl.ED()).BackColor = ll.UserAgentColor;
                         }
                         else
-                            item.SubItems.Add(linecolor.useragent).BackColor = linecolor.UserAgentColor;
+                            item.SubItems.Add(ll.useragent).BackColor = ll.UserAgentColor;
                     }
 
                     if ((ColumnsVisible & 1024) == 1024)
-                        item.SubItems.Add(linecolor.VHost);
+                        item.SubItems.Add(ll.VHost);
 
                     if ((ColumnsVisible & 16384) == 16384)
-                        item.SubItems.Add(linecolor.Bytes_Rec.ToString());
+                        item.SubItems.Add(ll.Bytes_Rec.ToString());
 
                     if ((ColumnsVisible & 8192) == 8192)
-                        item.SubItems.Add(linecolor.Bytes_Sent.ToString());
+                        item.SubItems.Add(ll.Bytes_Sent.ToString());
 
                     if ((ColumnsVisible & 32768) == 32768)
-                        item.SubItems.Add(linecolor.Bytes_Trans.ToString());
+                        item.SubItems.Add(ll.Bytes_Trans.ToString());
 
                     // Add in Additional columns
 
-                    if ((linecolor.Additional != null) && (linecolor.Additional.Count > 0))
+                    if ((ll.Additional != null) && (ll.Additional.Count > 0))
                     {
-                        foreach (var additional in linecolor.Additional)
+                        foreach (var additional in ll.Additional)
                         {
                             item.SubItems.Add(additional);
                         }
@@ -402,7 +402,7 @@ namespace GARVEDEX.Parser
 
                     // In error-log mode, code holds an error level from 1 to 8, not an HTTP
                     // status, so no division is done.
-                    switch (linecolor.code)
+                    switch (ll.code)
                     {
                         case 1: c = prefs.EC1; break;
                         case 2: c = prefs.EC2; break;
@@ -415,41 +415,41 @@ namespace GARVEDEX.Parser
                     }
 
                     if ((ColumnsVisible & 16) == 16)
-                        item.SubItems.Add(linecolor.dt.ToString());
+                        item.SubItems.Add(ll.dt.ToString());
 
                     if ((ColumnsVisible & 32) == 32)
                     {
-                        if ((linecolor.request != null) &&
-                            (linecolor.request.Length == TruncatedLength))
+                        if ((ll.request != null) &&
+                            (ll.request.Length == TruncatedLength))
                         {
-                            item.SubItems.Add(linecolor.request + kh.kl.ED()).BackColor = linecolor.RequestColor;
+                            item.SubItems.Add(ll.request + kh.kl.ED()).BackColor = ll.RequestColor;
                         }
                         else
-                            item.SubItems.Add(linecolor.request).BackColor = linecolor.RequestColor;
+                            item.SubItems.Add(ll.request).BackColor = ll.RequestColor;
                     }
 
                     // In this mode bit 64 shows the user agent, not the status code.
                     if ((ColumnsVisible & 64) == 64)
-                        item.SubItems.Add(linecolor.useragent);
+                        item.SubItems.Add(ll.useragent);
 
                     if ((ColumnsVisible & 4096) == 4096)
-                        item.SubItems.Add(linecolor.Country);
+                        item.SubItems.Add(ll.Country);
 
                     if ((ColumnsVisible & 65536) == 65536)
-                        item.SubItems.Add(linecolor.City);
+                        item.SubItems.Add(ll.City);
 
                     // Referrer is only shown for log type 5.
                     if (this.LogType == 5)
                     {
                         if ((ColumnsVisible & 256) == 256)
                         {
-                            if ((linecolor.referrer != null) &&
-                                (linecolor.referrer.Length == TruncatedLength))
+                            if ((ll.referrer != null) &&
+                                (ll.referrer.Length == TruncatedLength))
                             {
-                                item.SubItems.Add(linecolor.referrer + kh.kl.ED()).BackColor = linecolor.ReferrerColor;
+                                item.SubItems.Add(ll.referrer + kh.kl.ED()).BackColor = ll.ReferrerColor;
                             }
                             else
-                                item.SubItems.Add(linecolor.referrer).BackColor = linecolor.ReferrerColor;
+                                item.SubItems.Add(ll.referrer).BackColor = ll.ReferrerColor;
                         }
                     }
 
