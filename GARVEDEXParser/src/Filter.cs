@@ -132,7 +132,7 @@ namespace GARVEDEX.Parser
         public void ComputeStatusCode(out int lowercode, out int uppercode)
         {
             var st = Status;
-            bool doLogic = false;
+            bool ignoreStatus = false;
             lowercode = -1;
             uppercode = -1;
             if (string.IsNullOrEmpty(st))
@@ -158,13 +158,13 @@ namespace GARVEDEX.Parser
                     // The catch-all range 0-800 covers every code; for these values the status
                     // test is also switched off below.
                     uppercode = 800;
-                    doLogic = true;
+                    ignoreStatus = true;
                 }
                 else if (st == kh.kl.Ei())
                 {
                     lowercode = 0;
                     uppercode = 800;
-                    doLogic = false;
+                    ignoreStatus = false;
                 }
                 else
                 {
@@ -201,7 +201,7 @@ namespace GARVEDEX.Parser
                     }
                 }
             }
-            if (doLogic)
+            if (ignoreStatus)
                 this.StatusInclude = IncludeExcludeIgnore.Ignore;
         }
 
