@@ -73,10 +73,10 @@ namespace GARVEDEX.Parser {
 					}
 				}
 				//check [] -> [10/Jan/2010:11:16:03
-				int xx = 0;
+				int pass = 0;
 				// Runs twice so that a bracket opened in one token and closed two tokens later is
 				// still joined.
-				while (xx++ < 2) {
+				while (pass++ < 2) {
 					for (int i = 0; i < lz.Length; i++) {
 						// A token with '[' but no ']' is joined to the next token, and the rest of
 						// the array is shifted left by one so that the tail slot becomes empty.
@@ -106,19 +106,19 @@ namespace GARVEDEX.Parser {
 		/// Rewrites a date pattern token through a fixed set of replacements, then trims the
 		/// wrapper characters around it; the result is stored in dateParse.
 		/// </summary>
-		private static string A(string b) {
-			b = b.Replace(kl.iZ(), kl.JA());
-			b = b.Replace(kl.IR(), kl.fK());
-			b = b.Replace(kl.Ja(), kl.JB());
-			b = b.Replace(kl.iy(), kl.Jb());
-			b = b.Replace(kl.JC(), kl.Jc());
-			b = b.Replace(kl.Iu(), kl.JD());
-			b = b.Replace(kl.Jd(), kl.JE());
-			b = b.Replace(kl.Je(), kl.JE());
-			b = b.Replace(kl.IW(), kl.JF());
-			b = b.Replace(kl.Jf(), kl.JG());
-			b = b.Trim(new char[] { '%', '{', '}', '"', 't', '\\', '[', ']' });
-			return b;
+		private static string ToDateFormat(string token) {
+			token = token.Replace(kl.iZ(), kl.JA());
+			token = token.Replace(kl.IR(), kl.fK());
+			token = token.Replace(kl.Ja(), kl.JB());
+			token = token.Replace(kl.iy(), kl.Jb());
+			token = token.Replace(kl.JC(), kl.Jc());
+			token = token.Replace(kl.Iu(), kl.JD());
+			token = token.Replace(kl.Jd(), kl.JE());
+			token = token.Replace(kl.Je(), kl.JE());
+			token = token.Replace(kl.IW(), kl.JF());
+			token = token.Replace(kl.Jf(), kl.JG());
+			token = token.Trim(new char[] { '%', '{', '}', '"', 't', '\\', '[', ']' });
+			return token;
 		}
 
 		[XmlIgnore]
@@ -222,7 +222,7 @@ namespace GARVEDEX.Parser {
 					if (lz[i].StartsWith(kl.In())) {
 						if (lz[i].IndexOf(kl.iY()) >= 0) {
 							if (lz[i].IndexOf(kl.iy()) >= 0 || lz[i].IndexOf(kl.IW()) >= 0 || lz[i].IndexOf(kl.iZ()) >= 0) {
-								dateParse = A(lz[i]);
+								dateParse = ToDateFormat(lz[i]);
 								ma[i] = LogLineComponents.DateSimpleQuotes; continue;
 							}
 						}
@@ -233,7 +233,7 @@ namespace GARVEDEX.Parser {
 							// This index test uses > 0, while the quoted branch above uses >= 0,
 							// so here a match at position 0 does not count.
 							if (lz[i].IndexOf(kl.iy()) > 0 || lz[i].IndexOf(kl.IW()) >= 0 || lz[i].IndexOf(kl.iZ()) >= 0) {
-								dateParse = A(lz[i]);
+								dateParse = ToDateFormat(lz[i]);
 								ma[i] = LogLineComponents.DateSimple; continue;
 							}
 						}
