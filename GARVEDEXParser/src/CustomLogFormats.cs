@@ -18,7 +18,7 @@ namespace GARVEDEX.Parser
 	public class CustomLogFormats
 	{
 		public static string Filename;
-		const string A = "apachelogsview";
+		const string apachelogsviewFolder = "apachelogsview";
 		static CustomLogFormats()
 		{
 			// Built as the application data folder, then the kh.kl.Eb() subfolder, then the

@@ -15,11 +15,11 @@ namespace GARVEDEX.Parser
 		/// These named region constants are not referenced in the mapping below; the regions all
 		/// come from kh.kl.
 		/// </summary>
-		const string A = "Asia Pacific";
-		const string a = "Europe";
-		const string B = "North America";
-		const string b = "South America";
-		const string C = "Africa";
+		const string AsiaPacific = "Asia Pacific";
+		const string Europe = "Europe";
+		const string NorthAmerica = "North America";
+		const string SouthAmerica = "South America";
+		const string Africa = "Africa";
 		#endregion Constants        
         
         public RegionList()
