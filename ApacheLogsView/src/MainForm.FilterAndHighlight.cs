@@ -279,7 +279,7 @@ namespace ApacheLogsView
                 // The source list is taken before SetMode switches to filter mode, so the loop
                 // walks the items that were current before this run.
                 List<LogLine> lvItems = lv.CurrentItems;
-                lv.SetMode(DummyListViewMode.DummyListViewMode_Filter);
+                lv.SetMode(DummyListViewMode.None);
                 lv.FilterItems = new List<LogLine>();
                 // The filter is assigned under the lock on li, so other code that locks li sees
                 // either the old filter or the new one as a whole.
@@ -481,7 +481,7 @@ namespace ApacheLogsView
                 lbStatusStripNotify.Text = Properties.Resources.MainForm_FilterDone;
             }
             // The list returns to normal mode only after a pass completes without throwing.
-            lv.SetMode(DummyListViewMode.DummyListViewMode_Normal);
+            lv.SetMode(DummyListViewMode.Filter);
         }
 
         private void saveFilterToolStripMenuItem_Click(object sender, EventArgs e)
@@ -560,7 +560,7 @@ namespace ApacheLogsView
             li.filter = null;
             // The filter is cleared on li before the list is reset, so the reset view is rebuilt
             // with no filter attached.
-            getCurrentListView().SetMode(DummyListViewMode.DummyListViewMode_Reset);
+            getCurrentListView().SetMode(DummyListViewMode.All);
             _updateListViewItemsCount(getCurrentListView().TotalItems, 0);
             _applyFilterButton(false);
             lbStatusStripNotify.Text = Properties.Resources.MainForm_FilterCleared;

@@ -101,7 +101,7 @@ namespace ApacheLogsView
                     // ListMode is read only when the enumerator is built. Switching between
                     // filtered and all items in the middle of a pass takes effect only after the
                     // next Reset.
-                    if (lv.ListMode == DummyListViewMode.FilterResults)
+                    if (lv.ListMode == DummyListViewMode.Filter)
                     {
                         llEnum = lv.FilterItems.GetEnumerator();
                     }
