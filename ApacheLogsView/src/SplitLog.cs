@@ -272,7 +272,7 @@ namespace ApacheLogsView
 						text = streamReader.ReadLine();
 						if (text != null)
 						{
-							if (errorLogType == ErrorLogType.Apache)
+							if (errorLogType == ErrorLogType.Apache22)
 							{
 								logLine = this.parser.parseErrorLogEntry(ref text, info);
 							}

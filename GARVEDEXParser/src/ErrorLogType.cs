@@ -9,7 +9,6 @@ namespace GARVEDEX.Parser
         /// NA is the last member, value three.
         /// </summary>
         NA,
-        Apache = Apache22
     }
 
    
