@@ -578,7 +578,7 @@ namespace ApacheLogsView
             // what each line contains.
             foreach (LogLineComponents llc in info.LLC_Formats)
             {
-                if (llc == LogLineComponents.VHOST)
+                if (llc == LogLineComponents.VIRTUALHOST)
                 {
                     vhost = true;
                 }
