@@ -468,7 +468,7 @@ namespace ApacheLogsView
 
             foreach (LogColumn lc in prefs.logColumns)
             {
-                if (lc.Column == LogColumnDef.hUser)
+                if (lc.Column == LogColumnDef.USER)
                 {
                     if (lc.Show > 0)
                     {
@@ -476,7 +476,7 @@ namespace ApacheLogsView
 
                     }
                 }
-                else if (lc.Column == LogColumnDef.V_HOST)
+                else if (lc.Column == LogColumnDef.VIRTUALHOST)
                 {
                     if (lc.Show > 0)
                     {

@@ -79,6 +79,5 @@ namespace GARVEDEX.Parser
         /// a new column needs the next unused power of two.
         /// </summary>
         Unknown = 1, HOST = 2, LOGNAME = 4, USER = 8, DATE = 16, REQUEST = 32, STATUS = 64, SIZE = 128, REFERER = 256, USERAGENT = 512, VIRTUALHOST = 1024, TIMETAKEN = 2048, COUNTRY = 4096, BYTESSENT = 8192, BYTESREC = 16384, BYTESTRAN = 32768, CITY = 65536,
-        hUser = USER, V_HOST = VIRTUALHOST
     }
 }
