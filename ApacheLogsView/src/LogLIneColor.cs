@@ -104,7 +104,7 @@ namespace ApacheLogsView
             using LogLineColor llcf = new LogLineColor();
 
             // Load Criteria
-            if (hcc.Column == GARVEDEX.Parser.LogLineCriteria.ClientIP)
+            if (hcc.Column == GARVEDEX.Parser.LogLineCriteria.IP)
             {
                 llcf.btnIPColor.BackColor = hcc.ColorCode;
                 llcf.tBoxIP.Text = hcc.Criteria;
@@ -143,7 +143,7 @@ namespace ApacheLogsView
             {
                 if (llcf.cBoxIP.Checked)
                 {
-                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.ClientIP;
+                    hcc.Column = GARVEDEX.Parser.LogLineCriteria.IP;
                     hcc.ColorCode = llcf.btnIPColor.BackColor;
                     hcc.Criteria = llcf.tBoxIP.Text;
                     hcc.IncludeType = _applyHCCState(llcf.cBoxIP, llcf.cBoxRegexIPAddress);

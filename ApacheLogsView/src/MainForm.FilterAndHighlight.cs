@@ -679,7 +679,7 @@ namespace ApacheLogsView
                 switch (hcc.Column)
                 {
                     // ip address
-                    case LogLineCriteria.LogLineCriteria_ipaddr:
+                    case LogLineCriteria.IP:
                         {
                             if (hcc.IncludeType != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
                             {
@@ -711,7 +711,7 @@ namespace ApacheLogsView
                             break;
                         }
                     // referer
-                    case LogLineCriteria.LogLineCriteria_referrer:
+                    case LogLineCriteria.Referer:
                         {
                             if (hcc.IncludeType != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
                             {
@@ -734,7 +734,7 @@ namespace ApacheLogsView
                             break;
                         }
                     // request
-                    case LogLineCriteria.LogLineCriteria_request:
+                    case LogLineCriteria.Request:
                         {
                             if (hcc.IncludeType != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
                             {
@@ -754,7 +754,7 @@ namespace ApacheLogsView
                             break;
                         }
                     // user agent
-                    case LogLineCriteria.LogLineCriteria_useragent:
+                    case LogLineCriteria.UserAgent:
                         {
                             if (hcc.IncludeType != IncludeExcludeIgnore.IncludeExcludeIgnore_Ignore)
                             {
@@ -788,7 +788,7 @@ namespace ApacheLogsView
             // single address leaves the set empty so that the prefix test is used.
             foreach (HighlightColorCriteria hcc in hccList.HighlightCriteria)
             {
-                if (hcc.Column != LogLineCriteria.LogLineCriteria_ipaddr)
+                if (hcc.Column != LogLineCriteria.IP)
                 {
                     continue;
                 }

@@ -69,7 +69,6 @@ namespace GARVEDEX.Parser
         StatusCode, IP, LogName, VirtualHost, BytesRec, BytesSent, BytesTran, City,
         /// <summary>File order: no sort.</summary>
         LineNumber = -1,
-        ClientIP = IP, LogLineCriteria_ipaddr = IP, LogLineCriteria_referrer = Referer, LogLineCriteria_request = Request, LogLineCriteria_useragent = UserAgent
     }
 
     public enum LogColumnDef : int
