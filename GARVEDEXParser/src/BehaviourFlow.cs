@@ -233,8 +233,7 @@ namespace GARVEDEX.Parser
             f.Count = 0;
             foreach (string k in nodes.Keys) {
                 f.Count++;
-                BehaviourNode _inode = nodes[k];
-                BuildUnifiedRecursive(f, _inode);
+                BuildUnifiedRecursive(f, nodes[k]);
             }
 
             return f;

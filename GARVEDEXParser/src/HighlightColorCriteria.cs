@@ -103,8 +103,7 @@ namespace GARVEDEX.Parser
                     break;
             }
 
-            string[] desc = new string[] { part3, part1, this.Criteria };
-            return desc;
+            return new string[] { part3, part1, this.Criteria };
         }
     }
 
