@@ -68,42 +68,42 @@ namespace GARVEDEX.Parser
         /// </summary>
         public string[] Describe()
         {
-            string part1 = null;
-            string part3 = null;
+            string columnText = null;
+            string modeText = null;
 
             switch (this.Column)
             {
                 case LogLineCriteria.Request:
-                    part1 = kh.kl.EE();
+                    columnText = kh.kl.EE();
                     break;
                 case LogLineCriteria.Referer:
-                    part1 = kh.kl.EJ();
+                    columnText = kh.kl.EJ();
                     break;
                 case LogLineCriteria.UserAgent:
-                    part1 = kh.kl.EG();
+                    columnText = kh.kl.EG();
                     break;
                 case LogLineCriteria.IP:
-                    part1 = kh.kl.Eg();
+                    columnText = kh.kl.Eg();
                     break;
                 default:
-                    part1 = kh.kl.Ej();
+                    columnText = kh.kl.Ej();
                     break;
             }
 
             switch (this.IncludeType)
             {
                 case IncludeExcludeIgnore.Include:
-                    part3 = kh.kl.EK();
+                    modeText = kh.kl.EK();
                     break;
                 case IncludeExcludeIgnore.IncludeRegex:
-                    part3 = kh.kl.Ek();
+                    modeText = kh.kl.Ek();
                     break;
                 default:
-                    part3 = kh.kl.Ej();
+                    modeText = kh.kl.Ej();
                     break;
             }
 
-            return new string[] { part3, part1, this.Criteria };
+            return new string[] { modeText, columnText, this.Criteria };
         }
     }
 
