@@ -281,9 +281,9 @@ namespace GARVEDEX.Parser
             // A hit returns at once, so a cached UNK is never retried until the cache is cleared.
             if (CityIPCache.ContainsKey(ip))
             {
-                var i = CityIPCache[ip];
-                city = i.Item1;
-                country = i.Item2;
+                var cached = CityIPCache[ip];
+                city = cached.Item1;
+                country = cached.Item2;
                 return;
             }
 

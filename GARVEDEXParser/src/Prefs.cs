@@ -186,13 +186,13 @@ namespace GARVEDEX.Parser
     {
       try
       {
-        String mydocs = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), apachelogsviewFolder );
-        if ( !Directory.Exists( mydocs ) )
+        String dataFolder = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), apachelogsviewFolder );
+        if ( !Directory.Exists( dataFolder ) )
         {
-          Directory.CreateDirectory( mydocs );
+          Directory.CreateDirectory( dataFolder );
         }
 
-        Filename = Path.Combine( mydocs, Filename );
+        Filename = Path.Combine( dataFolder, Filename );
       }
       catch ( Exception ex )
       {
