@@ -309,19 +309,19 @@ namespace GARVEDEX.Parser
                         case 4: c = prefs.C4xx; break;
                         case 5: c = prefs.C5xx; break;
                     }
-                    if ((ColumnsVisible & 8) == 8)
+                    if ((ColumnsVisible & (int)LogColumnDef.USER) == (int)LogColumnDef.USER)
                         item.SubItems.Add(ll.User);
 
-                    if ((ColumnsVisible & 4) == 4)
+                    if ((ColumnsVisible & (int)LogColumnDef.LOGNAME) == (int)LogColumnDef.LOGNAME)
                         item.SubItems.Add(ll.Logname);
 
-                    if ((ColumnsVisible & 16) == 16)
+                    if ((ColumnsVisible & (int)LogColumnDef.DATE) == (int)LogColumnDef.DATE)
                         item.SubItems.Add(ll.dt.ToString());
 
-                    if ((ColumnsVisible & 2048) == 2048)
+                    if ((ColumnsVisible & (int)LogColumnDef.TIMETAKEN) == (int)LogColumnDef.TIMETAKEN)
                         item.SubItems.Add(ll.timetaken.ToString());
 
-                    if ((ColumnsVisible & 32) == 32)
+                    if ((ColumnsVisible & (int)LogColumnDef.REQUEST) == (int)LogColumnDef.REQUEST)
                     {
                         if (ll.request != null && ll.request.Length == TruncatedLength)
                         {
@@ -331,19 +331,19 @@ namespace GARVEDEX.Parser
                             item.SubItems.Add(ll.request).BackColor = ll.RequestColor;
                     }
 
-                    if ((ColumnsVisible & 64) == 64)
+                    if ((ColumnsVisible & (int)LogColumnDef.STATUS) == (int)LogColumnDef.STATUS)
                         item.SubItems.Add(ll.code.ToString());
 
-                    if ((ColumnsVisible & 128) == 128)
+                    if ((ColumnsVisible & (int)LogColumnDef.SIZE) == (int)LogColumnDef.SIZE)
                         item.SubItems.Add(ll.size.ToString());
 
-                    if ((ColumnsVisible & 4096) == 4096)
+                    if ((ColumnsVisible & (int)LogColumnDef.COUNTRY) == (int)LogColumnDef.COUNTRY)
                         item.SubItems.Add(ll.Country);
 
-                    if ((ColumnsVisible & 65536) == 65536)
+                    if ((ColumnsVisible & (int)LogColumnDef.CITY) == (int)LogColumnDef.CITY)
                         item.SubItems.Add(ll.City);
 
-                    if ((ColumnsVisible & 256) == 256)
+                    if ((ColumnsVisible & (int)LogColumnDef.REFERER) == (int)LogColumnDef.REFERER)
                     {
                         if (ll.referrer != null && ll.referrer.Length == TruncatedLength)
                         {
@@ -353,7 +353,7 @@ namespace GARVEDEX.Parser
                             item.SubItems.Add(ll.referrer).BackColor = ll.ReferrerColor;
                     }
 
-                    if ((ColumnsVisible & 512) == 512)
+                    if ((ColumnsVisible & (int)LogColumnDef.USERAGENT) == (int)LogColumnDef.USERAGENT)
                     {
                         if (ll.useragent != null && ll.useragent.Length == TruncatedLength)
                         {
@@ -363,16 +363,16 @@ namespace GARVEDEX.Parser
                             item.SubItems.Add(ll.useragent).BackColor = ll.UserAgentColor;
                     }
 
-                    if ((ColumnsVisible & 1024) == 1024)
+                    if ((ColumnsVisible & (int)LogColumnDef.VIRTUALHOST) == (int)LogColumnDef.VIRTUALHOST)
                         item.SubItems.Add(ll.VHost);
 
-                    if ((ColumnsVisible & 16384) == 16384)
+                    if ((ColumnsVisible & (int)LogColumnDef.BYTESREC) == (int)LogColumnDef.BYTESREC)
                         item.SubItems.Add(ll.Bytes_Rec.ToString());
 
-                    if ((ColumnsVisible & 8192) == 8192)
+                    if ((ColumnsVisible & (int)LogColumnDef.BYTESSENT) == (int)LogColumnDef.BYTESSENT)
                         item.SubItems.Add(ll.Bytes_Sent.ToString());
 
-                    if ((ColumnsVisible & 32768) == 32768)
+                    if ((ColumnsVisible & (int)LogColumnDef.BYTESTRAN) == (int)LogColumnDef.BYTESTRAN)
                         item.SubItems.Add(ll.Bytes_Trans.ToString());
 
                     // Add in Additional columns
@@ -414,10 +414,10 @@ namespace GARVEDEX.Parser
                         case 8: c = prefs.EC8; break;
                     }
 
-                    if ((ColumnsVisible & 16) == 16)
+                    if ((ColumnsVisible & (int)LogColumnDef.DATE) == (int)LogColumnDef.DATE)
                         item.SubItems.Add(ll.dt.ToString());
 
-                    if ((ColumnsVisible & 32) == 32)
+                    if ((ColumnsVisible & (int)LogColumnDef.REQUEST) == (int)LogColumnDef.REQUEST)
                     {
                         if ((ll.request != null) &&
                             (ll.request.Length == TruncatedLength))
@@ -429,19 +429,19 @@ namespace GARVEDEX.Parser
                     }
 
                     // In this mode bit 64 shows the user agent, not the status code.
-                    if ((ColumnsVisible & 64) == 64)
+                    if ((ColumnsVisible & (int)LogColumnDef.STATUS) == (int)LogColumnDef.STATUS)
                         item.SubItems.Add(ll.useragent);
 
-                    if ((ColumnsVisible & 4096) == 4096)
+                    if ((ColumnsVisible & (int)LogColumnDef.COUNTRY) == (int)LogColumnDef.COUNTRY)
                         item.SubItems.Add(ll.Country);
 
-                    if ((ColumnsVisible & 65536) == 65536)
+                    if ((ColumnsVisible & (int)LogColumnDef.CITY) == (int)LogColumnDef.CITY)
                         item.SubItems.Add(ll.City);
 
                     // Referrer is only shown for log type 5.
                     if (this.LogType == 5)
                     {
-                        if ((ColumnsVisible & 256) == 256)
+                        if ((ColumnsVisible & (int)LogColumnDef.REFERER) == (int)LogColumnDef.REFERER)
                         {
                             if ((ll.referrer != null) &&
                                 (ll.referrer.Length == TruncatedLength))
