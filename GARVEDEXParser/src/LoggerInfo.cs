@@ -38,38 +38,38 @@ namespace GARVEDEX.Parser {
 		public HighlightColorCriteriaList Highlight;
 
 		[XmlIgnore]
-		private string[] lz;
+		private string[] formatTokens;
 
 		[XmlIgnore]
 		public string[] Formats {
 			get {
 				// The token array is built once and cached; ResetFormats clears it so a new format
 				// string is split again.
-				if (lz != null) { return lz; }
+				if (formatTokens != null) { return formatTokens; }
 
 				// Splits with the current separator first and, whenever fewer than two tokens
 				// result, tries tab, a string separator, ';', ',' and '|' in turn; split keeps the
 				// last one tried, so reading Formats can change split.
-				lz = format.Split(split);
-				if (lz.Length <= 1) { split = '\t'; lz = format.Split(split); }
-				if (lz.Length <= 1) { split = '\t'; lz = format.Split(new string[] { kl.Im() }, StringSplitOptions.RemoveEmptyEntries); }
-				if (lz.Length <= 1) { split = ';'; lz = format.Split(split); }
-				if (lz.Length <= 1) { split = ','; lz = format.Split(split); }
-				if (lz.Length <= 1) { split = '|'; lz = format.Split(split); }
+				formatTokens = format.Split(split);
+				if (formatTokens.Length <= 1) { split = '\t'; formatTokens = format.Split(split); }
+				if (formatTokens.Length <= 1) { split = '\t'; formatTokens = format.Split(new string[] { kl.Im() }, StringSplitOptions.RemoveEmptyEntries); }
+				if (formatTokens.Length <= 1) { split = ';'; formatTokens = format.Split(split); }
+				if (formatTokens.Length <= 1) { split = ','; formatTokens = format.Split(split); }
+				if (formatTokens.Length <= 1) { split = '|'; formatTokens = format.Split(split); }
 
 				// Only applies when the separator is not a space.
 				if (split != ' ') {
-					for (int i = 0; i < lz.Length; i++) { lz[i] = lz[i].Replace(kl.IN(), string.Empty); }
+					for (int i = 0; i < formatTokens.Length; i++) { formatTokens[i] = formatTokens[i].Replace(kl.IN(), string.Empty); }
 				}
 
 				//now check all "
-				for (int i = 0; i < lz.Length; i++) {
+				for (int i = 0; i < formatTokens.Length; i++) {
 					// A token with an odd number of quote characters is joined to the next token
 					// with the separator between them, and the next slot is emptied. For example,
 					// a quoted token split at an inner separator is rejoined here.
-					if (lz[i].Count(a => a == '"') % 2 != 0 && lz.Length - 1 >= i + 1) {
-						lz[i] = lz[i] + split + lz[i + 1];
-						lz[i + 1] = string.Empty;
+					if (formatTokens[i].Count(a => a == '"') % 2 != 0 && formatTokens.Length - 1 >= i + 1) {
+						formatTokens[i] = formatTokens[i] + split + formatTokens[i + 1];
+						formatTokens[i + 1] = string.Empty;
 					}
 				}
 				//check [] -> [10/Jan/2010:11:16:03
@@ -77,16 +77,16 @@ namespace GARVEDEX.Parser {
 				// Runs twice so that a bracket opened in one token and closed two tokens later is
 				// still joined.
 				while (pass++ < 2) {
-					for (int i = 0; i < lz.Length; i++) {
+					for (int i = 0; i < formatTokens.Length; i++) {
 						// A token with '[' but no ']' is joined to the next token, and the rest of
 						// the array is shifted left by one so that the tail slot becomes empty.
-						if (lz[i].IndexOf('[') >= 0 && lz[i].IndexOf(']') < 0 && lz.Length - 1 >= i + 1) {
-							lz[i] = lz[i] + split + lz[i + 1];
-							lz[i + 1] = string.Empty;
-							for (int j = i + 1; j < lz.Length - 1; j++) {
-								lz[j] = lz[j + 1];
+						if (formatTokens[i].IndexOf('[') >= 0 && formatTokens[i].IndexOf(']') < 0 && formatTokens.Length - 1 >= i + 1) {
+							formatTokens[i] = formatTokens[i] + split + formatTokens[i + 1];
+							formatTokens[i + 1] = string.Empty;
+							for (int j = i + 1; j < formatTokens.Length - 1; j++) {
+								formatTokens[j] = formatTokens[j + 1];
 							}
-							lz[lz.Length - 1] = string.Empty;
+							formatTokens[formatTokens.Length - 1] = string.Empty;
 						}
 					}
 				}
@@ -94,11 +94,11 @@ namespace GARVEDEX.Parser {
 				var l = new List<string>();
 				// Empty slots left by the joins are dropped, so Formats can be shorter than the
 				// raw split. Each kept token loses leading and trailing spaces and backslashes.
-				for (int i = 0; i < lz.Length; i++) {
-					if (!string.IsNullOrEmpty(lz[i])) { l.Add(lz[i].Trim(new char[] { ' ', '\\' })); }
+				for (int i = 0; i < formatTokens.Length; i++) {
+					if (!string.IsNullOrEmpty(formatTokens[i])) { l.Add(formatTokens[i].Trim(new char[] { ' ', '\\' })); }
 				}
-				lz = l.ToArray();
-				return lz;
+				formatTokens = l.ToArray();
+				return formatTokens;
 			}
 		}
 
@@ -126,121 +126,121 @@ namespace GARVEDEX.Parser {
 		[XmlIgnore]
 		public bool addUserAgent;
 		[XmlIgnore]
-		private LogLineComponents[] ma;
+		private LogLineComponents[] llcFormats;
 
 		[XmlIgnore]
 		public LogLineComponents[] LLC_Formats {
 			get {
-				if (ma != null) { return ma; }
-				// Reading Formats fills lz and can change split, so ma ends up the same length as
-				// lz and the loop below can index both arrays with the same i.
-				ma = new LogLineComponents[Formats.Length];
+				if (llcFormats != null) { return llcFormats; }
+				// Reading Formats fills formatTokens and can change split, so llcFormats ends up the
+				// same length as formatTokens and the loop below can index both arrays with the same i.
+				llcFormats = new LogLineComponents[Formats.Length];
 
-				for (int i = 0; i < lz.Length; i++) {
+				for (int i = 0; i < formatTokens.Length; i++) {
 					// Strips quotes from a token that starts with a quote, unless it ends with the
 					// string tested here.
-					if (lz[i].IndexOf('"') == 0 && !lz[i].EndsWith(kl.In())) { lz[i] = lz[i].Trim(new char[] { '"' }); }
-					string c = lz[i];
+					if (formatTokens[i].IndexOf('"') == 0 && !formatTokens[i].EndsWith(kl.In())) { formatTokens[i] = formatTokens[i].Trim(new char[] { '"' }); }
+					string c = formatTokens[i];
 					// The first match wins and the loop continues with the next token, so an
 					// earlier line here takes priority if two tests match the same token.
-					if (c == kl.IO()) { ma[i] = LogLineComponents.HOST; continue; }
-					if (c == kl.IX()) { ma[i] = LogLineComponents.HOST; continue; }
-					if (c == kl.Io()) { ma[i] = LogLineComponents.HOST; continue; }
-					if (c == kl.ia()) { ma[i] = LogLineComponents.HOST_PORT; continue; }
-					if (c == kl.ib()) { ma[i] = LogLineComponents.HOST2; continue; }
-					if (c == kl.iF()) { ma[i] = LogLineComponents.HOSTXFF; continue; }
-					if (c == kl.iG()) { ma[i] = LogLineComponents.HOSTXFF2; continue; }
-					if (c == kl.ig()) { ma[i] = LogLineComponents.HOSTXFF2; continue; }
-					if (c == kl.@if()) { ma[i] = LogLineComponents.HOSTXFF; continue; }
-					if (c == kl.IP()) { ma[i] = LogLineComponents.LOGNAME; continue; }
-					if (c == kl.Ip()) { ma[i] = LogLineComponents.USER; continue; }
-					if (c == kl.IQ()) { ma[i] = LogLineComponents.TIME; continue; }
-					if (c == kl.Ix()) { ma[i] = LogLineComponents.TIME_Quotes; continue; }
+					if (c == kl.IO()) { llcFormats[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.IX()) { llcFormats[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.Io()) { llcFormats[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.ia()) { llcFormats[i] = LogLineComponents.HOST_PORT; continue; }
+					if (c == kl.ib()) { llcFormats[i] = LogLineComponents.HOST2; continue; }
+					if (c == kl.iF()) { llcFormats[i] = LogLineComponents.HOSTXFF; continue; }
+					if (c == kl.iG()) { llcFormats[i] = LogLineComponents.HOSTXFF2; continue; }
+					if (c == kl.ig()) { llcFormats[i] = LogLineComponents.HOSTXFF2; continue; }
+					if (c == kl.@if()) { llcFormats[i] = LogLineComponents.HOSTXFF; continue; }
+					if (c == kl.IP()) { llcFormats[i] = LogLineComponents.LOGNAME; continue; }
+					if (c == kl.Ip()) { llcFormats[i] = LogLineComponents.USER; continue; }
+					if (c == kl.IQ()) { llcFormats[i] = LogLineComponents.TIME; continue; }
+					if (c == kl.Ix()) { llcFormats[i] = LogLineComponents.TIME_Quotes; continue; }
 					// These two entries also set dateParse, overriding any pattern taken from the
 					// format or from an earlier token.
-					if (c == kl.iB()) { ma[i] = LogLineComponents.TIME_UNIVERSAL; dateParse = null; continue; }
-					if (c == kl.iH()) { ma[i] = LogLineComponents.TIME_Brackets; dateParse = kl.ix(); continue; }
-					if (c == kl.Iq()) { ma[i] = LogLineComponents.REQUEST1; continue; }
-					if (c == kl.iC()) { ma[i] = LogLineComponents.REQUEST2; continue; }
-					if (c == kl.iI()) { ma[i] = LogLineComponents.REQUEST2; continue; }
-					if (c == kl.IY()) { ma[i] = LogLineComponents.REQUEST2; continue; }
-					if (c == kl.IR()) { ma[i] = LogLineComponents.REQUEST1; continue; }
-					if (c == kl.Iy()) { ma[i] = LogLineComponents.REQUEST_ADD; continue; }
-					if (c == kl.Ir()) { ma[i] = LogLineComponents.REQUEST1; continue; }
-					if (c == kl.ic()) { ma[i] = LogLineComponents.REQUEST2; continue; }
-					if (c == kl.IZ()) { ma[i] = LogLineComponents.REQUEST2; continue; }
-					if (c == kl.IS()) { ma[i] = LogLineComponents.STATUS; continue; }
-					if (c == kl.ij()) { ma[i] = LogLineComponents.STATUS2; continue; }
-					if (c == kl.Iz()) { ma[i] = LogLineComponents.STATUS2; continue; }
-					if (c == kl.Is()) { ma[i] = LogLineComponents.SIZE; continue; }
-					if (c == kl.iD()) { ma[i] = LogLineComponents.SIZE; continue; }
-					if (c == kl.IT()) { ma[i] = LogLineComponents.SIZE; continue; }
-					if (c == kl.It()) { ma[i] = LogLineComponents.BYTESREC; continue; }
-					if (c == kl.IU()) { ma[i] = LogLineComponents.BYTESSENT; continue; }
-					if (c == kl.Iu()) { ma[i] = LogLineComponents.BYTESTRAN; continue; }
-					if (c == kl.ik()) { ma[i] = LogLineComponents.REFERER_NQ; continue; }
-					if (c == kl.iN()) { ma[i] = LogLineComponents.USERAGENT_NQ; continue; }
-					if (c == kl.iQ()) { ma[i] = LogLineComponents.Unknown; continue; }
-					if (c == kl.@in()) { ma[i] = LogLineComponents.Unknown; continue; }
-					if (c == kl.iR()) { ma[i] = LogLineComponents.REFERER; continue; }
-					if (c == kl.iq()) { ma[i] = LogLineComponents.USERAGENT; continue; }
-					if (c == kl.iO()) { ma[i] = LogLineComponents.REFERER; continue; }
-					if (c == kl.iS()) { ma[i] = LogLineComponents.USERAGENT; continue; }
-					if (c == kl.IV() || c == kl.Iv()) { ma[i] = LogLineComponents.VIRTUALHOST; continue; }
-					if (c == kl.IW()) { ma[i] = LogLineComponents.TIMETAKEN; continue; }
-					if (c == kl.Iw()) { ma[i] = LogLineComponents.TIMETAKEN_MS; continue; }
-					if (c == kl.iA()) { ma[i] = LogLineComponents.TIMETAKEN_COMB; continue; }
-					if (c == kl.id()) { ma[i] = LogLineComponents.DATE; continue; }
-					if (c == kl.iE()) { ma[i] = LogLineComponents.TIME; continue; }
-					if (c == kl.@is()) { ma[i] = LogLineComponents.DATE; continue; }
-					if (c == kl.iT()) { ma[i] = LogLineComponents.TIME; continue; }
-					if (c == kl.iu()) { ma[i] = LogLineComponents.REQUEST1; continue; }
-					if (c == kl.ii()) { ma[i] = LogLineComponents.REQUEST2; continue; }
-					if (c == kl.iL()) { ma[i] = LogLineComponents.REQUEST2; continue; }
-					if (c == kl.iv()) { ma[i] = LogLineComponents.REQUEST3; continue; }
-					if (c == kl.il()) { ma[i] = LogLineComponents.USER; continue; }
-					if (c == kl.iW()) { ma[i] = LogLineComponents.VIRTUALHOST; continue; }
-					if (c == kl.io()) { ma[i] = LogLineComponents.HOST; continue; }
-					if (c == kl.ie()) { ma[i] = LogLineComponents.HOST; continue; }
-					if (c == kl.iJ()) { ma[i] = LogLineComponents.HOST; continue; }
-					if (c == kl.iP()) { ma[i] = LogLineComponents.USERAGENT; continue; }
-					if (c == kl.iM()) { ma[i] = LogLineComponents.REFERER; continue; }
-					if (c == kl.ih()) { ma[i] = LogLineComponents.SIZE; continue; }
-					if (c == kl.iV()) { ma[i] = LogLineComponents.STATUS; continue; }
-					if (c == kl.it()) { ma[i] = LogLineComponents.TIMETAKEN; continue; }
-					if (c == kl.im()) { ma[i] = LogLineComponents.TIMETAKEN_MS; continue; }
-					if (c == kl.iU()) { ma[i] = LogLineComponents.HOST; continue; }
-					if (c == kl.iw()) { ma[i] = LogLineComponents.HOST; continue; }
-					if (c == kl.iX()) { ma[i] = LogLineComponents.HOST; continue; }
-					if (c == kl.ip()) { ma[i] = LogLineComponents.Unknown; continue; }
-					if (c == kl.ir()) { ma[i] = LogLineComponents.UnknownQuotes; continue; }
-					if (c == kl.iK()) { ma[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.iB()) { llcFormats[i] = LogLineComponents.TIME_UNIVERSAL; dateParse = null; continue; }
+					if (c == kl.iH()) { llcFormats[i] = LogLineComponents.TIME_Brackets; dateParse = kl.ix(); continue; }
+					if (c == kl.Iq()) { llcFormats[i] = LogLineComponents.REQUEST1; continue; }
+					if (c == kl.iC()) { llcFormats[i] = LogLineComponents.REQUEST2; continue; }
+					if (c == kl.iI()) { llcFormats[i] = LogLineComponents.REQUEST2; continue; }
+					if (c == kl.IY()) { llcFormats[i] = LogLineComponents.REQUEST2; continue; }
+					if (c == kl.IR()) { llcFormats[i] = LogLineComponents.REQUEST1; continue; }
+					if (c == kl.Iy()) { llcFormats[i] = LogLineComponents.REQUEST_ADD; continue; }
+					if (c == kl.Ir()) { llcFormats[i] = LogLineComponents.REQUEST1; continue; }
+					if (c == kl.ic()) { llcFormats[i] = LogLineComponents.REQUEST2; continue; }
+					if (c == kl.IZ()) { llcFormats[i] = LogLineComponents.REQUEST2; continue; }
+					if (c == kl.IS()) { llcFormats[i] = LogLineComponents.STATUS; continue; }
+					if (c == kl.ij()) { llcFormats[i] = LogLineComponents.STATUS2; continue; }
+					if (c == kl.Iz()) { llcFormats[i] = LogLineComponents.STATUS2; continue; }
+					if (c == kl.Is()) { llcFormats[i] = LogLineComponents.SIZE; continue; }
+					if (c == kl.iD()) { llcFormats[i] = LogLineComponents.SIZE; continue; }
+					if (c == kl.IT()) { llcFormats[i] = LogLineComponents.SIZE; continue; }
+					if (c == kl.It()) { llcFormats[i] = LogLineComponents.BYTESREC; continue; }
+					if (c == kl.IU()) { llcFormats[i] = LogLineComponents.BYTESSENT; continue; }
+					if (c == kl.Iu()) { llcFormats[i] = LogLineComponents.BYTESTRAN; continue; }
+					if (c == kl.ik()) { llcFormats[i] = LogLineComponents.REFERER_NQ; continue; }
+					if (c == kl.iN()) { llcFormats[i] = LogLineComponents.USERAGENT_NQ; continue; }
+					if (c == kl.iQ()) { llcFormats[i] = LogLineComponents.Unknown; continue; }
+					if (c == kl.@in()) { llcFormats[i] = LogLineComponents.Unknown; continue; }
+					if (c == kl.iR()) { llcFormats[i] = LogLineComponents.REFERER; continue; }
+					if (c == kl.iq()) { llcFormats[i] = LogLineComponents.USERAGENT; continue; }
+					if (c == kl.iO()) { llcFormats[i] = LogLineComponents.REFERER; continue; }
+					if (c == kl.iS()) { llcFormats[i] = LogLineComponents.USERAGENT; continue; }
+					if (c == kl.IV() || c == kl.Iv()) { llcFormats[i] = LogLineComponents.VIRTUALHOST; continue; }
+					if (c == kl.IW()) { llcFormats[i] = LogLineComponents.TIMETAKEN; continue; }
+					if (c == kl.Iw()) { llcFormats[i] = LogLineComponents.TIMETAKEN_MS; continue; }
+					if (c == kl.iA()) { llcFormats[i] = LogLineComponents.TIMETAKEN_COMB; continue; }
+					if (c == kl.id()) { llcFormats[i] = LogLineComponents.DATE; continue; }
+					if (c == kl.iE()) { llcFormats[i] = LogLineComponents.TIME; continue; }
+					if (c == kl.@is()) { llcFormats[i] = LogLineComponents.DATE; continue; }
+					if (c == kl.iT()) { llcFormats[i] = LogLineComponents.TIME; continue; }
+					if (c == kl.iu()) { llcFormats[i] = LogLineComponents.REQUEST1; continue; }
+					if (c == kl.ii()) { llcFormats[i] = LogLineComponents.REQUEST2; continue; }
+					if (c == kl.iL()) { llcFormats[i] = LogLineComponents.REQUEST2; continue; }
+					if (c == kl.iv()) { llcFormats[i] = LogLineComponents.REQUEST3; continue; }
+					if (c == kl.il()) { llcFormats[i] = LogLineComponents.USER; continue; }
+					if (c == kl.iW()) { llcFormats[i] = LogLineComponents.VIRTUALHOST; continue; }
+					if (c == kl.io()) { llcFormats[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.ie()) { llcFormats[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.iJ()) { llcFormats[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.iP()) { llcFormats[i] = LogLineComponents.USERAGENT; continue; }
+					if (c == kl.iM()) { llcFormats[i] = LogLineComponents.REFERER; continue; }
+					if (c == kl.ih()) { llcFormats[i] = LogLineComponents.SIZE; continue; }
+					if (c == kl.iV()) { llcFormats[i] = LogLineComponents.STATUS; continue; }
+					if (c == kl.it()) { llcFormats[i] = LogLineComponents.TIMETAKEN; continue; }
+					if (c == kl.im()) { llcFormats[i] = LogLineComponents.TIMETAKEN_MS; continue; }
+					if (c == kl.iU()) { llcFormats[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.iw()) { llcFormats[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.iX()) { llcFormats[i] = LogLineComponents.HOST; continue; }
+					if (c == kl.ip()) { llcFormats[i] = LogLineComponents.Unknown; continue; }
+					if (c == kl.ir()) { llcFormats[i] = LogLineComponents.UnknownQuotes; continue; }
+					if (c == kl.iK()) { llcFormats[i] = LogLineComponents.HOST; continue; }
 
 					// A token that matches no known name can still be a date pattern. When it
 					// contains the marker characters, its text becomes dateParse; otherwise the
 					// column is marked unknown, or unknown in quotes for a quoted token.
-					if (lz[i].StartsWith(kl.In())) {
-						if (lz[i].IndexOf(kl.iY()) >= 0) {
-							if (lz[i].IndexOf(kl.iy()) >= 0 || lz[i].IndexOf(kl.IW()) >= 0 || lz[i].IndexOf(kl.iZ()) >= 0) {
-								dateParse = ToDateFormat(lz[i]);
-								ma[i] = LogLineComponents.DateSimpleQuotes; continue;
+					if (formatTokens[i].StartsWith(kl.In())) {
+						if (formatTokens[i].IndexOf(kl.iY()) >= 0) {
+							if (formatTokens[i].IndexOf(kl.iy()) >= 0 || formatTokens[i].IndexOf(kl.IW()) >= 0 || formatTokens[i].IndexOf(kl.iZ()) >= 0) {
+								dateParse = ToDateFormat(formatTokens[i]);
+								llcFormats[i] = LogLineComponents.DateSimpleQuotes; continue;
 							}
 						}
-						ma[i] = LogLineComponents.UnknownQuotes;
+						llcFormats[i] = LogLineComponents.UnknownQuotes;
 					}
 					else {
-						if (lz[i].IndexOf(kl.iY()) >= 0 || lz[i].IndexOf(kl.iz()) >= 0) {
+						if (formatTokens[i].IndexOf(kl.iY()) >= 0 || formatTokens[i].IndexOf(kl.iz()) >= 0) {
 							// This index test uses > 0, while the quoted branch above uses >= 0,
 							// so here a match at position 0 does not count.
-							if (lz[i].IndexOf(kl.iy()) > 0 || lz[i].IndexOf(kl.IW()) >= 0 || lz[i].IndexOf(kl.iZ()) >= 0) {
-								dateParse = ToDateFormat(lz[i]);
-								ma[i] = LogLineComponents.DateSimple; continue;
+							if (formatTokens[i].IndexOf(kl.iy()) > 0 || formatTokens[i].IndexOf(kl.IW()) >= 0 || formatTokens[i].IndexOf(kl.iZ()) >= 0) {
+								dateParse = ToDateFormat(formatTokens[i]);
+								llcFormats[i] = LogLineComponents.DateSimple; continue;
 							}
 						}
-						ma[i] = LogLineComponents.Unknown;
+						llcFormats[i] = LogLineComponents.Unknown;
 					}
 				}
-				return ma;
+				return llcFormats;
 			}
 
 		}
@@ -296,8 +296,8 @@ namespace GARVEDEX.Parser {
 				split = ',';
 				if (format.Split(new string[] { kl.Jg() }, StringSplitOptions.RemoveEmptyEntries).Length <= 3) { split = '\t'; }
 			}
-			lz = null;
-			ma = null;
+			formatTokens = null;
+			llcFormats = null;
 		}
 		
 	}
