@@ -123,7 +123,7 @@ namespace GARVEDEX.Parser
         public IP2Country(bool winform, bool cityInformation)
         {
             var nCachedIP =
-            ConfigurationManager.AppSettings[ConfigKey.NCachedIP.ToString()];
+            ConfigurationManager.AppSettings[ConfigKey.NCachedIP];
 
             if (!string.IsNullOrWhiteSpace(nCachedIP))
             {
@@ -137,7 +137,7 @@ namespace GARVEDEX.Parser
                 }
 
                 Trace.Write(
-                    ConfigKey.NCachedIP.ToString() + nCachedIPMax.ToString());
+                    ConfigKey.NCachedIP + nCachedIPMax.ToString());
             }
             else
             {
@@ -169,15 +169,15 @@ namespace GARVEDEX.Parser
             var path = Path.Combine(
                 System.Environment.GetFolderPath(
                     System.Environment.SpecialFolder.ApplicationData),
-                    ConfigKey.FolderName.ToString());
+                    ConfigKey.FolderName);
 
             if (cityInformation)
             {
-                db = Path.Combine(path, ConfigKey.MmdbName.ToString());
+                db = Path.Combine(path, ConfigKey.MmdbName);
             }
             else
             {
-                db = Path.Combine(path, ConfigKey.MmdbNameLite.ToString());
+                db = Path.Combine(path, ConfigKey.MmdbNameLite);
             }
 
             // Looks in the per-user application data folder first, then next to the executable.
@@ -188,21 +188,21 @@ namespace GARVEDEX.Parser
 
                 if (cityInformation)
                 {
-                    db = Path.Combine(path, ConfigKey.MmdbName.ToString());
+                    db = Path.Combine(path, ConfigKey.MmdbName);
                     // If no city database is found, it falls back to the country database and
                     // clears CityData. Callers should check CityData rather than trust the flag
                     // they passed in.
                     if (!File.Exists(db))
                     {
                         // swap
-                        db = Path.Combine(path, ConfigKey.MmdbNameLite.ToString());
+                        db = Path.Combine(path, ConfigKey.MmdbNameLite);
                         this.CityData = false;
                         cityInformation = false;
                     }
                 }
                 else
                 {
-                    db = Path.Combine(path, ConfigKey.MmdbNameLite.ToString());
+                    db = Path.Combine(path, ConfigKey.MmdbNameLite);
                 }
             }
 
@@ -239,7 +239,7 @@ namespace GARVEDEX.Parser
             }
             catch (FileNotFoundException)
             {
-                Trace.Write(ConfigKey.MmdbNotFound.ToString());
+                Trace.Write(ConfigKey.MmdbNotFound);
 
                 if (winform)
                 {
@@ -247,12 +247,12 @@ namespace GARVEDEX.Parser
                         Path.Combine(
                             Path.GetDirectoryName(
                                 Process.GetCurrentProcess().MainModule.FileName),
-                                    ConfigKey.GeoLiteUrl.ToString()));
+                                    ConfigKey.GeoLiteUrl));
                 }
                 else
                 {
-                    Console.WriteLine(ConfigKey.MmdbNotFound.ToString());
-                    Console.WriteLine(ConfigKey.GeoLiteUrl.ToString());
+                    Console.WriteLine(ConfigKey.MmdbNotFound);
+                    Console.WriteLine(ConfigKey.GeoLiteUrl);
                 }
 
                 // A null reader is allowed. Every later lookup then throws inside its try block
@@ -261,7 +261,7 @@ namespace GARVEDEX.Parser
             }
             catch (Exception)
             {
-                Trace.Write(ConfigKey.UnexpectedLoading.ToString());
+                Trace.Write(ConfigKey.UnexpectedLoading);
                 reader = null;
             }
 
@@ -281,9 +281,9 @@ namespace GARVEDEX.Parser
             // A hit returns at once, so a cached UNK is never retried until the cache is cleared.
             if (CityIPCache.ContainsKey(ip))
             {
-                var i = CityIPCache[ip];
-                city = i.Item1;
-                country = i.Item2;
+                var cached = CityIPCache[ip];
+                city = cached.Item1;
+                country = cached.Item2;
                 return;
             }
 
@@ -321,9 +321,9 @@ namespace GARVEDEX.Parser
                     }
                     else
                     {
-                        // Gen returns either a code found in L2S, the continent name, UNK, or the
+                        // GetCountryCode returns either a code found in L2S, the continent name, UNK, or the
                         // database's own country name.
-                        country = Gen(response.Country, response.Continent);
+                        country = GetCountryCode(response.Country, response.Continent);
 
                         if (response.City != null && response.City.Name != null)
                         {
@@ -397,7 +397,7 @@ namespace GARVEDEX.Parser
                     return Locale.UNK;
                 }
 
-                var c = Gen(response.Country, response.Continent);
+                var c = GetCountryCode(response.Country, response.Continent);
 
                 IPCache.Add(ip, c);
                 return c;
@@ -409,7 +409,7 @@ namespace GARVEDEX.Parser
             }
         }
 
-        private string Gen(Country c, Continent t)
+        private string GetCountryCode(Country c, Continent t)
         {
             string country;
             // With no ISO code, the continent name is used, or UNK if there is no continent. An
@@ -449,7 +449,7 @@ namespace GARVEDEX.Parser
         /// </summary>
         /// <param name="s">Two character code of country</param>
         /// <returns>Full length name of the Country</returns>
-        public string LongNameToShort(string s)
+        public string ShortNameToLong(string s)
         {
             // Looks up S2L, so it maps a short code to its long name. It returns an empty string
             // when the code is unknown.

@@ -97,8 +97,7 @@ namespace GARVEDEX.Parser
         /// <returns>returns true if error log</returns>
         public bool IsErrorLog(string filename)
         {
-            var ba = IsErrorLogT(filename);
-            return ba == ErrorLogType.NA ? false : true;
+            return IsErrorLogT(filename) != ErrorLogType.NA;
         }
 
         /// <summary>
@@ -309,9 +308,9 @@ namespace GARVEDEX.Parser
                 var l = line.IndexOf(']', k + 2);
                 if (l > 0)
                 {
-                    var SSS = line.Substring(k, l - k).Trim(new[] { '[', ']', ' ' });
+                    var client = line.Substring(k, l - k).Trim(new[] { '[', ']', ' ' });
                     var desc = line.Substring(l + 2);
-                    var cl = SSS.Substring((SSS.IndexOf(' ') + 1));
+                    var cl = client.Substring((client.IndexOf(' ') + 1));
                     ll.request = desc;
                     ll.ipaddr = cl;
 
@@ -323,7 +322,7 @@ namespace GARVEDEX.Parser
                     {
                         ll.SetCountry(ip2c.getCountryName(ll.ipaddr));
                     }
-                    ll.referrer = SSS;
+                    ll.referrer = client;
                 }
                 else
                 {
@@ -420,14 +419,14 @@ namespace GARVEDEX.Parser
                 if (m > 0)
                 {
                     var n = line.IndexOf('[', l + 2);
-                    var SSS = line.Substring(n, m - n).Trim(new[] { '[', ']', ' ' });
-                    var dots2 = SSS.IndexOf(':');
+                    var client = line.Substring(n, m - n).Trim(new[] { '[', ']', ' ' });
+                    var dots2 = client.IndexOf(':');
                     if (dots2 > 0)
                     {
-                        SSS = SSS.Substring(0, dots2);
+                        client = client.Substring(0, dots2);
                     }
                     var desc = line.Substring(m + 2);
-                    var cl = SSS.Substring((SSS.IndexOf(' ') + 1));
+                    var cl = client.Substring((client.IndexOf(' ') + 1));
                     ll.request = desc;
                     ll.ipaddr = cl;
 
@@ -439,7 +438,7 @@ namespace GARVEDEX.Parser
                     {
                         ll.SetCountry(ip2c.getCountryName(ll.ipaddr));
                     }
-                    ll.referrer = SSS;
+                    ll.referrer = client;
                 }
                 else
                 {
@@ -573,7 +572,6 @@ namespace GARVEDEX.Parser
         public LogLine parseAccessLogEntry(ref string s, LoggerInfo li)
         {
             string req_status = null;
-            string ss = null;
             string st = null;
             var ll = new LogLine();
 
@@ -1627,12 +1625,12 @@ namespace GARVEDEX.Parser
                 }
 
                 int.TryParse(split[7].Trim(), out n.timetaken);
-                int hings;
-                int st;
-                int.TryParse(split[8].Trim(), out hings);
-                int.TryParse(split[9].Trim(), out st);
-                n.Bytes_Rec = hings;
-                n.Bytes_Sent = st;
+                int bytesRec;
+                int bytesSent;
+                int.TryParse(split[8].Trim(), out bytesRec);
+                int.TryParse(split[9].Trim(), out bytesSent);
+                n.Bytes_Rec = bytesRec;
+                n.Bytes_Sent = bytesSent;
                 int.TryParse(split[10], out n.code);
                 if (ParseCustomColumns)
                 {
