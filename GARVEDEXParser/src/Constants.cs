@@ -77,6 +77,6 @@ namespace GARVEDEX.Parser
         /// Values are single bits so several columns can be combined into one mask with bitwise OR;
         /// a new column needs the next unused power of two.
         /// </summary>
-        Unknown = 1, HOST = 2, LOGNAME = 4, USER = 8, DATE = 16, REQUEST = 32, STATUS = 64, SIZE = 128, REFERER = 256, USERAGENT = 512, VIRTUALHOST = 1024, TIMETAKEN = 2048, COUNTRY = 4096, BYTESSENT = 8192, BYTESREC = 16384, BYTESTRAN = 32768, CITY = 65536,
+        Unknown = 1, HOST = 2, LOGNAME = 4, USER = 8, DATE = 16, REQUEST = 32, STATUS = 64, SIZE = 128, REFERER = 256, USERAGENT = 512, VIRTUALHOST = 1024, TIMETAKEN = 2048, COUNTRY = 4096, BYTESSENT = 8192, BYTESREC = 16384, BYTESTRAN = 32768, CITY = 65536
     }
 }

@@ -5,6 +5,6 @@ namespace GARVEDEX.Parser
         /// <summary>
         /// Members take values zero to three in declaration order.
         /// </summary>
-        All, Filter,Sort,None,
+        All, Filter,Sort,None
     }
 }

@@ -8,7 +8,7 @@ namespace GARVEDEX.Parser
         /// <summary>
         /// NA is the last member, value three.
         /// </summary>
-        NA,
+        NA
     }
 
    

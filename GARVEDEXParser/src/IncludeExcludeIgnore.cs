@@ -6,8 +6,6 @@ namespace GARVEDEX.Parser
        /// The sign carries the intent: positive includes, negative excludes, zero ignores, and
        /// magnitude two marks the regex form.
        /// </summary>
-       Include=1,Exclude=-1,Ignore=0,IncludeRegex=2,ExcludeRegex=-2,
-       IncludeExcludeIgnore_Include=Include,IncludeExcludeIgnore_Exclude=Exclude,IncludeExcludeIgnore_Ignore=Ignore,
-       IncludeExcludeIgnore_IncludeRegex=IncludeRegex,IncludeExcludeIgnore_ExcludeRegex=ExcludeRegex
+       Include=1,Exclude=-1,Ignore=0,IncludeRegex=2,ExcludeRegex=-2 
      }
 }
