@@ -423,7 +423,7 @@ namespace GARVEDEX.Parser
 
             // AI
             if (ua.ExistsInString(kh.kl.Cm())) { return kh.kl.Cm(); }
-            // The AI checks come after all regular checks, so keeping these entries below line 392
+            // The AI checks come after all regular checks, so keeping these entries last
             // preserves the rule that regular names take precedence. Each AI check returns the
             // matched signature itself as the name.
             if (ua.ExistsInString(kh.kl.CM())) { return kh.kl.CM(); }

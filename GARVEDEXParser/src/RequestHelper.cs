@@ -157,18 +157,18 @@ namespace GARVEDEX.Parser
               if ( i > 0 )
               {
                   String[] s = request.Substring( i + 1 ).Split( new[] { '&' }, StringSplitOptions.RemoveEmptyEntries );
-                  foreach ( String a in s )
+                  foreach ( String pair in s )
                   {
-                      Int32 j = a.IndexOf( '=' );
+                      Int32 j = pair.IndexOf( '=' );
                       if ( j > 0 )
                       {
-                          String b = a.Substring( 0, j );
-                          String c = a.Substring( j + 1 );
+                          String key = pair.Substring( 0, j );
+                          String value = pair.Substring( j + 1 );
 
-                          if ( String.Equals( "q", b, StringComparison.InvariantCultureIgnoreCase ) ||
-                               String.Equals( "p", b, StringComparison.InvariantCultureIgnoreCase ) )
+                          if ( String.Equals( "q", key, StringComparison.InvariantCultureIgnoreCase ) ||
+                               String.Equals( "p", key, StringComparison.InvariantCultureIgnoreCase ) )
                           {
-                              String terms = c.Replace( '+', ' ' );
+                              String terms = value.Replace( '+', ' ' );
                               terms = terms.Replace( "%22", "\"" );
                               terms = terms.Replace( "%2b", "+" );
                               terms = terms.Replace( "%2B", "+" );
